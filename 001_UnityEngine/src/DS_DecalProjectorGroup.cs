@@ -1,0 +1,10 @@
+using UnityEngine;
+using Edelweiss.DecalSystem;
+
+/// <summary>
+/// Adds no members; all behaviour comes from the Edelweiss base class.
+/// </summary>
+public class DS_DecalProjectorGroup : DecalProjectorGroup
+{
+
+}

@@ -1,0 +1,400 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+// Token: 0x02000750 RID: 1872
+public class Spider_Foot : MonoBehaviour
+{
+	// Token: 0x06003F71 RID: 16241 RVA: 0x00125EB0 File Offset: 0x001242B0
+	private void Start()
+	{
+		// Cached so each step coroutine yields the same WaitForSeconds objects. With Lerp_Interval
+		// 0.2 the waits are 0.2, 0.14 and 0.1 seconds.
+		this.Lerp_Interval_Cash = new WaitForSeconds(this.Lerp_Interval);
+		this.Lerp_Interval_Cash_07 = new WaitForSeconds(this.Lerp_Interval * 0.7f);
+		this.Lerp_Interval_Cash_05 = new WaitForSeconds(this.Lerp_Interval * 0.5f);
+		for (int i = 0; i < this.RaycastPoint.Length; i++)
+		{
+			// Unparented so the ground points stay where the raycasts put them and do not move
+			// with the body between checks.
+			this.RaycastPoint[i].parent = null;
+		}
+	}
+
+	// Token: 0x06003F72 RID: 16242 RVA: 0x00125F18 File Offset: 0x00124318
+	private void Update()
+	{
+		// Raycasts run every 0.1 s, not every frame; the first check waits for the starting
+		// DistCheckTimer value.
+		this.DistCheckTimer -= Time.deltaTime;
+		if (this.DistCheckTimer <= 0f)
+		{
+			this.Check_dist();
+			this.DistCheckTimer = 0.1f;
+		}
+		for (int i = 0; i < this.Foot_Lerp.Length; i++)
+		{
+			// Foot_Up eases toward Foot_Up_Ref, which the step coroutine raises to Foot_Up_Max and
+			// then drops to zero, giving the lift arc.
+			this.Foot_Up[i] = Mathf.Lerp(this.Foot_Up[i], this.Foot_Up_Ref[i], Time.deltaTime * 30f);
+			// A foot moves only while its step is lerping and not in the pause that follows the
+			// hard step.
+			if (this.Foot_Lerp[i] && !this.Foot_Pause[i])
+			{
+				if (i == 1 || i == 3)
+				{
+					this.Spider_FootTarget[i].position = Vector3.Lerp(this.Spider_FootTarget[i].position, new Vector3(this.RaycastPoint[i].position.x, this.RaycastPoint[i].position.y + this.Foot_Up[i], this.RaycastPoint[i].position.z), Time.deltaTime * 20f * this.LerpSpeed);
+				}
+				if (i == 0 || i == 2)
+				{
+					// Feet 0 and 2 are the front pair; during a near attack they are left to the
+					// attack markers below.
+					if (!this.Near_Attack)
+					{
+						this.Spider_FootTarget[i].position = Vector3.Lerp(this.Spider_FootTarget[i].position, new Vector3(this.RaycastPoint[i].position.x, this.RaycastPoint[i].position.y + this.Foot_Up[i], this.RaycastPoint[i].position.z), Time.deltaTime * 20f * this.LerpSpeed);
+					}
+				}
+			}
+		}
+		if (this.Near_Attack)
+		{
+			// Runs after the step loop, so in attack frames the front feet follow the markers
+			// whatever the step state.
+			this.Spider_FootTarget[0].position = Vector3.Lerp(this.Spider_FootTarget[0].position, this.AttackMarkers[0].position, Time.deltaTime * 25f);
+			this.Spider_FootTarget[2].position = Vector3.Lerp(this.Spider_FootTarget[2].position, this.AttackMarkers[1].position, Time.deltaTime * 25f);
+		}
+	}
+
+	// Token: 0x06003F73 RID: 16243 RVA: 0x00126235 File Offset: 0x00124635
+	private void Check_dist()
+	{
+		this.Raycast_Func();
+	}
+
+	// Token: 0x06003F74 RID: 16244 RVA: 0x00126240 File Offset: 0x00124640
+	private void Raycast_Func()
+	{
+		// A ray that misses within 5 units leaves that ground point at its last position, so the
+		// foot keeps its old target.
+		if (Physics.Raycast(this.RaycastRay[0].position, this.RaycastRay[0].TransformDirection(Vector3.down), out this.hit_Raycast0, 5f, this.Raycast_Mask))
+		{
+			this.RaycastPoint[0].position = this.hit_Raycast0.point;
+		}
+		if (Physics.Raycast(this.RaycastRay[1].position, this.RaycastRay[1].TransformDirection(Vector3.down), out this.hit_Raycast1, 5f, this.Raycast_Mask))
+		{
+			this.RaycastPoint[1].position = this.hit_Raycast1.point;
+		}
+		if (Physics.Raycast(this.RaycastRay[2].position, this.RaycastRay[2].TransformDirection(Vector3.down), out this.hit_Raycast2, 5f, this.Raycast_Mask))
+		{
+			this.RaycastPoint[2].position = this.hit_Raycast2.point;
+		}
+		if (Physics.Raycast(this.RaycastRay[3].position, this.RaycastRay[3].TransformDirection(Vector3.down), out this.hit_Raycast3, 5f, this.Raycast_Mask))
+		{
+			this.RaycastPoint[3].position = this.hit_Raycast3.point;
+		}
+		// In spider mode a foot steps only once it trails its ground point by MaxDist or more (0.5
+		// by default).
+		if (this.SpiderMode)
+		{
+			for (int i = 0; i < this.Foot_Dist.Length; i++)
+			{
+				this.Foot_Dist[i] = Vector3.Distance(this.Spider_FootTarget[i].position, this.RaycastPoint[i].position);
+				// Foot_Lerp guards against starting a second step coroutine for a foot already
+				// mid-step.
+				if (this.Foot_Dist[i] >= this.MaxDist)
+				{
+					if (i == 0 && !this.Foot_Lerp[0])
+					{
+						base.StartCoroutine(this.Puse_Foot0());
+					}
+					if (i == 1 && !this.Foot_Lerp[1])
+					{
+						base.StartCoroutine(this.Puse_Foot1());
+					}
+					if (i == 2 && !this.Foot_Lerp[2])
+					{
+						base.StartCoroutine(this.Puse_Foot2());
+					}
+					if (i == 3 && !this.Foot_Lerp[3])
+					{
+						base.StartCoroutine(this.Puse_Foot3());
+					}
+				}
+			}
+		}
+		if (this.DogMode)
+		{
+			this.DogTimer++;
+			// Dog mode steps every idle foot on every third check, about every 0.3 s, whatever the
+			// distance.
+			if (this.DogTimer >= 3)
+			{
+				for (int j = 0; j < this.Foot_Dist.Length; j++)
+				{
+					this.Foot_Dist[j] = Vector3.Distance(this.Spider_FootTarget[j].position, this.RaycastPoint[j].position);
+					if (j == 0 && !this.Foot_Lerp[0])
+					{
+						base.StartCoroutine(this.Puse_Foot0());
+					}
+					if (j == 1 && !this.Foot_Lerp[1])
+					{
+						base.StartCoroutine(this.Puse_Foot1());
+					}
+					if (j == 2 && !this.Foot_Lerp[2])
+					{
+						base.StartCoroutine(this.Puse_Foot2());
+					}
+					if (j == 3 && !this.Foot_Lerp[3])
+					{
+						base.StartCoroutine(this.Puse_Foot3());
+					}
+				}
+				this.DogTimer = 0;
+			}
+		}
+	}
+
+	// Token: 0x06003F75 RID: 16245 RVA: 0x0012656D File Offset: 0x0012495D
+	private IEnumerator Foot_Up_Corut(int _ID)
+	{
+		// Flipped on every step so lite mode plays the servo sound on one step and the footfall on
+		// the next.
+		this.StepSound_Bool = !this.StepSound_Bool;
+		// The servo sound is only played when the spider is within 40 units of its target.
+		if (this.SpiderEnemy.distance_Target <= 40f)
+		{
+			if (this.StepSound_Lite)
+			{
+				if (this.StepSound_Bool)
+				{
+					this.SpiderEnemy.SoundController.ServoSound();
+				}
+			}
+			else
+			{
+				this.SpiderEnemy.SoundController.ServoSound();
+			}
+		}
+		this.Foot_Up_Ref[_ID] = this.Foot_Up_Max;
+		// The foot stays raised for half of Lerp_Interval before Foot_Up_Ref returns to zero.
+		yield return this.Lerp_Interval_Cash_05;
+		this.Foot_Up_Ref[_ID] = 0f;
+		if (this.StepSound_Lite)
+		{
+			if (!this.StepSound_Bool)
+			{
+				this.SpiderEnemy.StepSound(_ID);
+			}
+		}
+		else
+		{
+			this.SpiderEnemy.StepSound(_ID);
+		}
+		yield break;
+	}
+
+	// Token: 0x06003F76 RID: 16246 RVA: 0x0012657C File Offset: 0x0012497C
+	private void Foot_Hard_Step(int _ID)
+	{
+		// Snaps the foot exactly onto its ground point at the end of the lerp, so a slow lerp
+		// never leaves it floating.
+		if (_ID == 1 || _ID == 3)
+		{
+			this.Spider_FootTarget[_ID].position = this.RaycastPoint[_ID].position;
+		}
+		if (_ID == 0 || _ID == 2)
+		{
+			if (!this.Near_Attack)
+			{
+				this.Spider_FootTarget[_ID].position = this.RaycastPoint[_ID].position;
+			}
+		}
+	}
+
+	// Token: 0x06003F77 RID: 16247 RVA: 0x001265E3 File Offset: 0x001249E3
+	private IEnumerator Puse_Foot0()
+	{
+		// Feet 0 and 3 wait 0.7 of the interval first, so diagonal pairs step out of phase with
+		// feet 1 and 2.
+		yield return this.Lerp_Interval_Cash_07;
+		this.Foot_Up[0] = 0f;
+		this.Foot_Lerp[0] = true;
+		base.StartCoroutine(this.Foot_Up_Corut(0));
+		yield return this.Lerp_Interval_Cash;
+		// Pause is set before Foot_Lerp is cleared; the check in Raycast_Func can start a new step
+		// once the lerp flag is off, but Update will not move the foot until the pause ends.
+		this.Foot_Pause[0] = true;
+		this.Foot_Lerp[0] = false;
+		this.Foot_Hard_Step(0);
+		yield return this.Lerp_Interval_Cash;
+		this.Foot_Pause[0] = false;
+		yield break;
+	}
+
+	// Token: 0x06003F78 RID: 16248 RVA: 0x001265F2 File Offset: 0x001249F2
+	private IEnumerator Puse_Foot1()
+	{
+		this.Foot_Up[1] = 0f;
+		this.Foot_Lerp[1] = true;
+		base.StartCoroutine(this.Foot_Up_Corut(1));
+		yield return this.Lerp_Interval_Cash;
+		this.Foot_Pause[1] = true;
+		this.Foot_Lerp[1] = false;
+		this.Foot_Hard_Step(1);
+		yield return this.Lerp_Interval_Cash;
+		this.Foot_Pause[1] = false;
+		yield break;
+	}
+
+	// Token: 0x06003F79 RID: 16249 RVA: 0x00126601 File Offset: 0x00124A01
+	private IEnumerator Puse_Foot2()
+	{
+		this.Foot_Up[2] = 0f;
+		this.Foot_Lerp[2] = true;
+		base.StartCoroutine(this.Foot_Up_Corut(2));
+		yield return this.Lerp_Interval_Cash;
+		this.Foot_Pause[2] = true;
+		this.Foot_Lerp[2] = false;
+		this.Foot_Hard_Step(2);
+		yield return this.Lerp_Interval_Cash;
+		this.Foot_Pause[2] = false;
+		yield break;
+	}
+
+	// Token: 0x06003F7A RID: 16250 RVA: 0x00126610 File Offset: 0x00124A10
+	private IEnumerator Puse_Foot3()
+	{
+		yield return this.Lerp_Interval_Cash_07;
+		this.Foot_Up[3] = 0f;
+		this.Foot_Lerp[3] = true;
+		base.StartCoroutine(this.Foot_Up_Corut(3));
+		yield return this.Lerp_Interval_Cash;
+		this.Foot_Pause[3] = true;
+		this.Foot_Lerp[3] = false;
+		this.Foot_Hard_Step(3);
+		yield return this.Lerp_Interval_Cash;
+		this.Foot_Pause[3] = false;
+		yield break;
+	}
+
+	// Token: 0x06003F7B RID: 16251 RVA: 0x0012661F File Offset: 0x00124A1F
+	public void Spider_Near_Attack()
+	{
+		// Ignored while an attack is already running, so overlapping calls do not shorten or stack
+		// the 0.5 s window.
+		if (!this.Near_Attack)
+		{
+			base.StartCoroutine(this.Spider_Near_Attack_Corut());
+		}
+	}
+
+	// Token: 0x06003F7C RID: 16252 RVA: 0x00126635 File Offset: 0x00124A35
+	private IEnumerator Spider_Near_Attack_Corut()
+	{
+		this.Near_Attack = true;
+		yield return this.wfs_05;
+		this.Near_Attack = false;
+		yield break;
+	}
+
+	// Token: 0x06003F7D RID: 16253 RVA: 0x00126644 File Offset: 0x00124A44
+	private void OnDrawGizmos()
+	{
+		Gizmos.color = Color.green;
+		for (int i = 0; i < this.RaycastPoint.Length; i++)
+		{
+			Gizmos.DrawSphere(this.RaycastPoint[i].position, 0.1f);
+		}
+	}
+
+	// Token: 0x04003E2D RID: 15917
+	public Spider_Enemy SpiderEnemy;
+
+	// Token: 0x04003E2E RID: 15918
+	public bool SpiderMode = true;
+
+	// Token: 0x04003E2F RID: 15919
+	public bool DogMode;
+
+	// Token: 0x04003E30 RID: 15920
+	private int DogTimer;
+
+	// Token: 0x04003E31 RID: 15921
+	public Transform[] Spider_FootTarget;
+
+	// Token: 0x04003E32 RID: 15922
+	public Transform[] RaycastPoint;
+
+	// Token: 0x04003E33 RID: 15923
+	public float DistCheckTimer = 0.2f;
+
+	// Token: 0x04003E34 RID: 15924
+	public float[] Foot_Dist;
+
+	// Token: 0x04003E35 RID: 15925
+	public bool[] Foot_Lerp;
+
+	// Token: 0x04003E36 RID: 15926
+	public bool[] Foot_Pause;
+
+	// Token: 0x04003E37 RID: 15927
+	public Transform[] RaycastRay;
+
+	// Token: 0x04003E38 RID: 15928
+	private RaycastHit hit_Raycast0;
+
+	// Token: 0x04003E39 RID: 15929
+	private RaycastHit hit_Raycast1;
+
+	// Token: 0x04003E3A RID: 15930
+	private RaycastHit hit_Raycast2;
+
+	// Token: 0x04003E3B RID: 15931
+	private RaycastHit hit_Raycast3;
+
+	// Token: 0x04003E3C RID: 15932
+	public LayerMask Raycast_Mask;
+
+	// Token: 0x04003E3D RID: 15933
+	public float LerpSpeed = 1f;
+
+	// Token: 0x04003E3E RID: 15934
+	public float MaxDist = 0.5f;
+
+	// Token: 0x04003E3F RID: 15935
+	public float Lerp_Interval = 0.2f;
+
+	// Token: 0x04003E40 RID: 15936
+	private WaitForSeconds Lerp_Interval_Cash;
+
+	// Token: 0x04003E41 RID: 15937
+	private WaitForSeconds Lerp_Interval_Cash_07;
+
+	// Token: 0x04003E42 RID: 15938
+	private WaitForSeconds Lerp_Interval_Cash_05;
+
+	// Token: 0x04003E43 RID: 15939
+	public float Foot_Up_Max = 0.3f;
+
+	// Token: 0x04003E44 RID: 15940
+	public float[] Foot_Up;
+
+	// Token: 0x04003E45 RID: 15941
+	public float[] Foot_Up_Ref;
+
+	// Token: 0x04003E46 RID: 15942
+	public bool StepSound_Lite;
+
+	// Token: 0x04003E47 RID: 15943
+	private bool StepSound_Bool;
+
+	// Token: 0x04003E48 RID: 15944
+	[Header("   Near Attack ________________________________________________________")]
+	public Transform[] AttackMarkers;
+
+	// Token: 0x04003E49 RID: 15945
+	public bool Near_Attack;
+
+	// Token: 0x04003E4A RID: 15946
+	private readonly WaitForSeconds wfs_05 = new WaitForSeconds(0.5f);
+}
