@@ -1,0 +1,41 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class SaveBackupTests : GameTest
+    {
+        void WriteBackup(params string[] lines)
+        {
+            File.WriteAllLines(Path.Combine(PersistentPath, "playerprefs_backup.txt"), lines);
+        }
+
+        [Fact]
+        public void NewerBackupIsRestoredOnStart()
+        {
+            PlayerPrefs.SetInt("Glava_ID", 1);
+            WriteBackup("Glava_ID=3", "Level_ID=2", "Key_Use=101 (E)");
+            new GameObject("Backup").AddComponent<SavePrefs_Load>();
+
+            EngineHost.Step();
+
+            Assert.Equal(3, PlayerPrefs.GetInt("Glava_ID"));
+            Assert.Equal(101, PlayerPrefs.GetInt("Key_Use"));
+        }
+
+        [Fact]
+        public void OlderBackupWaitsForTheRestoreKey()
+        {
+            PlayerPrefs.SetInt("Glava_ID", 4);
+            WriteBackup("Glava_ID=3", "Level_ID=2");
+            new GameObject("Backup").AddComponent<SavePrefs_Load>();
+
+            EngineHost.Step();
+            Assert.Equal(4, PlayerPrefs.GetInt("Glava_ID"));
+
+            EngineHost.Tap(KeyCode.Y);
+            Assert.Equal(3, PlayerPrefs.GetInt("Glava_ID"));
+        }
+    }
+}
