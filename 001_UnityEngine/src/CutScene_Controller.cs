@@ -5,7 +5,6 @@ using UnityEngine.SceneManagement;
 using UnityEngine.Video;
 using UnityEngine.UI;
 using ObjectPoolerUnity;
-using UnityEngine.TextCore;
 using UnityEngine.Playables;
 
 public partial class CutScene_Controller : MonoBehaviour

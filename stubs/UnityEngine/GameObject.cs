@@ -60,6 +60,7 @@ namespace UnityEngine
         {
             Transform t = (Transform)Activator.CreateInstance(type, true);
             t.gameObject = this;
+            t.TakeOver((Transform)components[0]);
             components[0] = t;
         }
 

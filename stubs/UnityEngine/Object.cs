@@ -239,6 +239,7 @@ namespace UnityEngine
         static GameObject CloneHierarchy(GameObject source, Dictionary<Object, Object> map)
         {
             GameObject clone = new GameObject(source.name, true);
+            clone.TakeTransformKind(source.transform);
             clone.tag = source.tag;
             clone.layer = source.layer;
             clone.isStatic = source.isStatic;
