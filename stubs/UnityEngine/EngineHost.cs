@@ -137,8 +137,8 @@ namespace UnityEngine
             }
             else
             {
-                EngineLoop.SendToObject(a.gameObject, "OnCollision" + phase, new Collision(b));
-                EngineLoop.SendToObject(b.gameObject, "OnCollision" + phase, new Collision(a));
+                EngineLoop.SendToObject(a.gameObject, "OnCollision" + phase, new Collision(b, a));
+                EngineLoop.SendToObject(b.gameObject, "OnCollision" + phase, new Collision(a, b));
             }
         }
 
