@@ -486,7 +486,7 @@ public class Alian_Isolation : MonoBehaviour
                     joystick = controlsNew.Menu_System.MenuSelect.ReadValue<Vector2>();
                 }
 
-                if ((KeyManager.New_Input_Mode == false && GamePad_Manager.GetAxis(CAxis.C_LStickY, 0) >= 0.4f) || (KeyManager.New_Input_Mode == true && joystick.y >= 0.4f))  // UP
+                if ((KeyManager.New_Input_Mode == false && GamePad_Manager.GetAxis(CAxis.LY, 0) >= 0.4f) || (KeyManager.New_Input_Mode == true && joystick.y >= 0.4f))  // UP
                 {
                     if (UpButton == false)
                     {
@@ -499,7 +499,7 @@ public class Alian_Isolation : MonoBehaviour
                     UpButton = false;
                 }
 
-                if ((KeyManager.New_Input_Mode == false && GamePad_Manager.GetAxis(CAxis.C_LStickY, 0) <= -0.4f) || (KeyManager.New_Input_Mode == true && joystick.y <= -0.4f))   // DOWN
+                if ((KeyManager.New_Input_Mode == false && GamePad_Manager.GetAxis(CAxis.LY, 0) <= -0.4f) || (KeyManager.New_Input_Mode == true && joystick.y <= -0.4f))   // DOWN
                 {
                     if (DownButton == false)
                     {
@@ -512,7 +512,7 @@ public class Alian_Isolation : MonoBehaviour
                     DownButton = false;
                 }
 
-                if ((KeyManager.New_Input_Mode == false && GamePad_Manager.GetAxis(CAxis.C_LStickX, 0) >= 0.4f) || (KeyManager.New_Input_Mode == true && joystick.x >= 0.4f))   // RIGHT
+                if ((KeyManager.New_Input_Mode == false && GamePad_Manager.GetAxis(CAxis.LX, 0) >= 0.4f) || (KeyManager.New_Input_Mode == true && joystick.x >= 0.4f))   // RIGHT
                 {
                     if (RightButton == false)
                     {
@@ -525,7 +525,7 @@ public class Alian_Isolation : MonoBehaviour
                     RightButton = false;
                 }
 
-                if ((KeyManager.New_Input_Mode == false && GamePad_Manager.GetAxis(CAxis.C_LStickX, 0) <= -0.4f) || (KeyManager.New_Input_Mode == true && joystick.x <= -0.4f))   // LEFT
+                if ((KeyManager.New_Input_Mode == false && GamePad_Manager.GetAxis(CAxis.LX, 0) <= -0.4f) || (KeyManager.New_Input_Mode == true && joystick.x <= -0.4f))   // LEFT
                 {
                     if (LeftButton == false)
                     {

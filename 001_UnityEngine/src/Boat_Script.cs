@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using CarbonInput;
 using UnityEngine;
 
 public class Boat_Script : MonoBehaviour

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using CarbonInput;
 using UnityEngine;
 using UnityEngine.AI;
 

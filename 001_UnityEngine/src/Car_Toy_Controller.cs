@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Unisense;
 
 /// <summary>
 /// Drives the toy car from player input and mirrors the stick positions onto the hand animation. It
@@ -176,11 +175,11 @@ public class Car_Toy_Controller : MonoBehaviour
 
                 // The stick overrides the keys only when it is past the 0.05 deadzone and the
                 // gamepad is usable.
-                if (((KeyManager.New_Input_Mode == false && (GamePad_Manager.GetAxis(CAxis.CAxisRX, PlayerIndex.PLAYER_INDEX_0) >= 0.05f || GamePad_Manager.GetAxis(CAxis.CAxisRX, PlayerIndex.PLAYER_INDEX_0) <= -0.05f)) || (KeyManager.New_Input_Mode == true && (RightStick_Cash.x >= 0.05f || RightStick_Cash.x <= -0.05f))) && Player_Controller.KeyManager.GamepadCanUse == true)
+                if (((KeyManager.New_Input_Mode == false && (GamePad_Manager.GetAxis(CAxis.RX, PlayerIndex.One) >= 0.05f || GamePad_Manager.GetAxis(CAxis.RX, PlayerIndex.One) <= -0.05f)) || (KeyManager.New_Input_Mode == true && (RightStick_Cash.x >= 0.05f || RightStick_Cash.x <= -0.05f))) && Player_Controller.KeyManager.GamepadCanUse == true)
                 {
                     if (KeyManager.New_Input_Mode == false)
                     {
-                        Left_Right = GamePad_Manager.GetAxis(CAxis.CAxisRX, PlayerIndex.PLAYER_INDEX_0);
+                        Left_Right = GamePad_Manager.GetAxis(CAxis.RX, PlayerIndex.One);
                     }
 
                     if (KeyManager.New_Input_Mode == true)
@@ -265,8 +264,8 @@ public class Car_Toy_Controller : MonoBehaviour
 
             if (KeyManager.New_Input_Mode == false)
             {
-                RotateY = Mathf.Lerp(RotateY, GamePad_Manager.GetAxis(CAxis.CAxisRY, PlayerIndex.PLAYER_INDEX_0), Time.deltaTime * 6f);
-                RotateX = Mathf.Lerp(RotateX, (GamePad_Manager.GetAxis(CAxis.CAxisRX, PlayerIndex.PLAYER_INDEX_0) * 0.1f + Left_Right * 1.5f), Time.deltaTime * 6f);
+                RotateY = Mathf.Lerp(RotateY, GamePad_Manager.GetAxis(CAxis.RY, PlayerIndex.One), Time.deltaTime * 6f);
+                RotateX = Mathf.Lerp(RotateX, (GamePad_Manager.GetAxis(CAxis.RX, PlayerIndex.One) * 0.1f + Left_Right * 1.5f), Time.deltaTime * 6f);
             }
 
             if (KeyManager.New_Input_Mode == true)

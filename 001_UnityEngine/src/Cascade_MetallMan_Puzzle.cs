@@ -339,7 +339,7 @@ public class Cascade_MetallMan_Puzzle : MonoBehaviour
 
                     // The 0.4 stick threshold with a latch flag gives one move per tilt. The stick
                     // must return below 0.4 before it can move again.
-                    if ((KeyManager.New_Input_Mode == false && GamePad_Manager.GetAxis(CAxis.C_LStickY, 0) >= 0.4f) || (KeyManager.New_Input_Mode == true && joystick.y >= 0.4f))  // UP
+                    if ((KeyManager.New_Input_Mode == false && GamePad_Manager.GetAxis(CAxis.LY, 0) >= 0.4f) || (KeyManager.New_Input_Mode == true && joystick.y >= 0.4f))  // UP
                     {
                         if (UpButton == false)
                         {
@@ -352,7 +352,7 @@ public class Cascade_MetallMan_Puzzle : MonoBehaviour
                         UpButton = false;
                     }
 
-                    if ((KeyManager.New_Input_Mode == false && GamePad_Manager.GetAxis(CAxis.C_LStickY, 0) <= -0.4f) || (KeyManager.New_Input_Mode == true && joystick.y <= -0.4f))   // DOWN
+                    if ((KeyManager.New_Input_Mode == false && GamePad_Manager.GetAxis(CAxis.LY, 0) <= -0.4f) || (KeyManager.New_Input_Mode == true && joystick.y <= -0.4f))   // DOWN
                     {
                         if (DownButton == false)
                         {
@@ -365,7 +365,7 @@ public class Cascade_MetallMan_Puzzle : MonoBehaviour
                         DownButton = false;
                     }
 
-                    if ((KeyManager.New_Input_Mode == false && GamePad_Manager.GetAxis(CAxis.C_LStickX, 0) >= 0.4f) || (KeyManager.New_Input_Mode == true && joystick.x >= 0.4f))   // RIGHT
+                    if ((KeyManager.New_Input_Mode == false && GamePad_Manager.GetAxis(CAxis.LX, 0) >= 0.4f) || (KeyManager.New_Input_Mode == true && joystick.x >= 0.4f))   // RIGHT
                     {
                         if (RightButton == false)
                         {
@@ -378,7 +378,7 @@ public class Cascade_MetallMan_Puzzle : MonoBehaviour
                         RightButton = false;
                     }
 
-                    if ((KeyManager.New_Input_Mode == false && GamePad_Manager.GetAxis(CAxis.C_LStickX, 0) <= -0.4f)  || (KeyManager.New_Input_Mode == true && joystick.x <= -0.4f))   // LEFT
+                    if ((KeyManager.New_Input_Mode == false && GamePad_Manager.GetAxis(CAxis.LX, 0) <= -0.4f)  || (KeyManager.New_Input_Mode == true && joystick.x <= -0.4f))   // LEFT
                     {
                         if (LeftButton == false)
                         {

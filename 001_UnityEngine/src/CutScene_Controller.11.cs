@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.Playables;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using UniSense;
 
 public partial class CutScene_Controller : MonoBehaviour
 {

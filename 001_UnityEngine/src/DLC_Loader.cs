@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using UniSense;
 using UnityEngine;
 
 public class DLC_Loader : MonoBehaviour {

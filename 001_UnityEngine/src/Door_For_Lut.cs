@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using XInputDotNetPure;
 
 public class Door_For_Lut: MonoBehaviour 
 {	

@@ -457,10 +457,10 @@ public class DronController : MonoBehaviour{
 					}
 					if(!Player_Controller.InventarController.InventarOn){
 						if(!Player_Controller.KeyManager.New_Input_Mode){
-							if(GamePad_Manager.GetAxis(CAxis.RTRIGGER, PlayerIndex.One)>=0.4f || (!Player_Controller.Menu_Script.SimpleControl_Mode && Input.GetKey(KeyCode.LeftShift)||(Player_Controller.Menu_Script.SimpleControl_Mode && Input.GetKey(KeyCode.LeftControl)))){
+							if(GamePad_Manager.GetAxis(CAxis.RT, PlayerIndex.One)>=0.4f || (!Player_Controller.Menu_Script.SimpleControl_Mode && Input.GetKey(KeyCode.LeftShift)||(Player_Controller.Menu_Script.SimpleControl_Mode && Input.GetKey(KeyCode.LeftControl)))){
 								UpMove();
 							}
-							if(GamePad_Manager.GetAxis(CAxis.LTRIGGER, PlayerIndex.One)>=0.4f || (!Player_Controller.Menu_Script.SimpleControl_Mode && Input.GetKey(KeyCode.LeftControl)||(Player_Controller.Menu_Script.SimpleControl_Mode && Input.GetKey(KeyCode.Space)))){
+							if(GamePad_Manager.GetAxis(CAxis.LT, PlayerIndex.One)>=0.4f || (!Player_Controller.Menu_Script.SimpleControl_Mode && Input.GetKey(KeyCode.LeftControl)||(Player_Controller.Menu_Script.SimpleControl_Mode && Input.GetKey(KeyCode.Space)))){
 								DownMove();
 							}
 						}else{

@@ -108,7 +108,7 @@ public class Krestik_Nolik_New : MonoBehaviour
         }
 
         //Вверх  -y
-        if (!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LYNeg, PlayerIndex.One) >= 0.4f || KeyManager.New_Input_Mode && leftStick.y >= 0.4f)
+        if (!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LY, PlayerIndex.One) >= 0.4f || KeyManager.New_Input_Mode && leftStick.y >= 0.4f)
         {
             // The Up/Down/Right/Left flags make a held stick move the cursor once; it must drop
             // below 0.4 before it can step again.
@@ -118,7 +118,7 @@ public class Krestik_Nolik_New : MonoBehaviour
         else { UpBut = false; }
 
         //Вниз  +y
-        if (!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LYNeg, PlayerIndex.One) <= -0.4f || KeyManager.New_Input_Mode && leftStick.y <= -0.4f)
+        if (!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LY, PlayerIndex.One) <= -0.4f || KeyManager.New_Input_Mode && leftStick.y <= -0.4f)
         {
             if (!DownBut) MoveCursor(3);
             DownBut = true;
@@ -126,7 +126,7 @@ public class Krestik_Nolik_New : MonoBehaviour
         else { DownBut = false; }
 
         //Вправо  +x
-        if (!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LXPos, PlayerIndex.One) >= 0.4f || KeyManager.New_Input_Mode && leftStick.x >= 0.4f)
+        if (!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LX, PlayerIndex.One) >= 0.4f || KeyManager.New_Input_Mode && leftStick.x >= 0.4f)
         {
             if (!RightBut) MoveCursor(1);
             RightBut = true;
@@ -135,7 +135,7 @@ public class Krestik_Nolik_New : MonoBehaviour
 
 
         //Влево  -x
-        if (!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LXPos, PlayerIndex.One) <= -0.4f || KeyManager.New_Input_Mode && leftStick.x <= -0.4f)
+        if (!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LX, PlayerIndex.One) <= -0.4f || KeyManager.New_Input_Mode && leftStick.x <= -0.4f)
         {
             if (!LeftBut) MoveCursor(-1);
             LeftBut = true;

@@ -79,7 +79,7 @@ public partial class MenuScriptMain : MonoBehaviour
 			// GetButton and IsPressed report held state, so PhotoButtonState records the previous
 			// frame. The toggle then fires once per press instead of every frame the button is
 			// held.
-			if ((!KeyManager.New_Input_Mode && this.GamePad_Manager.GetButton(CButton.Back, PlayerIndex.One)) || (KeyManager.New_Input_Mode && this.controlsNew != null && this.controlsNew.Menu_System.PhotoButton.IsPressed()))
+			if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(CButton.Back, PlayerIndex.One)) || (KeyManager.New_Input_Mode && this.controlsNew != null && this.controlsNew.Menu_System.PhotoButton.IsPressed()))
 			{
 				if (!this.PhotoButtonState && this.Player_Controller)
 				{
@@ -120,7 +120,7 @@ public partial class MenuScriptMain : MonoBehaviour
 				{
 					this.MenuOn_Func();
 				}
-				if ((!KeyManager.New_Input_Mode && this.GamePad_Manager.GetButton(CButton.Start, PlayerIndex.One)) || (KeyManager.New_Input_Mode && this.controlsNew != null && this.controlsNew.Menu_System.StartButton.IsPressed()))
+				if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(CButton.Start, PlayerIndex.One)) || (KeyManager.New_Input_Mode && this.controlsNew != null && this.controlsNew.Menu_System.StartButton.IsPressed()))
 				{
 					if (!this.MenuButtonState && this.CanMenuOnOff())
 					{
@@ -136,7 +136,7 @@ public partial class MenuScriptMain : MonoBehaviour
 				{
 					this.MenuOff_Func();
 				}
-				if ((!KeyManager.New_Input_Mode && this.GamePad_Manager.GetButton(CButton.B, PlayerIndex.One)) || (KeyManager.New_Input_Mode && this.controlsNew != null && this.controlsNew.Menu_System.BackButton.IsPressed()))
+				if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(CButton.B, PlayerIndex.One)) || (KeyManager.New_Input_Mode && this.controlsNew != null && this.controlsNew.Menu_System.BackButton.IsPressed()))
 				{
 					if (!this.MenuBackButtonState2 && this.CanMenuOnOff())
 					{
@@ -148,7 +148,7 @@ public partial class MenuScriptMain : MonoBehaviour
 				{
 					this.MenuBackButtonState2 = false;
 				}
-				if ((!KeyManager.New_Input_Mode && this.GamePad_Manager.GetButton(CButton.Start, PlayerIndex.One)) || (KeyManager.New_Input_Mode && this.controlsNew != null && this.controlsNew.Menu_System.StartButton.IsPressed()))
+				if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(CButton.Start, PlayerIndex.One)) || (KeyManager.New_Input_Mode && this.controlsNew != null && this.controlsNew.Menu_System.StartButton.IsPressed()))
 				{
 					if (!this.MenuButtonState2 && this.CanMenuOnOff())
 					{
@@ -193,7 +193,7 @@ public partial class MenuScriptMain : MonoBehaviour
 					{
 						this.Action();
 					}
-					if ((!KeyManager.New_Input_Mode && this.GamePad_Manager.GetButton(KeyManager.GP_UseButton_Syst, PlayerIndex.One)) || (KeyManager.New_Input_Mode && this.controlsNew != null && this.controlsNew.Menu_System.EnterAct.IsPressed()))
+					if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(KeyManager.GP_UseButton_Syst, PlayerIndex.One)) || (KeyManager.New_Input_Mode && this.controlsNew != null && this.controlsNew.Menu_System.EnterAct.IsPressed()))
 					{
 						// The gamepad use button is ignored on settings page 4 (key binding), so
 						// the press that confirms a binding is not taken as a new Action. The
@@ -223,7 +223,7 @@ public partial class MenuScriptMain : MonoBehaviour
 				{
 					this.BackFunc();
 				}
-				if ((!KeyManager.New_Input_Mode && this.GamePad_Manager.GetButton(CButton.B, PlayerIndex.One)) || (KeyManager.New_Input_Mode && this.controlsNew != null && this.controlsNew.Menu_System.BackButton.IsPressed()))
+				if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(CButton.B, PlayerIndex.One)) || (KeyManager.New_Input_Mode && this.controlsNew != null && this.controlsNew.Menu_System.BackButton.IsPressed()))
 				{
 					// This uses its own held flag, separate from MenuBackButtonState2, because
 					// both read B in the same frame. Sharing one flag would make the second check
@@ -321,7 +321,7 @@ public partial class MenuScriptMain : MonoBehaviour
 					// The bumpers switch settings tabs only inside the settings menu (Menu_ID 3).
 					if (this.Menu_ID == 3)
 					{
-						if ((!KeyManager.New_Input_Mode && this.GamePad_Manager.GetButton(CButton.LeftBumper, PlayerIndex.One)) || (KeyManager.New_Input_Mode && this.controlsNew != null && this.controlsNew.Menu_System.LeftButton.IsPressed()))
+						if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(CButton.LB, PlayerIndex.One)) || (KeyManager.New_Input_Mode && this.controlsNew != null && this.controlsNew.Menu_System.LeftButton.IsPressed()))
 						{
 							if (!this.LBButtonState)
 							{
@@ -334,7 +334,7 @@ public partial class MenuScriptMain : MonoBehaviour
 						{
 							this.LBButtonState = false;
 						}
-						if ((!KeyManager.New_Input_Mode && this.GamePad_Manager.GetButton(CButton.RightBumper, PlayerIndex.One)) || (KeyManager.New_Input_Mode && this.controlsNew != null && this.controlsNew.Menu_System.RightButton.IsPressed()))
+						if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(CButton.RB, PlayerIndex.One)) || (KeyManager.New_Input_Mode && this.controlsNew != null && this.controlsNew.Menu_System.RightButton.IsPressed()))
 						{
 							if (!this.RBButtonState)
 							{
@@ -357,7 +357,7 @@ public partial class MenuScriptMain : MonoBehaviour
 					}
 					// The new input system needs 0.6 on the left stick but only 0.4 on the
 					// directional input, which makes the stick less eager to move the selection.
-					if ((!KeyManager.New_Input_Mode && (this.GamePad_Manager.GetAxis(CAxis.DX, PlayerIndex.One) <= -0.4f || this.GamePad_Manager.GetAxis(CAxis.LX, PlayerIndex.One) <= -0.4f)) || (KeyManager.New_Input_Mode && (vector.x <= -0.4f || vector2.x <= -0.6f)))
+					if ((!KeyManager.New_Input_Mode && (GamePad_Manager.GetAxis(CAxis.DX, PlayerIndex.One) <= -0.4f || GamePad_Manager.GetAxis(CAxis.LX, PlayerIndex.One) <= -0.4f)) || (KeyManager.New_Input_Mode && (vector.x <= -0.4f || vector2.x <= -0.6f)))
 					{
 						if (!this.LeftButton)
 						{
@@ -370,7 +370,7 @@ public partial class MenuScriptMain : MonoBehaviour
 					{
 						this.LeftButton = false;
 					}
-					if ((!KeyManager.New_Input_Mode && (this.GamePad_Manager.GetAxis(CAxis.DX, PlayerIndex.One) >= 0.4f || this.GamePad_Manager.GetAxis(CAxis.LX, PlayerIndex.One) >= 0.4f)) || (KeyManager.New_Input_Mode && (vector.x >= 0.4f || vector2.x >= 0.6f)))
+					if ((!KeyManager.New_Input_Mode && (GamePad_Manager.GetAxis(CAxis.DX, PlayerIndex.One) >= 0.4f || GamePad_Manager.GetAxis(CAxis.LX, PlayerIndex.One) >= 0.4f)) || (KeyManager.New_Input_Mode && (vector.x >= 0.4f || vector2.x >= 0.6f)))
 					{
 						if (!this.RightButton)
 						{
@@ -385,7 +385,7 @@ public partial class MenuScriptMain : MonoBehaviour
 					}
 					// In the Carbon branch DY counts up as positive while LY counts up as
 					// negative, so the two axes are checked with opposite signs.
-					if ((!KeyManager.New_Input_Mode && (this.GamePad_Manager.GetAxis(CAxis.DY, PlayerIndex.One) >= 0.4f || this.GamePad_Manager.GetAxis(CAxis.LY, PlayerIndex.One) <= -0.4f)) || (KeyManager.New_Input_Mode && (vector.y >= 0.4f || vector2.y >= 0.6f)))
+					if ((!KeyManager.New_Input_Mode && (GamePad_Manager.GetAxis(CAxis.DY, PlayerIndex.One) >= 0.4f || GamePad_Manager.GetAxis(CAxis.LY, PlayerIndex.One) <= -0.4f)) || (KeyManager.New_Input_Mode && (vector.y >= 0.4f || vector2.y >= 0.6f)))
 					{
 						if (!this.UpButton)
 						{
@@ -397,7 +397,7 @@ public partial class MenuScriptMain : MonoBehaviour
 					{
 						this.UpButton = false;
 					}
-					if ((!KeyManager.New_Input_Mode && (this.GamePad_Manager.GetAxis(CAxis.DY, PlayerIndex.One) <= -0.4f || this.GamePad_Manager.GetAxis(CAxis.LY, PlayerIndex.One) >= 0.4f)) || (KeyManager.New_Input_Mode && (vector.y <= -0.4f || vector2.y <= -0.6f)))
+					if ((!KeyManager.New_Input_Mode && (GamePad_Manager.GetAxis(CAxis.DY, PlayerIndex.One) <= -0.4f || GamePad_Manager.GetAxis(CAxis.LY, PlayerIndex.One) >= 0.4f)) || (KeyManager.New_Input_Mode && (vector.y <= -0.4f || vector2.y <= -0.6f)))
 					{
 						if (!this.DownButton)
 						{

@@ -6,12 +6,10 @@ using System;
 using UnityEngine.Audio;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using XInputDotNetPure;
 using Input = UnityEngine.Input;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using Random = UnityEngine.Random;
-using UniSense;
 
 public partial class MenuScriptMain : MonoBehaviour
 {

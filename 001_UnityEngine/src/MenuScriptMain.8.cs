@@ -8,7 +8,6 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.Networking;
 using UnityEngine.UI;
-using XInputDotNetPure;
 using Random = UnityEngine.Random;
 
 public partial class MenuScriptMain : MonoBehaviour {

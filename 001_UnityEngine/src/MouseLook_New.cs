@@ -174,8 +174,8 @@ public class MouseLook_New : MonoBehaviour
                 }
                 else
                 {
-                    GamepadX = GamePad_Manager.GetAxis(CAxis.AxisRX);
-                    GamepadY = GamePad_Manager.GetAxis(CAxis.AxisRY);
+                    GamepadX = GamePad_Manager.GetAxis(CAxis.RX);
+                    GamepadY = GamePad_Manager.GetAxis(CAxis.RY);
                 }
             }
             else

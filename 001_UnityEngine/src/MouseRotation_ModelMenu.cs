@@ -128,18 +128,18 @@ public class MouseRotation_ModelMenu : MonoBehaviour
         {
             // The trigger value is added each frame. The bound is checked before adding, so the
             // value can pass ±1 by up to one trigger reading.
-            if (GamePad_Manager.GetAxis(CAxis.ZR) >= 0.2f && Gamepad_Scroll <= 1)
+            if (GamePad_Manager.GetAxis(CAxis.RT) >= 0.2f && Gamepad_Scroll <= 1)
             {
-                Gamepad_Scroll += GamePad_Manager.GetAxis(CAxis.ZR);
+                Gamepad_Scroll += GamePad_Manager.GetAxis(CAxis.RT);
             }
 
-            if (GamePad_Manager.GetAxis(CAxis.ZL) >= 0.2f && Gamepad_Scroll >= -1)
+            if (GamePad_Manager.GetAxis(CAxis.LT) >= 0.2f && Gamepad_Scroll >= -1)
             {
-                Gamepad_Scroll -= GamePad_Manager.GetAxis(CAxis.ZL);
+                Gamepad_Scroll -= GamePad_Manager.GetAxis(CAxis.LT);
             }
 
             // When both triggers are released below 0.19, the scroll resets to 0.
-            if (GamePad_Manager.GetAxis(CAxis.ZL) <= 0.19f && GamePad_Manager.GetAxis(CAxis.ZR) <= 0.19f)
+            if (GamePad_Manager.GetAxis(CAxis.LT) <= 0.19f && GamePad_Manager.GetAxis(CAxis.RT) <= 0.19f)
             {
                 Gamepad_Scroll = 0;
             }

@@ -128,18 +128,18 @@ public class Mouse_look_Limited : MonoBehaviour
         {
             if (Player_Controller.KeyManager.New_Input_Mode == false)
             {
-                if (GamePad_Manager.GetAxis(CAxis.AxisRX) >= 0.08f || GamePad_Manager.GetAxis(CAxis.AxisRX) <= -0.08f)
+                if (GamePad_Manager.GetAxis(CAxis.RX) >= 0.08f || GamePad_Manager.GetAxis(CAxis.RX) <= -0.08f)
                 {
-                    xRotGamepad = GamePad_Manager.GetAxis(CAxis.AxisRX);
+                    xRotGamepad = GamePad_Manager.GetAxis(CAxis.RX);
                 }
                 else
                 {
                     xRotGamepad = 0f;
                 }
 
-                if (GamePad_Manager.GetAxis(CAxis.AxisRY) >= 0.08f || GamePad_Manager.GetAxis(CAxis.AxisRY) <= -0.08f)
+                if (GamePad_Manager.GetAxis(CAxis.RY) >= 0.08f || GamePad_Manager.GetAxis(CAxis.RY) <= -0.08f)
                 {
-                    yRotGamepad = GamePad_Manager.GetAxis(CAxis.AxisRY);
+                    yRotGamepad = GamePad_Manager.GetAxis(CAxis.RY);
                 }
                 else
                 {

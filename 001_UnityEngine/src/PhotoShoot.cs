@@ -4,7 +4,6 @@ using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Rendering.PostProcessing;
-using CarbonInput;
 
 
 public class PhotoShoot : MonoBehaviour

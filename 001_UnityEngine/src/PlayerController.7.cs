@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Random = UnityEngine.Random;
 using Object = UnityEngine.Object;
-using XInputDotNetPure;
 using UnityEngine.Video;
 using UnityEngine.SceneManagement;
 using UnityEngine.AI;

@@ -197,7 +197,7 @@ public class RAN_Terminal : MonoBehaviour
 
 
 
-                    if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.AXIS_LY, PlayerIndex.One) >= 0.4f) || 
+                    if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LY, PlayerIndex.One) >= 0.4f) || 
                         (KeyManager.New_Input_Mode && move.y >= 0.4f))
                     {
                         if (!UpBut) Up();
@@ -205,7 +205,7 @@ public class RAN_Terminal : MonoBehaviour
                     }
                     else UpBut = false;
 
-                    if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.AXIS_LY, PlayerIndex.One) <= -0.4f) || 
+                    if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LY, PlayerIndex.One) <= -0.4f) || 
                         (KeyManager.New_Input_Mode && move.y <= -0.4f))
                     {
                         if (!DownBut) Down();
@@ -214,7 +214,7 @@ public class RAN_Terminal : MonoBehaviour
                     else DownBut = false;
 
 
-                    if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.AXIS_LX, PlayerIndex.One) >= 0.4f) || 
+                    if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LX, PlayerIndex.One) >= 0.4f) || 
                         (KeyManager.New_Input_Mode && move.x >= 0.4f))
                     {
                         if (!RightBut) Right();
@@ -222,7 +222,7 @@ public class RAN_Terminal : MonoBehaviour
                     }
                     else RightBut = false;
 
-                    if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.AXIS_LX, PlayerIndex.One) <= -0.4f) || 
+                    if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LX, PlayerIndex.One) <= -0.4f) || 
                         (KeyManager.New_Input_Mode && move.x <= -0.4f))
                     {
                         if (!LeftBut) Left();

@@ -105,7 +105,7 @@ public class Safe_Component : MonoBehaviour
 
                 Vector2 LeftStick_Mov = Vector2.zero; if (Take_Item.KeyManager.New_Input_Mode) LeftStick_Mov = controlsNew.LeftStick.LeftStick_Mov.ReadValue<Vector2>();
                 //КНОПКА ВПРАВО
-                if ((!Take_Item.KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LSH, PlayerIndex.One) >= 0.4F) || (Take_Item.KeyManager.New_Input_Mode && LeftStick_Mov.x >= 0.4F))
+                if ((!Take_Item.KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LX, PlayerIndex.One) >= 0.4F) || (Take_Item.KeyManager.New_Input_Mode && LeftStick_Mov.x >= 0.4F))
                 {
                     // A stick past 0.4 steps the dial once per push; RightBut stays true until the
                     // stick returns, so holding does not keep rotating.
@@ -117,7 +117,7 @@ public class Safe_Component : MonoBehaviour
                     RightBut = false;
                 }
                 //КНОПКА ВЛЕВО 
-                if ((!Take_Item.KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LSH, PlayerIndex.One) <= -0.4F) || (Take_Item.KeyManager.New_Input_Mode && LeftStick_Mov.x <= -0.4F))
+                if ((!Take_Item.KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LX, PlayerIndex.One) <= -0.4F) || (Take_Item.KeyManager.New_Input_Mode && LeftStick_Mov.x <= -0.4F))
                 {
                     if (!LeftBut) Rot_Minus();
                     LeftBut = true;

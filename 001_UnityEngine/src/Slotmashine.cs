@@ -332,12 +332,12 @@ public class Slotmashine : MonoBehaviour
             // Stick y is flipped so that pushing up gives a negative value, matching the LSV
             // thresholds below, where ≤ -0.6 means Up.
             Vector2 LeftStick_Mov = controlsNew.LeftStick.LeftStick_Mov.ReadValue<Vector2>(); LeftStick_Mov.y *= -1F; // invert
-            if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LSH, PlayerIndex.One) <= -0.6F) || (KeyManager.New_Input_Mode && LeftStick_Mov.x <= -0.6F))
+            if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LX, PlayerIndex.One) <= -0.6F) || (KeyManager.New_Input_Mode && LeftStick_Mov.x <= -0.6F))
             {
                 if (Player_Controller.KeyManager.GamepadCanUse)
                     Left(1);
             }
-            if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LSH, PlayerIndex.One) >= 0.6F) || (KeyManager.New_Input_Mode && LeftStick_Mov.x >= 0.6F))
+            if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LX, PlayerIndex.One) >= 0.6F) || (KeyManager.New_Input_Mode && LeftStick_Mov.x >= 0.6F))
             {
                 if (Player_Controller.KeyManager.GamepadCanUse)
                     Right();
@@ -353,12 +353,12 @@ public class Slotmashine : MonoBehaviour
             }
 
 
-            if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LSV, PlayerIndex.One) <= -0.6F) || (KeyManager.New_Input_Mode && LeftStick_Mov.y <= -0.6F))
+            if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LY, PlayerIndex.One) <= -0.6F) || (KeyManager.New_Input_Mode && LeftStick_Mov.y <= -0.6F))
             {
                 if (Player_Controller.KeyManager.GamepadCanUse)
                     Up(1);
             }
-            if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LSV, PlayerIndex.One) >= 0.6F) || (KeyManager.New_Input_Mode && LeftStick_Mov.y >= 0.6F))
+            if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LY, PlayerIndex.One) >= 0.6F) || (KeyManager.New_Input_Mode && LeftStick_Mov.y >= 0.6F))
             {
                 if (Player_Controller.KeyManager.GamepadCanUse)
                     Down();
@@ -393,7 +393,7 @@ public class Slotmashine : MonoBehaviour
             // Release detection: the first frame the stick is back inside the threshold sends an
             // Off, which clears the lever pose and Move, once per push. The LeftUp, RightUp, UpUp
             // and DownUp flags prevent repeats.
-            if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LSH, PlayerIndex.One) >= -0.6F) || (KeyManager.New_Input_Mode && LeftStick_Mov.x >= -0.6F))
+            if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LX, PlayerIndex.One) >= -0.6F) || (KeyManager.New_Input_Mode && LeftStick_Mov.x >= -0.6F))
             {
                 if (!LeftUp)
                     Left_Off();
@@ -406,7 +406,7 @@ public class Slotmashine : MonoBehaviour
             }
 
 
-            if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LSH, PlayerIndex.One) <= 0.6F) || (KeyManager.New_Input_Mode && LeftStick_Mov.x <= 0.6F))
+            if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LX, PlayerIndex.One) <= 0.6F) || (KeyManager.New_Input_Mode && LeftStick_Mov.x <= 0.6F))
             {
                 if (!RightUp)
                     Right_Off();
@@ -419,7 +419,7 @@ public class Slotmashine : MonoBehaviour
             }
 
 
-            if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LSV, PlayerIndex.One) <= 0.6F) || (KeyManager.New_Input_Mode && LeftStick_Mov.y <= 0.6F))
+            if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LY, PlayerIndex.One) <= 0.6F) || (KeyManager.New_Input_Mode && LeftStick_Mov.y <= 0.6F))
             {
                 if (!UpUp)
                     Down_Off();
@@ -431,7 +431,7 @@ public class Slotmashine : MonoBehaviour
                 UpUp = false;
             }
 
-            if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LSV, PlayerIndex.One) >= -0.6F) || (KeyManager.New_Input_Mode && LeftStick_Mov.y >= -0.6F))
+            if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LY, PlayerIndex.One) >= -0.6F) || (KeyManager.New_Input_Mode && LeftStick_Mov.y >= -0.6F))
             {
                 if (!DownUp)
                     Up_Off();

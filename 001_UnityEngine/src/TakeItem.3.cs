@@ -5,8 +5,6 @@ using Do_Controller;
 using UnityEngine.SceneManagement;
 using UnityEngine.Rendering.PostProcessing;
 
-using UnityEngine.InputSystem;
-using UnityStandardAssets.CrossPlatformInput;
 
 public partial class TakeItem : MonoBehaviour
 {

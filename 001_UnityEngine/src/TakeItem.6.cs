@@ -1,10 +1,7 @@
 using System.Collections;
-using UniSense;
 using UnityEngine;
-using UnityEngine.InputSystem;
 using UnityEngine.Rendering.PostProcessing;
 using UnityEngine.UI;
-using XInputDotNetPure;
 public partial class TakeItem : MonoBehaviour {
     /// <summary>
     /// Rebuilds the per-frame look deltas from zero each call, so a stick or mouse that drops

@@ -1,6 +1,4 @@
 using UnityEngine;
-using UnityEngine.InputSystem;
-using XInputDotNetPure;
 
 public partial class TakeItem : MonoBehaviour
 {

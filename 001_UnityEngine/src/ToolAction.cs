@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using CarbonInput;
-using XInputDotNetPure;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Video;

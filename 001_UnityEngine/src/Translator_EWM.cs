@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using XboxCtrlrInput;
 
 /// <summary>
 /// In-game terminal driven by Menu_ID as a state machine: 0 main, 1 call list, 2 key list, 3 code

@@ -421,8 +421,8 @@ public class Verstak : MonoBehaviour
 
                         if (!Player_Controller.KeyManager.New_Input_Mode)
                         {
-                            Mouse_XGamepad = GamePad_Manager.GetAxis(CAxis.CAxisRX, PlayerIndex.One);
-                            Mouse_YGamepad = GamePad_Manager.GetAxis(CAxis.CAxisRY, PlayerIndex.One);
+                            Mouse_XGamepad = GamePad_Manager.GetAxis(CAxis.RX, PlayerIndex.One);
+                            Mouse_YGamepad = GamePad_Manager.GetAxis(CAxis.RY, PlayerIndex.One);
                         }
 
                         if (Player_Controller.KeyManager.New_Input_Mode)
@@ -518,7 +518,7 @@ public class Verstak : MonoBehaviour
                             }
                         }
 
-                        if ((!Player_Controller.KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.CAxisLTHX, PlayerIndex.One) <= -0.4f ) || 
+                        if ((!Player_Controller.KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LX, PlayerIndex.One) <= -0.4f ) || 
                             (Player_Controller.KeyManager.New_Input_Mode && MenuMov.x <= -0.4f))
                         {
                             if (LeftBut == false)
@@ -532,7 +532,7 @@ public class Verstak : MonoBehaviour
                             LeftBut = false;
                         }
 
-                        if ((!Player_Controller.KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.CAxisLTHX, PlayerIndex.One) >= 0.4f) ||
+                        if ((!Player_Controller.KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LX, PlayerIndex.One) >= 0.4f) ||
                             (Player_Controller.KeyManager.New_Input_Mode && MenuMov.x >= 0.4f))
                         {
                             if (RightBut == false)
@@ -582,14 +582,14 @@ public class Verstak : MonoBehaviour
 
                         // Keys still rotate in gamepad mode. The stick threshold is 0.3, lower
                         // than the 0.4 used for browsing.
-                        if (Input.GetKey(Player_Controller.KeyManager.RightMovKey) || (!Player_Controller.KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.CAxisLX, PlayerIndex.One) >= 0.3f )
+                        if (Input.GetKey(Player_Controller.KeyManager.RightMovKey) || (!Player_Controller.KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LX, PlayerIndex.One) >= 0.3f )
                             || (Player_Controller.KeyManager.New_Input_Mode && RotMov.x >= 0.3f))
                         {
                             ItemRotCash = ItemRot.localEulerAngles;
                             ItemRotCash.y += Time.deltaTime * 100;
                             ItemRot.localEulerAngles = ItemRotCash;
                         }
-                        if (Input.GetKey(Player_Controller.KeyManager.LeftMovKey) || (!Player_Controller.KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.CAxisLX, PlayerIndex.One) <= -0.3f)
+                        if (Input.GetKey(Player_Controller.KeyManager.LeftMovKey) || (!Player_Controller.KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LX, PlayerIndex.One) <= -0.3f)
                             || (Player_Controller.KeyManager.New_Input_Mode && RotMov.x <= -0.3f))
                         {
                             ItemRotCash = ItemRot.localEulerAngles;

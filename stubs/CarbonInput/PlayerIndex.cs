@@ -1,0 +1,10 @@
+// Stand-in for Carbon Input's PlayerIndex, in the global namespace where the game's files find it; the one
+// PlayerIndex of the build, taken by GamePad_Manager and by XInputDotNetPure's GamePad.SetVibration alike.
+public enum PlayerIndex
+{
+    One = 0,
+    Two = 1,
+    Three = 2,
+    Four = 3,
+    Any = 4
+}

@@ -1,0 +1,29 @@
+// Stand-in for the Input System's InputActionMap: a named set of actions, enabled together.
+using System.Collections.Generic;
+
+namespace UnityEngine.InputSystem
+{
+    public sealed class InputActionMap
+    {
+        readonly string mapName;
+        readonly List<InputAction> actions = new List<InputAction>();
+
+        public InputActionMap(string name = null)
+        {
+            mapName = name;
+        }
+
+        public void Enable()
+        {
+            foreach (InputAction action in actions)
+            {
+                action.enabled = true;
+            }
+        }
+
+        internal void Add(InputAction action)
+        {
+            actions.Add(action);
+        }
+    }
+}
