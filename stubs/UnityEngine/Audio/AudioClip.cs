@@ -1,0 +1,49 @@
+// Stand-in for the Unity engine's AudioClip: a name and a length in samples; holds no sound.
+namespace UnityEngine
+{
+    public enum AudioType
+    {
+        UNKNOWN = 0,
+        MPEG = 13,
+        OGGVORBIS = 14,
+        WAV = 20
+    }
+
+    public sealed class AudioClip : Object
+    {
+        int sampleCount;
+        int channelCount;
+        int sampleRate;
+
+        // The length in seconds, from the samples and their rate.
+        public float length
+        {
+            get { return sampleRate > 0 ? (float)sampleCount / sampleRate : 0f; }
+        }
+
+        public int samples
+        {
+            get { return sampleCount; }
+        }
+
+        public int channels
+        {
+            get { return channelCount; }
+        }
+
+        public int frequency
+        {
+            get { return sampleRate; }
+        }
+
+        public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
+        {
+            AudioClip clip = new AudioClip();
+            clip.name = name;
+            clip.sampleCount = lengthSamples;
+            clip.channelCount = channels;
+            clip.sampleRate = frequency;
+            return clip;
+        }
+    }
+}
