@@ -1,6 +1,4 @@
 using UnityEngine;
-using UnityEngine.Rendering;
-using UnityEngine.Rendering.PostProcessing;
 namespace UnityEngine.PostProcessing
 {
     public class BlackScreen_Control : MonoBehaviour
