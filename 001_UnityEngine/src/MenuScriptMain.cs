@@ -90,12 +90,6 @@ public GameObject AllSystem;
 public string[] LevelsName;
 public LevelsName_List[] Levels_Name_List_Glava; 
 
-[System.Serializable]
-public class LevelsName_List
-{
-	public string[] Level;
-}
-
 public GameObject LevelMarker;
 public GameObject LoadScreen;
 
@@ -108,22 +102,9 @@ public int Level_ID;
 
 public LevelsList[]Levels_List;
 
-[System.Serializable]
-	public class LevelsList
-	{
-   		public Transform[]LevelButton;
-	}
-
 public TextMesh GlavaName;
 public MenuButton_new MenuButtonComponent;
 public LevelDescript[] Level_Descript;
-
-[System.Serializable]
-	public class LevelDescript
-	{
-   		public string[]Level_Text;
-   		public Sprite[]Level_Image;
-	}
 
 
 public SpriteRenderer LevelImage;
@@ -197,13 +178,6 @@ public Transform DLCGlow;
 Vector3 DLCGlowChapterCash;
 public Transform DLCGlowChapter;
 public DLCList[]DLC_List;
-
-[System.Serializable]
-	public class DLCList
-	{
-   		public Transform[]DLCButton;
-   		public Sprite[]DLC_Image;
-	}
 
 public SpriteRenderer DLCImage;
 [Header(" _______")]

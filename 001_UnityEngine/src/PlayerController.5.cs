@@ -5,7 +5,6 @@ using UnityEngine.Video;
 using UnityEngine.UI;
 using UnityEngine.Rendering.PostProcessing;
 using UnityEngine.SceneManagement;
-using DC = DamageController;
 public partial class PlayerController : MonoBehaviour
 {
     /// <summary>
@@ -1041,7 +1040,7 @@ public partial class PlayerController : MonoBehaviour
             Shader.SetGlobalVector("_Player_World_Pose", PlayerCamera_TR.position);
 
             // Footstep sound updates only while grounded or barely airborne (FlyTime ≤ 0.25).
-            if (FlyTime <= 0.25f && !DC.Dead && !InCar && !GorkaState)
+            if (FlyTime <= 0.25f && !DamageController.Dead && !InCar && !GorkaState)
             {
                 SoundStepsScript.StepSoundUpdate(FactPlayerSpeed);
             }
@@ -1352,7 +1351,7 @@ public partial class PlayerController : MonoBehaviour
             FactPlayerSpeed -= Time.deltaTime*3;
         }
 
-        if(controller.enabled && !DC.Dead && !InCar && !GorkaState&& !InventarController.PlayerBusy && !InBoat)
+        if(controller.enabled && !DamageController.Dead && !InCar && !GorkaState&& !InventarController.PlayerBusy && !InBoat)
         {
             // deltaTime is capped at 0.03, so a long frame can't shrink the estimated speed. A
             // rise of 0.3 in a 0.05 s frame gives 0.3/0.03 = 10.
@@ -1535,7 +1534,7 @@ public partial class PlayerController : MonoBehaviour
 
         }
         //JUMP///
-        if (GroundContact_Jump && !Photomode_Mode&&!DC.Dead&&!_CarSurface)
+        if (GroundContact_Jump && !Photomode_Mode&&!DamageController.Dead&&!_CarSurface)
         {
             // Jumps are spaced 1 s apart during reflection and 0.4 s apart otherwise.
             if (Player_Reflect) // рефлектор кинетики

@@ -1,7 +1,5 @@
 using UnityEngine;
-using Do_GUI;
 using UnityEngine.UI;
-using Do_Controller;
 using UnityEngine.SceneManagement;
 using UnityEngine.Rendering.PostProcessing;
 
