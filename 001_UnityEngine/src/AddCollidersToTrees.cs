@@ -1,5 +1,4 @@
 using UnityEngine;
-using AsetSetting;
 using UnityEngine.Rendering;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DG.Tweening;
 
 /// <summary>
 /// Instances with MainComponent set drive the lamp and glitch; trigger instances forward the player

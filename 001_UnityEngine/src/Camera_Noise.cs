@@ -1,5 +1,4 @@
 using UnityEngine;
-using CameraScripts;
 
 /// <summary>
 /// Applies a small random angular wobble to CameraTR, smoothed in two stages.

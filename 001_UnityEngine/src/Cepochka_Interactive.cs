@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using RootMotion.Dynamics;
 using UnityEngine.UI;
 using System.Collections;
 using System.Collections.Generic;

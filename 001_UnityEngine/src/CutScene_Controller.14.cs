@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.Playables;
 using UnityEngine.UI;
 using UnityEngine.Rendering;
-using UnityEngine.Rendering.PostProcessing;
 
 public partial class CutScene_Controller : MonoBehaviour
 {

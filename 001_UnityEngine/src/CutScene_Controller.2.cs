@@ -3,7 +3,6 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.Playables;
 using UnityEngine.UI;
-using UnityEngine.Rendering.PostProcessing;
 
 public partial class CutScene_Controller : MonoBehaviour
 {  

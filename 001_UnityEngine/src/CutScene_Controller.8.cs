@@ -4,9 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using UnityEngine.Rendering;
-using RootMotion.FinalIK;
-using UnityEngine.Rendering.PostProcessing;
-using UnityStandardAssets.ImageEffects;
 
 public partial class CutScene_Controller : MonoBehaviour
 {

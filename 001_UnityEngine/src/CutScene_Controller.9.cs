@@ -5,7 +5,6 @@ using UnityEngine.AI;
 using UnityEngine.SceneManagement;
 using UnityEngine.Playables;
 using UnityEngine.UI;
-using UnityStandardAssets.ImageEffects;
 
 public partial class CutScene_Controller : MonoBehaviour {
 

@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.Video;
 using UnityEngine.UI;
-using ObjectPoolerUnity;
 using UnityEngine.TextCore;
 using UnityEngine.Playables;
 

@@ -3,7 +3,6 @@ using System.Collections;
 using UnityEngine.SceneManagement;
 using UnityEngine.Audio;
 using UnityEngine.Rendering;
-using UnityEngine.Rendering.PostProcessing;
 
 /// <summary>
 /// One component for many prop kinds; ID picks the branch in SosulkaDamage and which Go_On/Mesh_Off

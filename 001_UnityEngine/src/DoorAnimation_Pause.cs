@@ -4,8 +4,6 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using UnityEngine.Events;
 using UnityEngine.Playables;
-using UnityStandardAssets.Characters.FirstPerson;
-using RuntimeGizmos;
 
 /// <summary>
 /// Pauses a door's animation while the player stands on the side it swings toward, checked only

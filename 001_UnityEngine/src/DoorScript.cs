@@ -6,7 +6,6 @@ using UnityEngine.SceneManagement;
 using System;
 using UnityEngine.Events;
 using UnityEngine.Playables;
-using UnityStandardAssets.Characters.FirstPerson;
 
 /// <summary>
 /// Locker door: the player can hide inside, leave by holding use, and be pulled out or exposed by

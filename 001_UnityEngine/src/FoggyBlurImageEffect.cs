@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.Rendering;
-using UnityEngine.Rendering.PostProcessing;
 
 /// <summary>
 /// Blurred fog: the screen is blurred at low resolution, then pass 1 mixes blur and source by depth

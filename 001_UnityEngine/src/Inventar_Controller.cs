@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using DecalSystem;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -6,7 +6,6 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityEngine.Audio;
 using UnityEngine.EventSystems;
-using UnityEngine.Rendering.PostProcessing;
 using System.IO;
 
 public partial class MenuScriptMain : MonoBehaviour

@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using NaughtyAttributes;
 using Steamworks;
-using Thrill.Postprocessing;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.Networking;

@@ -1,4 +1,3 @@
-using CameraScripts;
 using UnityEngine;
 
 /// <summary>

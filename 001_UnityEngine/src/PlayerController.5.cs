@@ -1,9 +1,7 @@
 using UnityEngine;
-using VInspector;
 using System.Linq;
 using UnityEngine.Video;
 using UnityEngine.UI;
-using UnityEngine.Rendering.PostProcessing;
 using UnityEngine.SceneManagement;
 using DC = DamageController;
 public partial class PlayerController : MonoBehaviour

@@ -7,7 +7,6 @@ using UnityEngine.Video;
 using UnityEngine.SceneManagement;
 using UnityEngine.AI;
 using UnityEngine.Rendering;
-using UnityEngine.Rendering.PostProcessing;
 using static PlayerController;
 
 

@@ -2,11 +2,6 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using UnityEngine.Rendering.PostProcessing;
-using UnityEngine.Artngame.SKYS;
-using FMODUnity;
-using FMOD.Studio;
-using FMOD;
 
 public partial class PlayerController : MonoBehaviour
 {

@@ -1,4 +1,3 @@
-using AsetSetting;
 using UnityEngine;
 
 /// <summary>

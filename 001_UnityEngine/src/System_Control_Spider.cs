@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.AI;
-using PixelCrushers.LoveHate;
 
 
 public class System_Control_Spider : MonoBehaviour

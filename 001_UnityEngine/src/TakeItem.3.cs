@@ -3,10 +3,8 @@ using Do_GUI;
 using UnityEngine.UI;
 using Do_Controller;
 using UnityEngine.SceneManagement;
-using UnityEngine.Rendering.PostProcessing;
 
 using UnityEngine.InputSystem;
-using UnityStandardAssets.CrossPlatformInput;
 
 public partial class TakeItem : MonoBehaviour
 {

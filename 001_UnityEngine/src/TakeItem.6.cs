@@ -2,7 +2,6 @@ using System.Collections;
 using UniSense;
 using UnityEngine;
 using UnityEngine.InputSystem;
-using UnityEngine.Rendering.PostProcessing;
 using UnityEngine.UI;
 using XInputDotNetPure;
 public partial class TakeItem : MonoBehaviour {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.Rendering;
-using UnityEngine.Rendering.PostProcessing;
 namespace UnityEngine.PostProcessing
 {
     public class BlackScreen_Control : MonoBehaviour
