@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using NaughtyAttributes;
-using Thrill.Postprocessing;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.Networking;
