@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System;
 using UnityEngine.Rendering;
 using UnityEngine.AI;
-using static UnityEngine.GraphicsBuffer;
 using UnityEngine.Playables;
 
 public partial class CutScene_Controller : MonoBehaviour
