@@ -148,7 +148,7 @@ public class Key_Manager : MonoBehaviour
 	/// the longer form. Names not listed come back unchanged, e.g. "Space" stays "Space", while
 	/// "Alpha3" becomes "KEY 3".
 	/// </summary>
-	public string GetKeyName(string _Name, int Short)
+	public string GetKeyName(string _Name, int Short = 0)
 	{
 		string CashKey = "KEY ";
 		

@@ -572,7 +572,7 @@ public class Spider_Enemy : MonoBehaviour
 			// seated in a boat or car.
 			if ((bool)Player_Controller && !Player_Controller.DamageController.Dead && ((Player_Controller.controller.enabled && Player_Controller.CameraControl) || Player_Controller.InBoat || Player_Controller.InCar))
 			{
-				ShootScript.Shoot_Func(LookFact, Target_Player, ShootTargetID, FirstDamage: true, 1f);
+				ShootScript.Shoot_Func(LookFact, Target_Player, ShootTargetID, damage: true, 1f);
 			}
 		}
 	}

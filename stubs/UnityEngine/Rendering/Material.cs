@@ -149,6 +149,11 @@ namespace UnityEngine
             vectors[Shader.PropertyToID(name)] = value;
         }
 
+        public void SetFloat(string name, float value)
+        {
+            vectors[Shader.PropertyToID(name)] = new Vector4(value, 0f, 0f, 0f);
+        }
+
         internal void CopyTo(MaterialPropertyBlock target)
         {
             target.vectors.Clear();
