@@ -1,7 +1,7 @@
 /// <summary>
 /// Game events sent to SteamStatsAndAchievements.OnGameStateChange. Winner .. Winner46 raise the counter of
 /// the achievement with the same number (ACH_1 .. ACH_46), the _Mail, _Deads, _Kid and _Photomode states add
-/// one to their stat, and Active restarts the play timing.
+/// one to their stat, _PlayStats adds one to NumGames, and Active restarts the play timing.
 /// </summary>
 public enum EClientGameState
 {
@@ -56,6 +56,6 @@ public enum EClientGameState
     k_EClientGame_Deads,
     k_EClientGame_Kid,
     k_EClientGame_Photomode,
-    // Sent by Ach_Activator when Stats_PlayGame is set; OnGameStateChange counts nothing for it.
+    // Sent by Ach_Activator when Stats_PlayGame is set; adds one to the games played (NumGames).
     k_EClientGame_PlayStats
 }

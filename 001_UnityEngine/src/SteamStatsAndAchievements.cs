@@ -170,7 +170,8 @@ private double m_flGameDurationSeconds;
 
 public TextMesh TextMeshComp;
 /// <summary>
-/// This is sent as "NumGames" on every store, but it is never read back from Steam.
+/// Games started (Ach_Activator's Stats_PlayGame). Sent as "NumGames" on every store and read back
+/// when the stats arrive.
 /// </summary>
 public int m_nTotalGamesPlayed;
 public int m_Mails;
@@ -872,6 +873,13 @@ if (eNewState == EClientGameState.k_EClientGame_Mail)
          m_bStoreStats = true;
           }
 
+	// A started game adds one to NumGames.
+	if (eNewState == EClientGameState.k_EClientGame_PlayStats)
+          {
+         m_nTotalGamesPlayed++;
+         m_bStoreStats = true;
+          }
+
 
 
 
@@ -930,6 +938,7 @@ if (eNewState == EClientGameState.k_EClientGame_Mail)
 
                // Steam is authoritative here. These reads replace any local counts, and a stat
                // that is missing on the server leaves its field at the value GetStat returns.
+               SteamUserStats.GetStat("NumGames", out m_nTotalGamesPlayed);
                SteamUserStats.GetStat("Mails", out m_Mails);
               SteamUserStats.GetStat("Deads", out m_Deads);
 		SteamUserStats.GetStat("KidToy", out m_Kid);
