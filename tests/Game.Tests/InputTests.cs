@@ -1,0 +1,250 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The input layer: New_Input through InputManager, the gamepad layer, Key_Manager's gamepad poll and the rumble
+    // and light bar of Vibro_Gamepad_Manager.
+    public class InputTests : GameTest
+    {
+        MenuScriptMain menu;
+        PlayerController player;
+        Key_Manager keys;
+
+        static T Part<T>(string name) where T : Component
+        {
+            return new GameObject(name).AddComponent<T>();
+        }
+
+        // Built switched off, so that its Awake and OnEnable see the fields a scene gives it.
+        static T Inactive<T>(string name) where T : Component
+        {
+            GameObject go = new GameObject(name);
+            go.SetActive(false);
+            return go.AddComponent<T>();
+        }
+
+        // The menu and the player stay inactive: these jobs only read their fields, and their own messages belong
+        // to other jobs. The game is on (menu closed), with the keyboard's Enter on E.
+        void BuildMenuAndKeys(bool newInputMode, int gamepadID)
+        {
+            menu = Inactive<MenuScriptMain>("Menu");
+            player = Inactive<PlayerController>("Player");
+            ButtonsController buttons = Part<ButtonsController>("Buttons");
+            buttons.PC_ButtonImageFin = new Sprite[7];
+            buttons.XBOX_ButtonImageFin = new Sprite[7];
+            buttons.PS_ButtonImageFin = new Sprite[7];
+            player.Buttons_Controller = buttons;
+            player.Menu_Script = menu;
+            menu.Player_Controller = player;
+            menu.Menu_On = false;
+            menu.GamepadID = gamepadID;
+
+            keys = Inactive<Key_Manager>("Key_Manager");
+            keys.DefaultKeyCode = new KeyCode[17];
+            keys.DefaultKeyCode2 = new KeyCode[5];
+            keys.EnterKey = KeyCode.E;
+            keys.Menu_Script = menu;
+            keys.New_Input_Mode = newInputMode;
+            keys.gameObject.SetActive(true);
+            menu.KeyManager = keys;
+            player.KeyManager = keys;
+        }
+
+        // A scene's InputManager, whose actions MenuScriptMain.InputSystem_Set enables once the config is read.
+        static New_Input BuildInputManager()
+        {
+            Part<InputManager>("InputManager");
+            InputManager.Instance.controlsNew.Enable();
+            return InputManager.Instance.controlsNew;
+        }
+
+        // A keypad lock whose code is 1-2-3; the highlight starts on cell 0.
+        Code_Puzzle BuildCodePuzzle()
+        {
+            Code_Puzzle puzzle = Inactive<Code_Puzzle>("Code_Puzzle");
+            puzzle.KeyManager = keys;
+            puzzle.Glow = new GameObject("Glow").transform;
+            puzzle.CodeList = new Transform[9];
+            for (int i = 0; i < 9; i++)
+            {
+                puzzle.CodeList[i] = new GameObject("Cell" + i).transform;
+            }
+            puzzle.CodeList_Sprite = new Sprite[9];
+            puzzle.Code = new SpriteRenderer[3];
+            puzzle.CodeText = new TextMesh[3];
+            for (int i = 0; i < 3; i++)
+            {
+                puzzle.Code[i] = Part<SpriteRenderer>("Code" + i);
+                puzzle.CodeText[i] = Part<TextMesh>("CodeText" + i);
+            }
+            puzzle.CodeRef = new[] { 1, 2, 3 };
+            puzzle.CodeFact = new int[3];
+            puzzle.Sound_Select = Part<AudioSource>("Sound_Select");
+            puzzle.Sound_Enter = Part<AudioSource>("Sound_Enter");
+            puzzle.Sound_Done = Part<AudioSource>("Sound_Done");
+            puzzle.Sound_Fail = Part<AudioSource>("Sound_Fail");
+            puzzle.gameObject.SetActive(true);
+            return puzzle;
+        }
+
+        Vibro_Gamepad_Manager BuildVibro(bool newInputMode, int gamepadID, int vibrID)
+        {
+            BuildMenuAndKeys(newInputMode, gamepadID);
+            menu.VibrID = vibrID;
+            Vibro_Gamepad_Manager vibro = Part<Vibro_Gamepad_Manager>("Vibro_Gamepad");
+            vibro.Menu_Script = menu;
+            vibro.Player_Controller = player;
+            menu.Vibro_Gamepad = vibro;
+            player.Vibro_Gamepad = vibro;
+            return vibro;
+        }
+
+        static void HoldButton(string button, int frames)
+        {
+            EngineHost.SetGamepadButton(button, true);
+            EngineHost.Step(frames);
+            EngineHost.SetGamepadButton(button, false);
+            EngineHost.Step();
+        }
+
+        static void AssertNoExceptions()
+        {
+            Assert.DoesNotContain(EngineHost.Log, e => e.Type == LogType.Exception);
+        }
+
+        static void AssertMotors(float low, float high, Vector2 motors)
+        {
+            Assert.Equal(low, motors.x, 3);
+            Assert.Equal(high, motors.y, 3);
+        }
+
+        [Fact]
+        public void CodePuzzleReadsThePadThroughNewInputAndTheKeyboardBesideIt()
+        {
+            BuildMenuAndKeys(true, 1);
+            BuildInputManager();
+            Code_Puzzle puzzle = BuildCodePuzzle();
+            EngineHost.ConnectGamepad();
+
+            EngineHost.SetGamepadStick("dpad", Vector2.right);
+            EngineHost.Step(3);
+            EngineHost.SetGamepadStick("dpad", Vector2.zero);
+            HoldButton("buttonSouth", 3);
+            // Enter through Key_Manager's key: New_Input holds no key, so one tap enters one symbol.
+            EngineHost.Tap(KeyCode.E);
+
+            Assert.Equal(1, puzzle.GlowID);
+            Assert.Equal(2, puzzle.Code_ID);
+            Assert.Equal("1", puzzle.CodeText[0].text);
+            Assert.Equal("1", puzzle.CodeText[1].text);
+            AssertNoExceptions();
+        }
+
+        [Fact]
+        public void CodePuzzleReadsThePadThroughGamePadManagerInLegacyMode()
+        {
+            BuildMenuAndKeys(false, 1);
+            BuildInputManager();
+            Code_Puzzle puzzle = BuildCodePuzzle();
+            EngineHost.ConnectGamepad();
+
+            EngineHost.SetGamepadStick("rightStick", Vector2.right);
+            EngineHost.Step(3);
+            EngineHost.SetGamepadStick("rightStick", Vector2.zero);
+            // The d-pad is New_Input's MenuSelect: it moves nothing in this mode.
+            EngineHost.SetGamepadStick("dpad", Vector2.right);
+            HoldButton("buttonSouth", 3);
+
+            Assert.Equal(1, puzzle.GlowID);
+            Assert.Equal(1, puzzle.Code_ID);
+            Assert.Equal("1", puzzle.CodeText[0].text);
+            AssertNoExceptions();
+        }
+
+        [Fact]
+        public void GunShotRumblesTheXInputPadForItsTime()
+        {
+            Vibro_Gamepad_Manager vibro = BuildVibro(false, 1, 1);
+            EngineHost.ConnectGamepad();
+
+            vibro.Gun_Vibro_1();
+            AssertMotors(0.36f, 0.72f, EngineHost.XInputVibration(PlayerIndex.One));
+
+            EngineHost.StepSeconds(0.25f);
+            AssertMotors(0f, 0f, EngineHost.XInputVibration(PlayerIndex.One));
+            AssertNoExceptions();
+        }
+
+        [Fact]
+        public void CarHitRumblesTheDualSenseAndItsRedLightFadesOut()
+        {
+            Vibro_Gamepad_Manager vibro = BuildVibro(true, 2, 1);
+            EngineHost.ConnectGamepad(true);
+
+            vibro.Vibro_Car_Big();
+            vibro.Dual_ColorRed();
+            AssertMotors(0.42f, 0.42f, EngineHost.GamepadMotorSpeeds);
+            Assert.Equal(Color.red, EngineHost.DualSenseLightBarColor);
+
+            EngineHost.StepSeconds(0.25f);
+            AssertMotors(0f, 0f, EngineHost.GamepadMotorSpeeds);
+            EngineHost.StepSeconds(1f);
+            Assert.Equal(Color.black, EngineHost.DualSenseLightBarColor);
+            AssertNoExceptions();
+        }
+
+        [Fact]
+        public void VibrationSwitchedOffInTheSettingsSendsNothing()
+        {
+            Vibro_Gamepad_Manager vibro = BuildVibro(false, 1, 0);
+            EngineHost.ConnectGamepad();
+
+            vibro.Gun_Vibro_1();
+
+            AssertMotors(0f, 0f, EngineHost.XInputVibration(PlayerIndex.One));
+        }
+
+        [Fact]
+        public void InputManagerKeepsOneNewInputAcrossSceneLoads()
+        {
+            InputManager first = Part<InputManager>("InputManager");
+            first.controlsNew.Enable();
+            Code_Puzzle puzzle = null;
+            EngineHost.SceneContent += scene =>
+            {
+                Part<InputManager>("InputManager");
+                BuildMenuAndKeys(true, 1);
+                puzzle = BuildCodePuzzle();
+            };
+            EngineHost.ConnectGamepad();
+
+            SceneManager.LoadScene("Level");
+            EngineHost.Step();
+            HoldButton("buttonSouth", 2);
+
+            Assert.Same(first, Assert.Single(Object.FindObjectsOfType<InputManager>()));
+            Assert.Same(first, InputManager.Instance);
+            Assert.Equal(1, puzzle.Code_ID);
+            AssertNoExceptions();
+        }
+
+        [Fact]
+        public void KeyManagerNoticesAGamepadChangeAndSetsThePlayersIcons()
+        {
+            BuildMenuAndKeys(false, 0);
+            EngineHost.StepSeconds(1f);
+            ButtonsController buttons = player.Buttons_Controller;
+            Assert.Null(buttons.ButtonImageFin);
+
+            menu.GamepadID = 2;
+            EngineHost.StepSeconds(1f);
+
+            Assert.Equal(2, keys.GamepadID);
+            Assert.Equal(2, buttons.GamepadID);
+            Assert.Same(buttons.PS_ButtonImageFin, buttons.ButtonImageFin);
+            AssertNoExceptions();
+        }
+    }
+}
