@@ -316,7 +316,7 @@ public class Localization : MonoBehaviour
         LoadXML();
         // Parsing runs only for non-empty data. If the Resources lookup fails, LoadXML returns
         // without touching _data, so the check sees whatever the previous load left there.
-        if (_data != "")
+        if (!string.IsNullOrEmpty(_data))
         {
             myData = (UserData)DeserializeObject(_data);
             
@@ -417,7 +417,7 @@ public class Localization : MonoBehaviour
 
         yield return new WaitForSecondsRealtime(0.1f);
         LoadXML();
-        if (_data != "")
+        if (!string.IsNullOrEmpty(_data))
         {
             myData = (UserData)DeserializeObject(_data);
             if (_ID == 0)

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's TextMesh: keeps the text, colour, font and size set; nothing is drawn.
 namespace UnityEngine
 {
+    [RequireComponent(typeof(MeshRenderer))]
     public sealed class TextMesh : Component
     {
         string textValue = "";

@@ -1,0 +1,75 @@
+// The start: does the engine's part for the main menu. It builds the menu scene, runs frames at a fixed step in
+// real time, taps the keys typed on standard input and prints the log. It ends when the game quits, at the end
+// of the input, or after the number of frames given as the first argument.
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.Threading;
+using UnityEngine;
+
+static class Program
+{
+    public static int Main(string[] args)
+    {
+        int frames = args.Length > 0 ? int.Parse(args[0]) : -1;
+        EngineHost.Reset("Menu");
+        EngineHost.LogWriter = Console.Out;
+        Console.WriteLine("Type a key name and Enter to tap it (a KeyCode: DownArrow, UpArrow, E, Escape ...).");
+
+        ConcurrentQueue<string> typed = new ConcurrentQueue<string>();
+        Thread reader = new Thread(() =>
+        {
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                typed.Enqueue(line.Trim());
+            }
+        });
+        reader.IsBackground = true;
+        reader.Start();
+
+        MenuScene.Build();
+
+        Stopwatch clock = Stopwatch.StartNew();
+        KeyCode? held = null;
+        for (int frame = 0; frames < 0 || frame < frames; frame++)
+        {
+            string name;
+            if (held.HasValue)
+            {
+                EngineHost.KeyUp(held.Value);
+                held = null;
+            }
+            else if (typed.TryDequeue(out name) && name.Length > 0)
+            {
+                KeyCode key;
+                if (Enum.TryParse(name, true, out key) && !int.TryParse(name, out _))
+                {
+                    EngineHost.KeyDown(key);
+                    held = key;
+                }
+                else
+                {
+                    Console.WriteLine("Not a key: " + name);
+                }
+            }
+            else if (frames < 0 && !reader.IsAlive && typed.IsEmpty)
+            {
+                break;
+            }
+            EngineHost.Step();
+            if (EngineHost.QuitRequested)
+            {
+                break;
+            }
+            int wait = (int)((frame + 1) * EngineHost.FrameTime * 1000 - clock.ElapsedMilliseconds);
+            if (wait > 0)
+            {
+                Thread.Sleep(wait);
+            }
+        }
+        // Closing the program quits the game as closing its window would (OnApplicationQuit, PlayerPrefs saved).
+        Application.Quit();
+        return 0;
+    }
+}
