@@ -34,6 +34,7 @@ public static class MenuScene
         Demo_Menu demo = Part<Demo_Menu>(root, "Demo_Menu");
         Photo_Mode photo = Part<Photo_Mode>(root, "Photomode");
         Enable_Teleports teleports = Part<Enable_Teleports>(root, "TimeControl");
+        PlayersCarTrack playersTrack = Part<PlayersCarTrack>(root, "PlayersCarTrack");
 
         menu.AllSystem = allSystem;
         menu.ConfigComponentNew = config;
@@ -56,6 +57,7 @@ public static class MenuScene
         menu.Photomode_GO = photo.gameObject;
         menu.TimeControl = teleports.gameObject;
         menu.TimeControl_Enable_Teleports = teleports;
+        menu.PlayersCarTrack_Comp = playersTrack;
 
         config.ConfigIntro = false;
         config.KeyManager = keys;
@@ -84,6 +86,10 @@ public static class MenuScene
         photo.KeyManager = keys;
         photo.Settings = new Transform[11];
         photo.SettingsImage = new UnityEngine.UI.Image[11];
+        // The player's own tracks: Track_0.mp3 ... in the data folder itself (FolderName stays "").
+        playersTrack.Menu_Script = menu;
+        playersTrack.PlayerTrack = new AudioClip[8];
+        SizeModels(models);
 
         // The full game: the demo object, the debug panel, photo mode, the load screen and the save icon start off.
         demo.gameObject.SetActive(false);
@@ -114,6 +120,9 @@ public static class MenuScene
         menu.CameraMenu[0].gameObject.AddComponent<ContrastEnhance_VHS>();
         menu.VHS_Effect_New = menu.CameraMenu[0].GetComponent<ContrastEnhance_VHS>();
         menu.Music_ToTranslator.gameObject.AddComponent<Sound_FadeLevel>().Sound = menu.Music_ToTranslator;
+        menu.CameraMenu[0].gameObject.AddComponent<Animator>();
+        // The museum's slots hold the models it has loaded: none yet.
+        models.ModelList = new GameObject[models.Model_PrefabList.Length];
 
         allSystem.SetActive(true);
         return menu;
@@ -201,6 +210,26 @@ public static class MenuScene
         m.Level_ID_DLC = new int[4];
         m.Difficult_Icon = new Sprite[3];
         m.Gallery_State = new bool[11];
+        m.Gallery_List = Texts(t, "Gallery_List", 11);
+        m.Gallery_Image = new Sprite[11];
+        m.Gallery_Image_Name = new string[11];
+        m.Models_State = new bool[12];
+        m.Models_List = Texts(t, "Models_List", 12);
+        m.Audio_State = new bool[8];
+        m.Audio_CassetteState = new bool[8];
+        m.Audio_List = Texts(t, "Audio_List", 8);
+        m.Track_List_Name = new string[8];
+        m.Audio_Clip_Music = new AudioClip[8];
+        m.PlayIconColor = new Color[2];
+        for (int i = 0; i < m.Gallery_Image_Name.Length; i++)
+        {
+            m.Gallery_Image_Name[i] = "Gallery_Image_Name " + i;
+        }
+        // The cassette tracks: silent clips of a second.
+        for (int i = 0; i < m.Audio_Clip_Music.Length; i++)
+        {
+            m.Audio_Clip_Music[i] = AudioClip.Create("Audio_Clip_Music " + i, 44100, 2, 44100, false);
+        }
         m.Qual_Name = new string[5];
         m.Lang_Name = new string[9];
         m.Vsinc_Name = new string[2];
@@ -210,6 +239,23 @@ public static class MenuScene
         m.On_Off_Dif = new string[3];
         m.ColorCor_Name = new string[3];
         m.GamepadName = new string[3];
+    }
+
+    // The models museum: one model per row of the menu's list, each a prefab that Resources holds by its name, at
+    // a scale of 1 on its floor.
+    static void SizeModels(MouseRotation_ModelMenu models)
+    {
+        models.Model_PrefabList = new GameObject[12];
+        models.Model_Name_List = new string[12];
+        models.ModelScale_Predel = new float[12];
+        models.FloorScale_Float = new float[12];
+        models.Y_Pose = new float[12];
+        for (int i = 0; i < models.Model_PrefabList.Length; i++)
+        {
+            models.Model_PrefabList[i] = Blank(models.transform, "Model_PrefabList " + i, false);
+            models.ModelScale_Predel[i] = 1f;
+            models.FloorScale_Float[i] = 1f;
+        }
     }
 
     // The interface texts at the lengths the menu reads; the localization fills them when its text is there.
