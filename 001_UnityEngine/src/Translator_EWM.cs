@@ -373,7 +373,7 @@ public class Translator_EWM : MonoBehaviour
     {
         if (Check_MenuPause())
         {
-            if (Menu_ID == 6) 
+            if (Menu_ID == 6 && CanControl)
             {
                 StartCoroutine(DecodeStart());
             }

@@ -1,0 +1,124 @@
+using UnityEngine;
+using Xunit;
+using static Game.Tests.PuzzleRig;
+
+namespace Game.Tests
+{
+    public class ArcadeTests : GameTest
+    {
+        readonly Game_Pepelac game;
+        readonly BoxCollider craft;
+        readonly BoxCollider building;
+
+        // The arcade prefab, made and wired as TakeItem.Dorveno_EWM_On_Func does, opened from the console's games list.
+        public ArcadeTests()
+        {
+            PuzzleRig rig = new PuzzleRig();
+            GameObject go = Node("Game_Pepelac", false);
+            game = go.AddComponent<Game_Pepelac>();
+            Transform t = go.transform;
+            game.Buildings_TR = Node("Buildings", true, t).transform;
+            game.Pepelac_TR = Node("Pepelac", true, t).transform;
+            craft = game.Pepelac_TR.gameObject.AddComponent<BoxCollider>();
+            game.Pepelac_Model = Node("Model", true, game.Pepelac_TR).transform;
+            game.Pepelac_Explode = Node("Explode", false, game.Pepelac_TR).transform;
+            game.ScoreText = Node<TextMesh>("Score", t);
+            game.LevelText = Node<TextMesh>("Level", t);
+            game.Ventilations = Node("Ventilations", false, t);
+            game.Aerostats = Node("Aerostats", false, t);
+            game.Heal_GO = Flags("Heal", 3, t);
+            game.MusicVar = new[] { Clip(), Clip() };
+            game.Music = Sound("Music", t);
+            game.LevelGlow = Node("LevelGlow", false, t);
+            game.ExplodeSound = Sound("Explode", t);
+            game.NewLevel = Sound("NewLevel", t);
+            game.RestartSound = Sound("Restart", t);
+            game.RestartBigSound = Sound("RestartBig", t);
+            game.ActSound = Sound("Act", t);
+            building = Node("House", true, game.Buildings_TR).AddComponent<BoxCollider>();
+            building.isTrigger = true;
+            building.gameObject.AddComponent<GamePepelac_Collider>().Game_Pepelac_Cont = game;
+
+            EWM_Controller ewm = rig.Console(Node<TakeItem>("EWM_Item"), Node("KrestikNolik", false), go);
+            game.KeyManager = rig.Keys;
+            game.CutScene_ContComp = rig.CutScene;
+            ewm.Pepelac_Set();
+            OpenConsoleGame(1);
+        }
+
+        float Height()
+        {
+            return game.Pepelac_TR.localPosition.x;
+        }
+
+        void Crash()
+        {
+            EngineHost.Enter(building, craft);
+            EngineHost.StepSeconds(2.6f);
+        }
+
+        [Fact]
+        public void ReleasingUseLiftsTheCraft()
+        {
+            EngineHost.StepSeconds(1f);
+            float sinking = Height();
+            EngineHost.StepSeconds(0.3f);
+            Assert.True(Height() < sinking);
+
+            float before = Height();
+            Press(KeyCode.E);
+            EngineHost.StepSeconds(0.3f);
+            Assert.True(Height() > before);
+            AssertNoExceptions();
+        }
+
+        [Fact]
+        public void ScoreRisesEverySecondAndTheLevelAfterTheStreet()
+        {
+            EngineHost.StepSeconds(3.01f);
+            Assert.Equal("3", game.ScoreText.text);
+
+            EngineHost.StepSeconds(23f);
+            Assert.Equal(1, game.Level);
+            Assert.Equal("2", game.LevelText.text);
+            Assert.Equal(1.2f, game.Speed);
+            AssertNoExceptions();
+        }
+
+        [Fact]
+        public void HittingABuildingCostsALifeAndReturnsToTheLevelStart()
+        {
+            EngineHost.StepSeconds(2.01f);
+            Crash();
+
+            Assert.Equal(2, game.Heal);
+            Assert.False(game.Heal_GO[2].activeSelf);
+            Assert.Equal(0, game.ScoreFloat);
+            Assert.True(game.Pepelac_Model.gameObject.activeSelf);
+            Assert.False(game.Pepelac_Dead);
+            AssertNoExceptions();
+        }
+
+        [Fact]
+        public void LosingTheLastLifeEndsTheRun()
+        {
+            EngineHost.StepSeconds(26f);
+            Assert.Equal(1, game.Level);
+            Crash();
+            Assert.Equal(1, game.Level);
+            Assert.True(game.Score_Saves > 20);
+            Assert.Equal(game.Score_Saves, game.ScoreFloat);
+            Crash();
+            EngineHost.Enter(building, craft);
+            Assert.Equal(0, game.Heal);
+            Assert.False(game.Heal_GO[0].activeSelf);
+
+            EngineHost.StepSeconds(2.6f);
+            Assert.Equal(3, game.Heal);
+            Assert.Equal(0, game.Level);
+            Assert.Equal("0", game.ScoreText.text);
+            Assert.True(game.RestartBigSound.isPlaying);
+            AssertNoExceptions();
+        }
+    }
+}
