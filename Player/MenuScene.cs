@@ -65,7 +65,7 @@ public static class MenuScene
         keys.Buttons_Controller_Menu = buttons;
         keys.New_Input_Mode = true;
         SetKeys(keys);
-        // The menu's text comes from Resources (the engine host's), not from loose files beside the data.
+        // The menu's text comes from Resources (the data folder's Resources), not from loose files beside the data.
         localization.MetodRead_Root = false;
         localization.Menu_Script = menu;
         save.Menu_Script = menu;
@@ -249,7 +249,7 @@ public static class MenuScene
     // What the scene's serialized fields hold where nothing else is set: "" for a string, an empty array, a
     // new object for a serializable class, and a blank placeholder (under the owner) for an engine object,
     // component or asset. The game's own components are not made up: the scene wiring above sets them.
-    static void Fill(object target, Transform owner)
+    public static void Fill(object target, Transform owner)
     {
         foreach (FieldInfo field in target.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
         {

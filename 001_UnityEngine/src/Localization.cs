@@ -1367,10 +1367,10 @@ public class Localization : MonoBehaviour
     {
         if (MetodRead_Root)
         {
-            // In root mode the file is read from the data folder by name with a backslash
-            // separator. A missing file throws from File.OpenText, so no empty result is produced.
-            StreamReader r = File.OpenText(_FileLocation + "\\" + _FileName);
-            Debug.Log(_FileLocation + "\\" + _FileName);
+            // In root mode the file is read from the data folder by name. A missing file throws
+            // from File.OpenText, so no empty result is produced.
+            StreamReader r = File.OpenText(Path.Combine(_FileLocation, _FileName));
+            Debug.Log(Path.Combine(_FileLocation, _FileName));
             string _info = r.ReadToEnd();
             r.Close();
             _data = _info;

@@ -717,7 +717,11 @@ public partial class MenuScriptMain : MonoBehaviour
     public void SettingsIcon_Set()
     {
         // Settings_ID runs from 1, so it is shifted by one to index the six icons; all icons are
-        // dimmed and only the chosen one highlighted.
+        // dimmed and only the chosen one highlighted. Outside the settings (0) there is no icon.
+        if (Settings_ID == 0)
+        {
+            return;
+        }
         SettingsIconGlow.position = SettingsIcon[Settings_ID - 1].position;
 
         SettingsIconSprite[0].color = SettingsIconColor[1];

@@ -205,11 +205,15 @@ public class Save_Controller : MonoBehaviour
         KeyManager.Reverse_Key = (KeyCode)PlayerPrefs.GetInt("Key_Reverse_Key");
         KeyManager.Trans_Plus_Key = (KeyCode)PlayerPrefs.GetInt("Key_Trans_Plus_Key");
         KeyManager.Trans_Minus_Key = (KeyCode)PlayerPrefs.GetInt("Key_Trans_Minus_Key");
-        // RightMouse is guarded by HasKey so settings stored without this entry keep the
-        // Key_Manager default instead of None.
+        // RightMouse and Reload are guarded by HasKey so settings stored without their entry keep
+        // the Key_Manager default instead of None.
         if (PlayerPrefs.HasKey("RightMouse_Key"))
         {
             KeyManager.RightMouse = (KeyCode)PlayerPrefs.GetInt("RightMouse_Key");
+        }
+        if (PlayerPrefs.HasKey("Key_ReloadKey"))
+        {
+            KeyManager.ReloadKey = (KeyCode)PlayerPrefs.GetInt("Key_ReloadKey");
         }
         /// Paremetrs
         Menu_Script.ResID = PlayerPrefs.GetInt("ResID");
@@ -287,6 +291,7 @@ public class Save_Controller : MonoBehaviour
         /// Keys
         PlayerPrefs.SetInt("SaveSettings", 1);
         PlayerPrefs.SetInt("Key_EnterKey", (int)KeyManager.EnterKey);
+        PlayerPrefs.SetInt("Key_ReloadKey", (int)KeyManager.ReloadKey);
         PlayerPrefs.SetInt("Key_ForwMovKey", (int)KeyManager.ForwMovKey);
         PlayerPrefs.SetInt("Key_BackMovKey", (int)KeyManager.BackMovKey);
         PlayerPrefs.SetInt("Key_LeftMovKey", (int)KeyManager.LeftMovKey);

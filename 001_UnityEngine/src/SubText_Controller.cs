@@ -263,9 +263,9 @@ public class SubText_Controller : MonoBehaviour
         // Restores the partner line cached at dialogue start, since the timer may have cleared it.
         Partner_Text.text = Partner_TextCash;
         Dorveno_Text[0].text = Dorveno_AnswerCash;
-        if (Player_Controller.Menu_Script.Subtitles_InGame)
+        if (Player_Controller.Menu_Script.SubtitlesInterface)
         {
-            Dorveno_Text[0].text = Player_Controller.Menu_Script.Subtitles_InGame.SubtitlesName_Text[1] + Dorveno_AnswerCash;
+            Dorveno_Text[0].text = Player_Controller.Menu_Script.SubtitlesInterface.SubtitlesName_Text[1] + Dorveno_AnswerCash;
         }
         Dorveno_TimerUpdate();
         // Partner and hero lines share one timer so the backdrop and layout stay in step during

@@ -1,6 +1,8 @@
-// Stand-in for the Unity engine's Resources, TextAsset and ScriptableObject: Load finds what the host side put in.
+// Stand-in for the Unity engine's Resources, TextAsset and ScriptableObject: Load finds what the host side put in,
+// and the text files of the data folder's Resources folder.
 using System;
 using System.Collections.Generic;
+using System.IO;
 
 namespace UnityEngine
 {
@@ -28,10 +30,12 @@ namespace UnityEngine
         }
     }
 
-    // The game's Resources folders are not here: Load finds only what the host side put in with EngineHost.AddResource.
+    // The game's Resources folders are not here: Load finds what the host side put in with EngineHost.AddResource,
+    // and a text file shipped under Application.dataPath/Resources as a TextAsset (the path without its extension).
     public static class Resources
     {
         static readonly Dictionary<string, List<Object>> resources = new Dictionary<string, List<Object>>();
+        static readonly string[] textExtensions = { ".txt", ".xml", ".json", ".csv", ".html", ".htm", ".yaml", ".fnt" };
         // Assets made at run time (textures, materials, meshes), for FindObjectsOfTypeAll; dropped once collected.
         static readonly List<WeakReference<Object>> assets = new List<WeakReference<Object>>();
 
@@ -71,6 +75,17 @@ namespace UnityEngine
                     if (asset != null && systemTypeInstance.IsInstanceOfType(asset))
                     {
                         return asset;
+                    }
+                }
+            }
+            if (path != null && systemTypeInstance.IsAssignableFrom(typeof(TextAsset)))
+            {
+                foreach (string extension in textExtensions)
+                {
+                    string file = Path.Combine(Application.dataPath, "Resources", path + extension);
+                    if (File.Exists(file))
+                    {
+                        return new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(path) };
                     }
                 }
             }
