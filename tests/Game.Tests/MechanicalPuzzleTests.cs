@@ -1,0 +1,530 @@
+using UnityEngine;
+using Xunit;
+using static Game.Tests.PuzzleRig;
+
+namespace Game.Tests
+{
+    public class MechanicalPuzzleTests : GameTest
+    {
+        readonly PuzzleRig rig;
+
+        public MechanicalPuzzleTests()
+        {
+            rig = new PuzzleRig();
+            Random.InitState(7);
+        }
+
+        // The tilting table in the hiding place, opened as TakeItem.GraviPuzzle_Act opens it.
+        Gravi_Puzzle Gravi()
+        {
+            Base_Door_Script door = Inert<Base_Door_Script>("Taynik");
+            door.Constant_Force = door.gameObject.AddComponent<ConstantForce>();
+            rig.Cut.Elements_Act[4] = door.gameObject;
+            rig.Cut.Elements_Act[5].AddComponent<Animator>();
+            rig.Cut.Elements_Act[6].AddComponent<Animator>();
+            rig.Cut.Save_Trigger_Comp = new[] { null, rig.Checkpoint(4) };
+            AudioSource[] sounds = Sounds(6);
+            Gravi_Puzzle gravi = Off<Gravi_Puzzle>("Gravi", g =>
+            {
+                g.CutScene_ContComp = rig.Cut;
+                g.Platforma = Blank("Platforma").transform;
+                g.Sphere_1 = Ball("Sphere Blue");
+                g.Sphere_2 = Ball("Sphere Red");
+                g.Sphere_Blue = g.Sphere_1.transform;
+                g.Sphere_Red = g.Sphere_2.transform;
+                g.Sphere_Blue_Start = Blank("Blue Start").transform;
+                g.Sphere_Red_Start = Blank("Red Start").transform;
+                g.Sphere_Blue_Start.position = new Vector3(1, 0, 0);
+                g.Safe_Door_1 = Make<Animator>("Safe Door 1");
+                g.Safe_Door_2 = Make<Animator>("Safe Door 2");
+                g.DoorSound = sounds[0]; g.Sphere1_Sound = sounds[1]; g.Sphere2_Sound = sounds[2];
+                g.SoundHole = sounds[3]; g.ZamokUnlock = sounds[4];
+                g.Zaglushka_Normal = Blank();
+                g.ZaglushkaFor_Help = Blank();
+            });
+            gravi.Holes = new[] { Hole(gravi, "Blue").gameObject, Hole(gravi, "Red").gameObject, Hole(gravi, "Simple").gameObject };
+            EngineHost.Step();
+            gravi.KeyManager = rig.Keys;
+            gravi.enabled = true;
+            gravi.On();
+            return gravi;
+        }
+
+        static Rigidbody Ball(string name)
+        {
+            Rigidbody ball = Make<Rigidbody>(name);
+            ball.gameObject.AddComponent<SphereCollider>();
+            return ball;
+        }
+
+        static Collider Hole(Gravi_Puzzle gravi, string kind)
+        {
+            Gravy_Puzzle_Hole hole = Make<Gravy_Puzzle_Hole>("Hole " + kind, h =>
+            {
+                h.GraviPuzzle = gravi;
+                h.HoleBlue = kind == "Blue";
+                h.HoleRed = kind == "Red";
+                h.HoleSimple = kind == "Simple";
+                h.HoleTarget = Blank("Target").transform;
+            });
+            SphereCollider trigger = hole.gameObject.AddComponent<SphereCollider>();
+            trigger.isTrigger = true;
+            return trigger;
+        }
+
+        static Collider Collider(Component c)
+        {
+            return c.GetComponent<Collider>();
+        }
+
+        [Fact]
+        public void GraviBallsInTheirHolesOpenTheSafeAndSave()
+        {
+            Gravi_Puzzle gravi = Gravi();
+            Press(KeyCode.W, 20);
+            NoExceptions();
+            Assert.NotEqual(0f, gravi.Platforma.localEulerAngles.z);
+
+            EngineHost.Enter(Collider(gravi.Sphere_1), Collider(gravi.Holes[0].transform));
+            EngineHost.Enter(Collider(gravi.Sphere_2), Collider(gravi.Holes[1].transform));
+            EngineHost.StepSeconds(2f);
+
+            Assert.True(gravi.Done);
+            Assert.True(gravi.Safe_Door_1.GetBool("Open"));
+            Assert.True(rig.Cut.Music[7].isPlaying);
+            Assert.Equal(4, PlayerPrefs.GetInt("Level_ID"));
+            NoExceptions();
+        }
+
+        [Fact]
+        public void GraviWrongHoleRestartsTheTableAndCountsAFail()
+        {
+            Gravi_Puzzle gravi = Gravi();
+            EngineHost.Enter(Collider(gravi.Sphere_1), Collider(gravi.Holes[1].transform));
+            EngineHost.StepSeconds(1.2f);
+
+            Assert.False(gravi.BlueDone);
+            Assert.False(gravi.RestartState);
+            Assert.Equal(1, gravi.Fails);
+            Assert.Equal(new Vector3(1, 0, 0), gravi.Sphere_Blue.position);
+            Assert.False(gravi.Done);
+            NoExceptions();
+        }
+
+        // The figures on the library table, opened as TakeItem.Biblioteka_Puzzle_Act opens it; the table's own
+        // TakeItem is the one the cut-scene controller closes on a win.
+        Cascade_MetallMan_Puzzle MetallMan()
+        {
+            AudioSource[] sounds = Sounds(5);
+            Cascade_MetallMan_Puzzle puzzle = Off<Cascade_MetallMan_Puzzle>("MetallMan", p =>
+            {
+                p.CutScene_ContComp = rig.Cut;
+                p.Bodyes = Points(3);
+                p.BodyButtonTr = Points(4);
+                p.BodyButtonGlow = Blank("Glow").transform;
+                p.Bodyes_Rot = new float[3];
+                p.Bodyes_Rot2 = new float[3];
+                p.Bodyes_Rot_Code = new int[3];
+                p.MainPlatforma = Blank("Platforma").transform;
+                p.SoundClick = sounds[0]; p.SoundButton = sounds[1]; p.SoundButtonSelect = sounds[2];
+                p.SoundRotation = sounds[3]; p.SoundRotationPlat = sounds[4];
+            });
+            TakeItem table = rig.Item("Table", t =>
+            {
+                t.Biblioteka_Puzzle = true;
+                t.CascadeMetallManPuzzle = puzzle;
+                t.ActionGO = Blanks(1);
+                t.PlayerTarget = Blank("Target").transform;
+            });
+            table.gameObject.AddComponent<BoxCollider>();
+            rig.Cut.Elements_Act[26] = table.gameObject;
+            rig.Cut.Elements_Act[27].AddComponent<Animator>().enabled = false;
+            puzzle.KeyManager = rig.Keys;
+            puzzle.enabled = true;
+            puzzle.On();
+            EngineHost.StepSeconds(0.4f);
+            return puzzle;
+        }
+
+        // Selects with a move key, then turns the selection with the use key, waiting out each turn.
+        static void Turn(KeyCode select, int times)
+        {
+            EngineHost.Tap(select);
+            for (int i = 0; i < times; i++)
+            {
+                EngineHost.Tap(KeyCode.E);
+                EngineHost.StepSeconds(0.9f);
+            }
+        }
+
+        [Fact]
+        public void MetallManAllCodesAtZeroWinAndCloseTheTable()
+        {
+            Cascade_MetallMan_Puzzle puzzle = MetallMan();
+            Turn(KeyCode.W, 3);
+            Turn(KeyCode.A, 5);
+            Turn(KeyCode.A, 1);
+            Turn(KeyCode.S, 2);
+            EngineHost.StepSeconds(1.2f);
+
+            Assert.Equal(new[] { 0, 0, 0 }, puzzle.Bodyes_Rot_Code);
+            Assert.True(puzzle.Win);
+            Assert.False(puzzle.Control);
+            Assert.False(rig.Cut.Elements_Act[26].GetComponent<BoxCollider>().enabled);
+            Assert.True(rig.Cut.Elements_Act[27].GetComponent<Animator>().enabled);
+            NoExceptions();
+        }
+
+        [Fact]
+        public void MetallManTurnsNothingWhileTheMenuIsOpenAndOffZeroDoesNotWin()
+        {
+            Cascade_MetallMan_Puzzle puzzle = MetallMan();
+            rig.Menu.Menu_On = true;
+            Turn(KeyCode.W, 1);
+            Assert.Equal(new[] { 6, 5, 4 }, puzzle.Bodyes_Rot_Code);
+
+            rig.Menu.Menu_On = false;
+            Turn(KeyCode.W, 1);
+            Assert.Equal(new[] { 5, 6, 4 }, puzzle.Bodyes_Rot_Code);
+            Assert.False(puzzle.Win);
+            Assert.True(puzzle.Control);
+            NoExceptions();
+        }
+
+        // The hologram's three zones and the zone-holding main script, lit by the drone flying through them.
+        Puzzle_Holograma_Code Holograma(out Collider[] zones)
+        {
+            RAN_Terminal terminal = Inert<RAN_Terminal>("RAN Terminal");
+            terminal.EnterCodePage = Blank("Code Page");
+            terminal.EnterCodePage.SetActive(false);
+            rig.Cut.Elements_Act[7] = terminal.gameObject;
+            Puzzle_Holograma_Code main = Make<Puzzle_Holograma_Code>("Holograma", h =>
+            {
+                h.MainScript = true;
+                h.CutSceneController = rig.Cut;
+                h.Sprites = new[] { Make<SpriteRenderer>("Zone Sprite 0"), Make<SpriteRenderer>("Zone Sprite 1"), Make<SpriteRenderer>("Zone Sprite 2") };
+                h._Timer = new float[3];
+                h.State = new bool[3];
+                h.MatHolografia = new Material(Shader.Find("Standard"));
+                h.SoundAbort = Sounds(1)[0];
+                h.SoundAbortTR = h.SoundAbort.transform;
+                h.MusicKeygen = Sounds(1)[0];
+            });
+            zones = new Collider[3];
+            for (int i = 0; i < 3; i++)
+            {
+                int id = i;
+                Puzzle_Holograma_Code zone = Make<Puzzle_Holograma_Code>("Zone " + i, h =>
+                {
+                    h.TriggerScript = true;
+                    h._ID = id;
+                    h.Puzzle_HologramaMain = main;
+                    h.CutSceneController = rig.Cut;
+                    h.Sound = Sounds(1)[0];
+                });
+                zones[i] = zone.gameObject.AddComponent<BoxCollider>();
+                zones[i].isTrigger = true;
+            }
+            EngineHost.Step();
+            return main;
+        }
+
+        static Collider Drone()
+        {
+            return Blank("Drone").AddComponent<SphereCollider>();
+        }
+
+        [Fact]
+        public void HologramaAllZonesLitAtOnceWin()
+        {
+            Puzzle_Holograma_Code main = Holograma(out Collider[] zones);
+            Collider drone = Drone();
+            foreach (Collider zone in zones)
+            {
+                EngineHost.Enter(drone, zone);
+                EngineHost.StepSeconds(1f);
+            }
+            EngineHost.StepSeconds(1f);
+
+            Assert.True(main.Win);
+            Assert.True(rig.Cut.Music[17].isPlaying);
+            NoExceptions();
+        }
+
+        [Fact]
+        public void HologramaZoneGoesDarkBeforeTheOthersAreLit()
+        {
+            Puzzle_Holograma_Code main = Holograma(out Collider[] zones);
+            Collider drone = Drone();
+            EngineHost.Enter(drone, zones[0]);
+            EngineHost.StepSeconds(8f);
+            EngineHost.Enter(drone, zones[1]);
+            EngineHost.Enter(drone, zones[2]);
+            EngineHost.Step();
+
+            Assert.False(main.Win);
+            Assert.False(main.Sprites[0].enabled);
+            Assert.True(main.SoundAbort.isPlaying);
+            NoExceptions();
+        }
+
+        // The cascade's valves and their lever; the power is on (Cascade_Power_On has run).
+        Cascade_Tube_Puzzle Tubes(out TakeItem[] valves, out TakeItem lever)
+        {
+            AudioSource[] sounds = Sounds(6);
+            sounds[5].gameObject.AddComponent<Sound_FadeLevel>().Sound = sounds[5];
+            rig.Cut.Elements_Act[2].SetActive(false);
+            Cascade_Tube_Puzzle tubes = Make<Cascade_Tube_Puzzle>("Tubes", t =>
+            {
+                t.CutScene_ContComp = rig.Cut;
+                t.Shkala_int = new int[3];
+                t.Shkala_int_Ref = new[] { 2, 0, 3 };
+                t.Shkala_TR = Points(3);
+                t.Anim = new[] { Make<Animator>("Valve 0"), Make<Animator>("Valve 1"), Make<Animator>("Valve 2") };
+                t.Anim_Tumbler = Make<Animator>("Tumbler");
+                t.Anim_Monometr = Make<Animator>("Monometr");
+                t._GO = Blanks(5);
+                t.SoundGO = sounds;
+                t.SoundClip = new[] { Clip(), Clip(), Clip() };
+            });
+            tubes._GO[3].SetActive(false);
+            tubes._GO[2].SetActive(false);
+            valves = new TakeItem[3];
+            for (int i = 0; i < 3; i++)
+            {
+                int number = i;
+                valves[i] = rig.Item("Valve " + i, v =>
+                {
+                    v.CascadeTube = true;
+                    v.CascadeTubePuzzle = tubes;
+                    v.CascadeTube_ID = 1;
+                    v.CascadeTube_VentilNumber = number;
+                    v.ParentVentil = number == 2;
+                });
+                valves[i].gameObject.AddComponent<CapsuleCollider>();
+            }
+            lever = rig.Item("Lever", l =>
+            {
+                l.Cascade_Richag = true;
+                l.CascadeTubePuzzle = tubes;
+            });
+            lever.gameObject.AddComponent<BoxCollider>();
+            tubes.Take_Item_Richag = lever;
+            tubes.TriggerRichag = lever.gameObject;
+            EngineHost.Step();
+            return tubes;
+        }
+
+        static void Turn(TakeItem valve, int times)
+        {
+            for (int i = 0; i < times; i++)
+            {
+                Use(valve);
+                EngineHost.StepSeconds(1f);
+            }
+        }
+
+        [Fact]
+        public void TubesAtTheirMarksLetTheLeverStartTheCascade()
+        {
+            Cascade_Tube_Puzzle tubes = Tubes(out TakeItem[] valves, out TakeItem lever);
+            Turn(valves[0], 2);
+            Turn(valves[2], 1);
+            Use(lever);
+            EngineHost.StepSeconds(8f);
+
+            Assert.True(tubes.Win);
+            Assert.Equal(7, lever.On_State);
+            Assert.Equal("Untagged", lever.tag);
+            Assert.True(tubes._GO[3].activeSelf);
+            Assert.Equal("* Dorveno_Text 10", rig.Player.SubTextController.Dorveno_Mind_Text.text);
+            NoExceptions();
+        }
+
+        [Fact]
+        public void TubesOffTheirMarksOrAJammedValveFailTheLever()
+        {
+            Cascade_Tube_Puzzle tubes = Tubes(out TakeItem[] valves, out TakeItem lever);
+            valves[0].NotWork = true;
+            Turn(valves[0], 2);
+            Turn(valves[2], 1);
+            Assert.Equal(new[] { 0, 0, 3 }, tubes.Shkala_int);
+
+            Use(lever);
+            EngineHost.StepSeconds(1.5f);
+            Assert.False(tubes.Win);
+            Assert.True(tubes._GO[2].activeSelf);
+            Assert.NotEqual(7, lever.On_State);
+            EngineHost.StepSeconds(3f);
+            Assert.True(lever.GetComponent<BoxCollider>().enabled);
+            NoExceptions();
+        }
+
+        // The melody lock's ten note buttons; the speaker is powered from the terminal that Take_Item stands for.
+        Melody_Puzzle Melody(out TakeItem[] notes)
+        {
+            for (int i = 1; i <= 4; i++)
+            {
+                rig.Cut.Elements_Act[i].AddComponent<Animator>().enabled = false;
+            }
+            RAN_WeaponBox box = rig.Cut.Elements_Act[31].AddComponent<RAN_WeaponBox>();
+            box.Lamp = Blank("Box Lamp");
+            box.Lamp.SetActive(false);
+            box.Door = Make<Animator>("Box Door", a => a.enabled = false);
+            box.Take_Item = rig.Item("Box");
+            rig.Cut.Elements_Act[36].SetActive(false);
+            rig.Cut.Save_Trigger_Comp = new[] { rig.Checkpoint(6) };
+            Melody_Puzzle melody = Make<Melody_Puzzle>("Melody", m =>
+            {
+                m.CutScene_ContComp = rig.Cut;
+                m.Code_Ref = "4203";
+                m._Audio = Sounds(1)[0];
+                m._Audio_Error = Sounds(1)[0];
+                m._AudioMelody = new AudioClip[10];
+                m.Take_Item = rig.Item("Terminal", t => t.Util_1_On = true);
+                m.GO_Anim = Make<Animator>("Melody Anim", a => a.enabled = false);
+                m.LampGlow = Blanks(3);
+                m._Rotator = new MonoBehaviour[0];
+            });
+            notes = new TakeItem[10];
+            for (int i = 0; i < 10; i++)
+            {
+                int note = i;
+                notes[i] = rig.Item("Note " + i, t =>
+                {
+                    t.MelodyPuzzle = true;
+                    t.MelodyPuzzle_Button = note;
+                    t.MelodyPuzzleComp = melody;
+                });
+            }
+            EngineHost.Step();
+            return melody;
+        }
+
+        static void Play(TakeItem[] notes, string tune)
+        {
+            foreach (char note in tune)
+            {
+                Use(notes[note - '0']);
+            }
+        }
+
+        [Fact]
+        public void MelodyPlayedInOrderOpensTheWeaponBoxAndSaves()
+        {
+            Melody_Puzzle melody = Melody(out TakeItem[] notes);
+            Play(notes, "4203");
+            EngineHost.StepSeconds(3.5f);
+
+            Assert.True(melody.Win_State);
+            Assert.True(rig.Cut.Elements_Act[36].activeSelf);
+            Assert.True(rig.Cut.Elements_Act[31].GetComponent<RAN_WeaponBox>().Lamp.activeSelf);
+            Assert.True(melody.GO_Anim.enabled);
+            Assert.Equal(6, PlayerPrefs.GetInt("Level_ID"));
+            NoExceptions();
+        }
+
+        [Fact]
+        public void MelodyWithoutPowerOrOutOfOrderDoesNotOpen()
+        {
+            Melody_Puzzle melody = Melody(out TakeItem[] notes);
+            melody.Take_Item.Util_1_On = false;
+            Play(notes, "4");
+            Assert.True(melody._Audio_Error.isPlaying);
+            Assert.Equal(0, melody.SimbolID);
+
+            melody.Take_Item.Util_1_On = true;
+            Play(notes, "4293");
+            EngineHost.StepSeconds(3f);
+            Assert.Equal(0, melody.SimbolID);
+            Assert.False(melody.Win_State);
+            Assert.False(rig.Cut.Elements_Act[36].activeSelf);
+            NoExceptions();
+        }
+
+        // The medical corridor's three-dial lock, with the corridor scene its win plays.
+        RAN_Medic_Puzzle Medic(out TakeItem[] dials)
+        {
+            rig.Cut.Elements_Act[1] = Inert<Buratino_Controller>("Buratino").gameObject;
+            rig.Cut.Elements_Act[18].AddComponent<Animator>();
+            GameObject water = Inert<MirrorReflection_Water>("Water").gameObject;
+            water.AddComponent<Mirror_Water_DistanceCull>();
+            rig.Cut.Elements_Act[42] = water;
+            for (int i = 38; i <= 40; i++)
+            {
+                rig.Cut.Elements_Act[i].AddComponent<SphereCollider>();
+            }
+            rig.Cut.Elements_Act[51].AddComponent<ParticleSystem>();
+            rig.Cut.Elements_Act[36].SetActive(false);
+            rig.Cut.director = new[] { Make<UnityEngine.Playables.PlayableDirector>("Director 0"), Make<UnityEngine.Playables.PlayableDirector>("Director 1") };
+            rig.Cut.Save_Trigger_Comp = new Save_Trigger[] { null, null, null, rig.Checkpoint(3) };
+            dials = new TakeItem[3];
+            for (int i = 0; i < 3; i++)
+            {
+                dials[i] = rig.Item("Dial " + i);
+                dials[i].gameObject.AddComponent<SphereCollider>();
+            }
+            TakeItem[] items = dials;
+            GameObject lockObject = rig.Cut.Elements_Act[35];
+            lockObject.AddComponent<Animator>().enabled = false;
+            lockObject.SetActive(false);
+            RAN_Medic_Puzzle medic = lockObject.AddComponent<RAN_Medic_Puzzle>();
+            medic.CutScene_ContComp = rig.Cut;
+            medic.Take_Item = items;
+            medic.ZamokActive = new bool[3];
+            medic.ZamokRotateVector = new bool[3];
+            medic.Zamok_Tr = Points(3);
+            medic._GO = Blanks(1);
+            medic.Zamok_Rot_Fact = new float[3];
+            medic.Zamok_Rot_Ref = new[] { 144f, 52f, 303f };
+            medic._Sound = Sounds(2);
+            lockObject.SetActive(true);
+            EngineHost.Step();
+            return medic;
+        }
+
+        // Looks at a dial and holds the use key for as many frames as degrees to turn (50 degrees a second).
+        static void Dial(TakeItem dial, int degrees)
+        {
+            DoController focus = dial.GetComponent<DoController>();
+            focus.OnFunc(true);
+            Press(KeyCode.E, degrees);
+            focus.OffFunc();
+        }
+
+        [Fact]
+        public void MedicDialsWithinTheirRangeOpenTheCorridorAndSave()
+        {
+            RAN_Medic_Puzzle medic = Medic(out TakeItem[] dials);
+            Dial(dials[0], 150);
+            Dial(dials[1], 40);
+            Assert.False(medic._Win);
+            Dial(dials[2], 310);
+            EngineHost.StepSeconds(3.5f);
+
+            Assert.True(medic._Win);
+            Assert.False(dials[0].GetComponent<SphereCollider>().enabled);
+            Assert.Equal(0, rig.Inventory.Tasks_Add_State[16]);
+            Assert.True(rig.Cut.Elements_Act[35].GetComponent<Animator>().enabled);
+            Assert.True(rig.Cut.Elements_Act[36].activeSelf);
+            Assert.Equal(3, PlayerPrefs.GetInt("Level_ID"));
+            NoExceptions();
+        }
+
+        [Fact]
+        public void MedicDialOutOfRangeOrNotReadyDoesNotOpen()
+        {
+            RAN_Medic_Puzzle medic = Medic(out TakeItem[] dials);
+            dials[2].MedicDoor_Ready = 0;
+            Dial(dials[0], 144);
+            Dial(dials[1], 80);
+            Dial(dials[2], 303);
+
+            Assert.Equal(0f, medic.Zamok_Rot_Fact[2]);
+            Assert.False(medic._Win);
+            Assert.True(dials[0].GetComponent<SphereCollider>().enabled);
+            Assert.False(PlayerPrefs.HasKey("Level_ID"));
+            NoExceptions();
+        }
+    }
+}

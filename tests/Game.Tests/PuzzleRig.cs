@@ -1,0 +1,259 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The level around a puzzle or terminal, as a scene holds it: the input objects with their default keys, and
+    // the player, menu and cut-scene controller that the puzzles read. The player's and the menu's own frame loops
+    // belong to other jobs: the menu sits on an inactive object, the player's components are switched off (their
+    // Awake, methods and coroutines still run).
+    public class PuzzleRig
+    {
+        public readonly Key_Manager Keys;
+        public readonly MenuScriptMain Menu;
+        public readonly PlayerController Player;
+        public readonly Inventar_Controller Inventory;
+        public readonly CutScene_Controller Cut;
+        public readonly SceneLoaded Scene;
+
+        public PuzzleRig()
+        {
+            Make<InputManager>("InputManager");
+            Keys = Make<Key_Manager>("KeyManager", k =>
+            {
+                k.EnterKey = KeyCode.E; k.ReloadKey = KeyCode.R;
+                k.ForwMovKey = KeyCode.W; k.BackMovKey = KeyCode.S; k.LeftMovKey = KeyCode.A; k.RightMovKey = KeyCode.D;
+                k.JumpKey = KeyCode.Space; k.RunKey = KeyCode.LeftShift; k.BackKey = KeyCode.Escape; k.FlashlightKey = KeyCode.F;
+                k.UpKey = KeyCode.UpArrow; k.DownKey = KeyCode.DownArrow; k.LeftKey = KeyCode.LeftArrow; k.RightKey = KeyCode.RightArrow;
+                k.InventarKey = KeyCode.Tab; k.SitKey = KeyCode.C; k.Medic_Act_Key = KeyCode.Q; k.RightMouse = KeyCode.Mouse1;
+                k.DefaultKeyCode = new KeyCode[17];
+                k.DefaultKeyCode2 = new KeyCode[5];
+            });
+            Menu = Inert<MenuScriptMain>("Menu");
+            Menu.Menu_On = false;
+            Menu.KeyManager = Keys;
+            Menu.LoadScreen = Blank();
+            Menu.LoadScreen.SetActive(false);
+            Menu.SubtitlesInterface = Inert<Subtitles_Interface>("Subtitles");
+            Wire(Menu.SubtitlesInterface);
+            Keys.Menu_Script = Menu;
+            Inventory = Off<Inventar_Controller>("Inventory", i =>
+            {
+                i.ItemsAll = new bool[40];
+                i.Items_Quest = new bool[40];
+                i.Tasks_Add_State = Enumerable.Repeat(1, 40).ToArray();
+                i.Tasks_Main_State = new int[40];
+                i.HealAdd_Dinamic = Blank();
+                i.HealAdd_Anim = i.gameObject.AddComponent<Animator>();
+            });
+            Scene = Inert<SceneLoaded>("Scene");
+            Scene.Menu_Script = Menu;
+            Scene.Subtitles_InGame = Menu.SubtitlesInterface;
+            Menu.Scene_Loaded = Scene;
+            Cut = Make<CutScene_Controller>("CutScene", c =>
+            {
+                c.Scene_Loaded = Scene;
+                c.Elements_Act = Blanks(70);
+                c.Music = Sounds(20);
+                c.Sound = Sounds(12);
+                c.SkyBox = Enumerable.Range(0, 5).Select(i => new Material(Shader.Find("Skybox"))).ToArray();
+            });
+            Player = Off<PlayerController>("Player", p =>
+            {
+                p.KeyManager = Keys;
+                p.Menu_Script = Menu;
+                p.InventarController = Inventory;
+                p.CutSceneController = Cut;
+                p.Audio_Listener = p.gameObject.AddComponent<AudioListener>();
+                p.ConturMaterial = new Material(Shader.Find("Standard"));
+                p.DamageController = Off<Damage_Controller>("Damage");
+                p.Player_SoundController = Off<Player_Sound_Controller>("PlayerSounds", Wire);
+                p.SubTextController = Off<SubText_Controller>("SubText", t =>
+                {
+                    t.Player_Controller = p;
+                    t.Dorveno_Mind_Button = Make<Image>("Guide", i => i.enabled = false);
+                    t.Dorveno_Mind_Button_Text = Make<Text>("Guide Text", i => i.enabled = false);
+                    t.Dorveno_Mind_Text = Make<Text>("Mind Text");
+                    t.Partner_Text = Make<Text>("Partner Text");
+                    t.Partner_Sound = Sounds(1)[0];
+                    t.Partner_Pos = new[] { Make<RectTransform>("Partner Pos 0"), Make<RectTransform>("Partner Pos 1") };
+                });
+                p.MouseLook = Off<MouseLook_New>("MouseLook");
+                p.E_Button_Block = Blank();
+                p.E_Button_Text_Descript = Make<Text>("EText");
+                p.SubtitlesInterface = Menu.SubtitlesInterface;
+                p.controller = p.gameObject.AddComponent<CharacterController>();
+                p.Restart_Game_Menu = Blank();
+                p.Restart_Game_Menu.SetActive(false);
+            });
+            Menu.Player_Controller = Player;
+            Menu.Loader_Script = Inert<LoaderScript>("Loader");
+            Menu.Loader_Script.Player_Controller = Player;
+        }
+
+        // A checkpoint that the level's scripts save through, with the level's save controller behind it.
+        public Save_Trigger Checkpoint(int level)
+        {
+            Menu.Scene_Loaded.Doors = new Base_Door_Script[0];
+            Menu.Scene_Loaded.Item = new TakeItem[0];
+            Menu.Scene_Loaded.ToolAct = new ToolAction[0];
+            Menu.Scene_Loaded.ActionTrigger = new Action_Trigger[0];
+            Menu.Scene_Loaded.KolobokGO = new Kolobok[0];
+            Menu.Scene_Loaded.SimpleGO_Phisic = new GameObject[0];
+            Menu.MenuMain_List = Blanks(3).Select(g => g.AddComponent<TextMesh>().transform).ToArray();
+            Menu.Audio_State = new bool[12];
+            Inventory.PhonarGO = Blank();
+            Player.SaveIcon = Make<Canvas>("SaveIcon");
+            Player.SaveIcon_Sprite = Make<Image>("SaveIconSprite");
+            Save_Controller saves = Off<Save_Controller>("Saves", c =>
+            {
+                c.Menu_Script = Menu;
+                c.Player_Controller = Player;
+            });
+            return Make<Save_Trigger>("Checkpoint", t =>
+            {
+                t.Menu_Script = Menu;
+                t.SaveController = saves;
+                t.Level_ID = level;
+            });
+        }
+
+        // An object the player uses, with the DoController that hands it the player when looked at.
+        public TakeItem Item(string name, Action<TakeItem> set = null)
+        {
+            TakeItem item = Make<TakeItem>(name, t =>
+            {
+                t.CutScene_ContComp = Cut;
+                set?.Invoke(t);
+            });
+            DoController focus = item.gameObject.AddComponent<DoController>();
+            focus.Take_Item = item;
+            focus.KeyManager = Keys;
+            focus.Player_Controller = Player;
+            focus.MeshContur = new[] { Make<MeshRenderer>("Contur") };
+            focus.MeshContur_Skin = new SkinnedMeshRenderer[0];
+            item.Do_Controller = focus;
+            item.Player_Controller = Player;
+            item.KeyManager = Keys;
+            return item;
+        }
+
+        // The player's look ray lands on the object (the stand-in's raycasts find nothing, so the ray's result is
+        // handed on here as the player's controller hands it on).
+        public static void LookAt(TakeItem item)
+        {
+            item.GetComponent<DoController>().OnFunc(true);
+        }
+
+        // A component on its own object, its fields set before its Awake, as the scene's inspector sets them.
+        public static T Make<T>(string name, Action<T> set = null) where T : Component
+        {
+            GameObject go = new GameObject(name);
+            go.SetActive(false);
+            T component = go.AddComponent<T>();
+            set?.Invoke(component);
+            go.SetActive(true);
+            return component;
+        }
+
+        // A component whose frame loop is switched off: Awake runs, Start and Update don't.
+        public static T Off<T>(string name, Action<T> set = null) where T : Behaviour
+        {
+            return Make<T>(name, c => { c.enabled = false; set?.Invoke(c); });
+        }
+
+        // A component held on an inactive object: its fields and methods only.
+        public static T Inert<T>(string name) where T : Component
+        {
+            GameObject go = new GameObject(name);
+            go.SetActive(false);
+            return go.AddComponent<T>();
+        }
+
+        public static GameObject Blank(string name = "Blank")
+        {
+            return new GameObject(name);
+        }
+
+        public static GameObject[] Blanks(int count)
+        {
+            return Enumerable.Range(0, count).Select(i => Blank("Blank " + i)).ToArray();
+        }
+
+        public static Transform[] Points(int count)
+        {
+            return Blanks(count).Select(g => g.transform).ToArray();
+        }
+
+        public static AudioSource[] Sounds(int count)
+        {
+            // Each silent until played, with a ten-second clip, so a sound started can be seen playing.
+            return Enumerable.Range(0, count).Select(i => Make<AudioSource>("Sound " + i, a =>
+            {
+                a.playOnAwake = false;
+                a.clip = Clip();
+            })).ToArray();
+        }
+
+        // The player looks at the object, presses and lets go of the use key, and looks away.
+        public static void Use(TakeItem item)
+        {
+            DoController focus = item.GetComponent<DoController>();
+            focus.OnFunc(true);
+            EngineHost.Tap(KeyCode.E);
+            focus.OffFunc();
+        }
+
+        public static AudioClip Clip()
+        {
+            return AudioClip.Create("Clip", 441000, 1, 44100, false);
+        }
+
+        // Every sound, clip and line of text that a component names, as the scene and its language files fill them.
+        public static void Wire(Component component)
+        {
+            foreach (FieldInfo field in component.GetType().GetFields())
+            {
+                if (field.GetValue(component) != null)
+                {
+                    continue;
+                }
+                if (field.FieldType == typeof(AudioSource))
+                {
+                    field.SetValue(component, Sounds(1)[0]);
+                }
+                if (field.FieldType == typeof(AudioClip))
+                {
+                    field.SetValue(component, Clip());
+                }
+                if (field.FieldType == typeof(AudioClip[]))
+                {
+                    field.SetValue(component, Enumerable.Range(0, 100).Select(i => Clip()).ToArray());
+                }
+                if (field.FieldType == typeof(string[]))
+                {
+                    field.SetValue(component, Enumerable.Range(0, 100).Select(i => field.Name + " " + i).ToArray());
+                }
+            }
+        }
+
+        public static void Press(KeyCode key, int frames)
+        {
+            EngineHost.KeyDown(key);
+            EngineHost.Step(frames);
+            EngineHost.KeyUp(key);
+            EngineHost.Step();
+        }
+
+        public static void NoExceptions()
+        {
+            System.IO.File.AppendAllLines("/tmp/p2log.txt", EngineHost.Log.Where(e => e.Type != LogType.Log).Select(e => e.ToString()));
+            string thrown = string.Concat(EngineHost.Log.Where(e => e.Type == LogType.Exception).Select(e => e.Message + "\n" + e.StackTrace));
+            Assert.True(thrown.Length == 0, thrown);
+        }
+    }
+}
