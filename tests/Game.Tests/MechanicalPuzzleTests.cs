@@ -526,5 +526,155 @@ namespace Game.Tests
             Assert.False(PlayerPrefs.HasKey("Level_ID"));
             NoExceptions();
         }
+
+        // The car wheel's bolts, turned one by one through the player's turning task, as the wheel-set TakeItem
+        // starts them.
+        Niva_Puzzle Bolts()
+        {
+            Niva_Puzzle bolts = Make<Niva_Puzzle>("Bolts", n =>
+            {
+                n.Bolt = Points(3);
+                foreach (Transform bolt in n.Bolt)
+                {
+                    Transform glow = Blank("Glow").transform;
+                    glow.parent = Blank("Bolt Mesh").transform;
+                    glow.parent.parent = bolt;
+                    glow.gameObject.AddComponent<MeshRenderer>();
+                }
+                n.Take_Item = rig.Item("Wheel");
+                n.Rotation_Sound = Sounds(1)[0];
+                n.Done_Sound = Sounds(1)[0];
+            });
+            EngineHost.Step();
+            bolts.QTERotation = rig.Player.QTERotationComp;
+            bolts.StartPuzzle();
+            rig.Player.QTERotation_On(5f, 1, 0);
+            rig.Player.QTERotationComp.GO_Message = bolts.gameObject;
+            return bolts;
+        }
+
+        [Fact]
+        public void QteProgressToTheMarkSendsFastPuzzleDone()
+        {
+            Niva_Puzzle bolts = Bolts();
+            QTE_Rotation qte = rig.Player.QTERotationComp;
+            EngineHost.Step(10);
+            Assert.Equal(0f, qte.Progress);
+
+            TurnMouse(1, 1f);
+            Assert.Equal(2, bolts.ID);
+            Assert.True(bolts.Done_Sound.isPlaying);
+            Assert.True(rig.Player.QTERotation.activeSelf);
+            NoExceptions();
+        }
+
+        [Fact]
+        public void QteTurnedBackwardsMakesNoProgress()
+        {
+            Niva_Puzzle bolts = Bolts();
+            TurnMouse(-3, 3f);
+
+            Assert.Equal(0f, rig.Player.QTERotationComp.Progress);
+            Assert.Equal(0, bolts.ID);
+            NoExceptions();
+        }
+
+        // The winch and the barrel it holds (or the dam gate it raises), with the handle in the player's pocket.
+        TakeItem Winch(bool gate, out Lebedka_Puzzle winch)
+        {
+            Rigidbody barrel = Make<Rigidbody>("Barrel");
+            barrel.gameObject.AddComponent<ConstantForce>().enabled = false;
+            Lebedka_Puzzle puzzle = Make<Lebedka_Puzzle>("Winch Puzzle", l =>
+            {
+                l.BochkaJoint = barrel.gameObject.AddComponent<CharacterJoint>();
+                l.Bochka_CenterOfMass = Blank("Centre Of Mass").transform;
+                l.Tros_1 = Blank("Cable").transform;
+                l.LebedkaVentil = Blank("Valve").transform;
+                l.TrosFinPose = Blank("Cable End").transform;
+                l.Hands = Blank("Hands").transform;
+                l.targetObj = Blank("Hands Target").transform;
+                l.lerpLevel_Cash_Save = 0.98f;
+                l.Sound_LebedkaLoop = Sounds(1)[0];
+                l.PlotinaGate = gate;
+                l.PlotinaGate_TR = Blank("Gate").transform;
+                l.TriggerOn = Blank("Gate Trigger");
+                l.TriggerOn.AddComponent<BoxCollider>().enabled = false;
+            });
+            TakeItem item = rig.Item("Winch", t =>
+            {
+                t.LebedkaPuzzle = true;
+                t.LebedkaPuzzle_Comp = puzzle;
+                t.ActionGO = new[] { Hidden("Handle"), Hidden("Hands On Winch"), Hidden("Released") };
+                t.Sound = Sounds(3);
+                t.SoundTake = Sounds(1)[0];
+                t.Local_HandsAnimator = Make<Animator>("Local Hands");
+            });
+            item.Local_HandsAnimator.gameObject.AddComponent<EventAnimation>().LebedkaPuzzle = puzzle;
+            item.gameObject.AddComponent<BoxCollider>();
+            rig.Inventory.Items_Quest[0] = true;
+            EngineHost.Step();
+            winch = puzzle;
+            return item;
+        }
+
+        // The player takes the winch; the hands' grip clip, once it plays, hands over the crank (its animation
+        // event, fired here as the engine's animation fires it).
+        static void TakeWinch(TakeItem item)
+        {
+            LookAt(item);
+            EngineHost.Tap(KeyCode.E);
+            EngineHost.StepSeconds(1.2f);
+            Assert.True(item.Local_HandsAnimator.GetBool("HandLebedka"));
+            item.Local_HandsAnimator.GetComponent<EventAnimation>().Lebedka_On();
+        }
+
+        [Fact]
+        public void WinchWoundToTheEndReleasesTheBarrel()
+        {
+            TakeItem item = Winch(false, out Lebedka_Puzzle winch);
+            EngineHost.StepSeconds(1f);
+            TakeWinch(item);
+            Assert.True(winch.Control);
+            Assert.False(rig.Inventory.Items_Quest[0]);
+
+            TurnMouse(3, 3f);
+            EngineHost.StepSeconds(3.5f);
+
+            Assert.True(winch.Fin);
+            Assert.True(winch.BochkaJoint == null);
+            Assert.False(item.GetComponent<BoxCollider>().enabled);
+            Assert.Equal(0, rig.Inventory.Tasks_Add_State[13]);
+            Assert.True(rig.Cut.Music[3].isPlaying);
+            NoExceptions();
+        }
+
+        [Fact]
+        public void WinchRaisesTheGateToItsTop()
+        {
+            TakeItem item = Winch(true, out Lebedka_Puzzle winch);
+            winch.PlotinaGate_TR.localPosition = new Vector3(0, 0, winch.Min_Gate);
+            TakeWinch(item);
+            TurnMouse(6, 6f);
+
+            Assert.Equal(winch.Max_Gate, winch.PlotinaGate_TR.localPosition.z);
+            Assert.True(winch.TriggerOn.GetComponent<BoxCollider>().enabled);
+            Assert.False(winch.Control);
+            NoExceptions();
+        }
+
+        [Fact]
+        public void WinchWithoutTheHandleDoesNotTurn()
+        {
+            TakeItem item = Winch(false, out Lebedka_Puzzle winch);
+            rig.Inventory.Items_Quest[0] = false;
+            LookAt(item);
+            EngineHost.Tap(KeyCode.E);
+            EngineHost.StepSeconds(2f);
+
+            Assert.False(winch.Control);
+            Assert.False(rig.Player.QTERotation.activeSelf);
+            Assert.Equal("* Dorveno_Text 3", rig.Player.SubTextController.Dorveno_Mind_Text.text);
+            NoExceptions();
+        }
     }
 }

@@ -49,6 +49,7 @@ namespace Game.Tests
                 i.Tasks_Main_State = new int[40];
                 i.HealAdd_Dinamic = Blank();
                 i.HealAdd_Anim = i.gameObject.AddComponent<Animator>();
+                i.LeftInventIcons = Enumerable.Range(0, 6).Select(n => Make<SpriteRenderer>("Invent Icon " + n)).ToArray();
             });
             Scene = Inert<SceneLoaded>("Scene");
             Scene.Menu_Script = Menu;
@@ -87,12 +88,84 @@ namespace Game.Tests
                 p.E_Button_Text_Descript = Make<Text>("EText");
                 p.SubtitlesInterface = Menu.SubtitlesInterface;
                 p.controller = p.gameObject.AddComponent<CharacterController>();
+                p.HandsAnimator = Make<Animator>("Hands");
+                p.HandsGlobalAnim = Make<Animator>("Hands Global");
+                p.CameraAnimator = Make<Animator>("Camera Animator");
+                p.AnimatorCamera = Make<Animator>("Animator Camera");
+                p.Bullet_GUI_GO = Hidden("Bullets");
+                p.QTERotationGUI = Hidden("QTE GUI");
+                p.QTERotationGUI_Center = Hidden("QTE GUI Center");
+                p.QTERotationGUI_LR = Hidden("QTE GUI LR");
+                p.QTERotationGUI_RotThree = Hidden("QTE GUI Rings");
                 p.Restart_Game_Menu = Blank();
                 p.Restart_Game_Menu.SetActive(false);
             });
             Menu.Player_Controller = Player;
+            Inventory.Player_Controller = Player;
+            Player.QTERotationComp = Qte();
+            Player.QTERotation = Player.QTERotationComp.gameObject;
             Menu.Loader_Script = Inert<LoaderScript>("Loader");
             Menu.Loader_Script.Player_Controller = Player;
+        }
+
+        // The player's turning task: its marker moves in the ground plane under the mouse and is pulled back to its
+        // rest point, the dial turns to point at it, and the dial's lag behind the marker is the turning speed.
+        QTE_Rotation Qte()
+        {
+            GameObject root = Blank("QTE");
+            root.SetActive(false);
+            Transform plane = Child(root.transform, "Plane", Vector3.zero);
+            plane.localEulerAngles = new Vector3(90, 0, 0);
+            QTE_Rotation qte = root.AddComponent<QTE_Rotation>();
+            qte.Player_Controller = Player;
+            qte.Marker = Child(plane, "Marker", Vector3.zero);
+            qte.PointNull = Child(plane, "Point Null", Vector3.zero);
+            qte.MarkerRotation = Child(root.transform, "Dial", Vector3.zero);
+            qte.SpeedTarget = Child(qte.MarkerRotation, "Speed Target", new Vector3(0, 0, 1));
+            qte.LeftP = Child(qte.MarkerRotation, "Left", new Vector3(-0.5f, 0, 1));
+            qte.RightP = Child(qte.MarkerRotation, "Right", new Vector3(0.5f, 0, 1));
+            qte.MarkerRotationFin = Child(root.transform, "Dial Shown", Vector3.zero);
+            qte.SpeedMarker = qte.SpeedTarget.position;
+            qte.GUI_Rot = Make<RectTransform>("Dial GUI");
+            qte.GUI_Text = Make<Text>("Speed Text");
+            qte.Strelki = Make<RectTransform>("Arrows");
+            qte.Shkala = Make<Image>("Progress");
+            qte.ShkalaCenter = Make<Image>("Progress Center");
+            qte.GUI_Point = Make<RectTransform>("Point");
+            qte.Shkala_LR_Center = Make<Image>("Progress LR");
+            qte.GUI_Point_LR = Make<RectTransform>("Point LR");
+            qte.Ring = Enumerable.Range(0, 3).Select(n => Make<RectTransform>("Ring " + n)).ToArray();
+            qte.Ring_Ref = Enumerable.Range(0, 3).Select(n => Make<RectTransform>("Ring Ref " + n)).ToArray();
+            qte.RingPoint = Blanks(3);
+            qte.RingPoint_ref = Blanks(3);
+            qte.Point_Indicator = Blank("Indicator");
+            qte.RingEnterGlow = Blank("Ring Glow");
+            qte.SoundMetallRotScrip = Sounds(1)[0];
+            return qte;
+        }
+
+        static Transform Child(Transform parent, string name, Vector3 localPosition)
+        {
+            Transform child = Blank(name).transform;
+            child.parent = parent;
+            child.localPosition = localPosition;
+            return child;
+        }
+
+        // Turns the mouse in circles for a while, as the player turns a handle: clockwise seen from above when
+        // the turns are positive.
+        public static void TurnMouse(float turns, float seconds)
+        {
+            int frames = Mathf.CeilToInt(seconds / EngineHost.FrameTime);
+            for (int i = 0; i < frames; i++)
+            {
+                float angle = Mathf.Sign(turns) * 2f * Mathf.PI * Mathf.Abs(turns) * i / frames;
+                EngineHost.SetAxis("Mouse X", 20f * Mathf.Sin(angle));
+                EngineHost.SetAxis("Mouse Y", 20f * Mathf.Cos(angle));
+                EngineHost.Step();
+            }
+            EngineHost.SetAxis("Mouse X", 0f);
+            EngineHost.SetAxis("Mouse Y", 0f);
         }
 
         // A checkpoint that the level's scripts save through, with the level's save controller behind it.
@@ -177,6 +250,13 @@ namespace Game.Tests
         public static GameObject Blank(string name = "Blank")
         {
             return new GameObject(name);
+        }
+
+        public static GameObject Hidden(string name)
+        {
+            GameObject go = Blank(name);
+            go.SetActive(false);
+            return go;
         }
 
         public static GameObject[] Blanks(int count)
