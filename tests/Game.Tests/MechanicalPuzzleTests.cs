@@ -14,7 +14,7 @@ namespace Game.Tests
             Random.InitState(7);
         }
 
-        // The tilting table in the hiding place, opened as TakeItem.GraviPuzzle_Act opens it.
+        // The tilting table in the hiding place, taken up through its TakeItem.
         Gravi_Puzzle Gravi()
         {
             Base_Door_Script door = Inert<Base_Door_Script>("Taynik");
@@ -43,10 +43,15 @@ namespace Game.Tests
                 g.ZaglushkaFor_Help = Blank();
             });
             gravi.Holes = new[] { Hole(gravi, "Blue").gameObject, Hole(gravi, "Red").gameObject, Hole(gravi, "Simple").gameObject };
+            TakeItem table = rig.Item("Gravi Table", t =>
+            {
+                t.GraviPuzzle = true;
+                t.GraviPuzzle_Comp = gravi;
+            });
             EngineHost.Step();
-            gravi.KeyManager = rig.Keys;
-            gravi.enabled = true;
-            gravi.On();
+            Use(table);
+            EngineHost.StepSeconds(1.1f);
+            Assert.True(gravi.Control);
             return gravi;
         }
 
@@ -111,8 +116,8 @@ namespace Game.Tests
             NoExceptions();
         }
 
-        // The figures on the library table, opened as TakeItem.Biblioteka_Puzzle_Act opens it; the table's own
-        // TakeItem is the one the cut-scene controller closes on a win.
+        // The figures on the library table, taken up through the table's TakeItem, which the cut-scene controller
+        // closes on a win.
         Cascade_MetallMan_Puzzle MetallMan()
         {
             AudioSource[] sounds = Sounds(5);
@@ -139,10 +144,10 @@ namespace Game.Tests
             table.gameObject.AddComponent<BoxCollider>();
             rig.Cut.Elements_Act[26] = table.gameObject;
             rig.Cut.Elements_Act[27].AddComponent<Animator>().enabled = false;
-            puzzle.KeyManager = rig.Keys;
-            puzzle.enabled = true;
-            puzzle.On();
-            EngineHost.StepSeconds(0.4f);
+            EngineHost.Step();
+            Use(table);
+            EngineHost.StepSeconds(1.4f);
+            Assert.True(puzzle.Control);
             return puzzle;
         }
 
@@ -674,6 +679,105 @@ namespace Game.Tests
             Assert.False(winch.Control);
             Assert.False(rig.Player.QTERotation.activeSelf);
             Assert.Equal("* Dorveno_Text 3", rig.Player.SubTextController.Dorveno_Mind_Text.text);
+            NoExceptions();
+        }
+
+        // The claw machine: its coin slot, its control desk and the claw carriage, parked at home (the chute corner),
+        // with a prize lying below the carriage's reach.
+        Slotmashine ClawMachine(out TakeItem coinSlot, out TakeItem desk, out Rigidbody prize)
+        {
+            Transform horizontal = Blank("Carriage").transform;
+            horizontal.localPosition = new Vector3(0.62f, 0, 0);
+            Transform vertical = Blank("Carriage Arm").transform;
+            vertical.parent = horizontal;
+            vertical.localPosition = new Vector3(0, 0.05f, 0);
+            Animator claw = Make<Animator>("Claw");
+            claw.transform.parent = vertical;
+            Transform grip = Blank("Grip").transform;
+            grip.parent = claw.transform;
+            Slotmashine machine = Make<Slotmashine>("Claw Machine", m =>
+            {
+                m.Slot_mashine = m;
+                m.MainComp = true;
+                m.CutScene_ContComp = rig.Cut;
+                m.Root_Horiz = horizontal;
+                m.Root_Vert = vertical;
+                m.Lapa = claw;
+                m.LapaRigid = claw.gameObject.AddComponent<Rigidbody>();
+                m.TargetPoint = grip;
+                m.Layer_Mask = 1 << 9;
+                m.CameraTarget = Blank("Camera Target").transform;
+                m.Richag = Make<Animator>("Lever");
+                m._Sound = Sounds(7);
+            });
+            coinSlot = rig.Item("Coin Slot", t =>
+            {
+                t.Slotmashine_Coin = true;
+                t.Slot_Mashine = machine;
+                t.Subtitles_Individ = 1012;
+            });
+            coinSlot.gameObject.AddComponent<BoxCollider>();
+            GameObject slot = coinSlot.gameObject;
+            desk = rig.Item("Desk", t =>
+            {
+                t.Slotmashine = true;
+                t.Slot_Mashine = machine;
+                t.ActionGO = new[] { Blank("Desk Prompt"), slot };
+            });
+            desk.gameObject.AddComponent<BoxCollider>().enabled = false;
+            coinSlot.ActionGO = new[] { desk.gameObject, Hidden("Coin In") };
+            machine.Take_Item = desk;
+            prize = Make<Rigidbody>("Prize");
+            prize.gameObject.layer = 9;
+            prize.gameObject.AddComponent<BoxCollider>().size = new Vector3(0.1f, 0.1f, 0.1f);
+            prize.transform.position = new Vector3(-0.18f, -0.25f, -0.5f);
+            EngineHost.Step();
+            return machine;
+        }
+
+        [Fact]
+        public void ClawSteeredOverThePrizeGrabsIt()
+        {
+            Slotmashine machine = ClawMachine(out TakeItem coinSlot, out TakeItem desk, out Rigidbody prize);
+            rig.Inventory.ItemsAll[19] = true;
+            rig.Inventory.Coins = 1;
+            Use(coinSlot);
+            EngineHost.StepSeconds(1.1f);
+            Assert.True(machine.Slotmashine_Session);
+            Use(desk);
+            EngineHost.StepSeconds(1.1f);
+            Assert.True(machine.Control);
+
+            Press(KeyCode.D, 100);
+            Press(KeyCode.S, 75);
+            EngineHost.Tap(KeyCode.E);
+            Assert.False(machine.Control);
+            Assert.False(machine.ZoneNull);
+
+            // The drop clip lowers the claw and, at the bottom, closes it (its LapaClose event); then it rises.
+            machine.Lapa.transform.localPosition = new Vector3(0, 0, -0.5f);
+            machine.LapaClose();
+            EngineHost.StepSeconds(1f);
+            machine.Lapa.transform.localPosition = Vector3.zero;
+            EngineHost.StepSeconds(1f);
+
+            Assert.Same(prize.transform, machine.FactTarget);
+            Assert.True(prize.isKinematic);
+            Assert.True(Vector3.Distance(machine.TargetPoint.position, prize.transform.position) < 0.01f);
+            Assert.Equal(0, rig.Inventory.Coins);
+            NoExceptions();
+        }
+
+        [Fact]
+        public void ClawMachineWithoutACoinStartsNoSession()
+        {
+            Slotmashine machine = ClawMachine(out TakeItem coinSlot, out TakeItem desk, out Rigidbody prize);
+            Use(coinSlot);
+            EngineHost.StepSeconds(1.1f);
+
+            Assert.False(machine.Slotmashine_Session);
+            Assert.False(desk.GetComponent<BoxCollider>().enabled);
+            Assert.Equal("* Dorveno_Text 7", rig.Player.SubTextController.Dorveno_Mind_Text.text);
             NoExceptions();
         }
     }

@@ -1,4 +1,7 @@
-// Stand-in for the Unity engine's Physics queries: there is no physics scene, so every ray, sphere cast and overlap finds nothing.
+// Stand-in for the Unity engine's Physics queries: there is no physics scene, so every ray and sphere cast finds nothing;
+// an overlap finds the colliders whose bounds it touches.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
     public static class Physics
@@ -22,15 +25,23 @@ namespace UnityEngine
             return false;
         }
 
-        // Returns an empty array.
         public static Collider[] OverlapSphere(Vector3 position, float radius)
         {
-            return new Collider[0];
+            return OverlapSphere(position, radius, ~0);
         }
 
+        // The enabled colliders of active objects on the mask's layers whose world bounds the sphere touches.
         public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask)
         {
-            return new Collider[0];
+            List<Collider> found = new List<Collider>();
+            foreach (Collider collider in Object.FindObjectsOfType<Collider>())
+            {
+                if (collider.enabled && (layerMask & (1 << collider.gameObject.layer)) != 0 && (collider.bounds.ClosestPoint(position) - position).sqrMagnitude <= radius * radius)
+                {
+                    found.Add(collider);
+                }
+            }
+            return found.ToArray();
         }
 
         // Transforms are read directly, so there is nothing to sync.
