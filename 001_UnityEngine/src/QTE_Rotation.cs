@@ -811,12 +811,12 @@ public class QTE_Rotation : MonoBehaviour
 		Player_Controller.Player_SoundController.QTE_ActTrue.Play ();
 
 		RotThree_ID ++;
-		// After the third ring RotThree_ID stays at 3, and the Update code for variant 3 would
-		// then index past the end of the rings unless something else resets it or changes variant.
+		// After the third ring the rings start over, so Update never reads past the last ring.
 		if (RotThree_ID == 3)
 		{
 			GO_Message.SendMessage ("Fast_Puzzle_Done");
 			SoundScripOff ();
+			Reset_RingThree ();
 		}
 
 		if (RotThree_ID <= 2)

@@ -23,7 +23,6 @@ namespace Game.Tests
             rig.Cut.Elements_Act[5].AddComponent<Animator>();
             rig.Cut.Elements_Act[6].AddComponent<Animator>();
             rig.Cut.Save_Trigger_Comp = new[] { null, rig.Checkpoint(4) };
-            AudioSource[] sounds = Sounds(6);
             Gravi_Puzzle gravi = Off<Gravi_Puzzle>("Gravi", g =>
             {
                 g.CutScene_ContComp = rig.Cut;
@@ -37,10 +36,9 @@ namespace Game.Tests
                 g.Sphere_Blue_Start.position = new Vector3(1, 0, 0);
                 g.Safe_Door_1 = Make<Animator>("Safe Door 1");
                 g.Safe_Door_2 = Make<Animator>("Safe Door 2");
-                g.DoorSound = sounds[0]; g.Sphere1_Sound = sounds[1]; g.Sphere2_Sound = sounds[2];
-                g.SoundHole = sounds[3]; g.ZamokUnlock = sounds[4];
                 g.Zaglushka_Normal = Blank();
                 g.ZaglushkaFor_Help = Blank();
+                Wire(g);
             });
             gravi.Holes = new[] { Hole(gravi, "Blue").gameObject, Hole(gravi, "Red").gameObject, Hole(gravi, "Simple").gameObject };
             TakeItem table = rig.Item("Gravi Table", t =>
@@ -87,7 +85,6 @@ namespace Game.Tests
         {
             Gravi_Puzzle gravi = Gravi();
             Press(KeyCode.W, 20);
-            NoExceptions();
             Assert.NotEqual(0f, gravi.Platforma.localEulerAngles.z);
 
             EngineHost.Enter(Collider(gravi.Sphere_1), Collider(gravi.Holes[0].transform));
@@ -120,7 +117,6 @@ namespace Game.Tests
         // closes on a win.
         Cascade_MetallMan_Puzzle MetallMan()
         {
-            AudioSource[] sounds = Sounds(5);
             Cascade_MetallMan_Puzzle puzzle = Off<Cascade_MetallMan_Puzzle>("MetallMan", p =>
             {
                 p.CutScene_ContComp = rig.Cut;
@@ -131,8 +127,7 @@ namespace Game.Tests
                 p.Bodyes_Rot2 = new float[3];
                 p.Bodyes_Rot_Code = new int[3];
                 p.MainPlatforma = Blank("Platforma").transform;
-                p.SoundClick = sounds[0]; p.SoundButton = sounds[1]; p.SoundButtonSelect = sounds[2];
-                p.SoundRotation = sounds[3]; p.SoundRotationPlat = sounds[4];
+                Wire(p);
             });
             TakeItem table = rig.Item("Table", t =>
             {
@@ -211,9 +206,8 @@ namespace Game.Tests
                 h._Timer = new float[3];
                 h.State = new bool[3];
                 h.MatHolografia = new Material(Shader.Find("Standard"));
-                h.SoundAbort = Sounds(1)[0];
+                Wire(h);
                 h.SoundAbortTR = h.SoundAbort.transform;
-                h.MusicKeygen = Sounds(1)[0];
             });
             zones = new Collider[3];
             for (int i = 0; i < 3; i++)
@@ -225,7 +219,7 @@ namespace Game.Tests
                     h._ID = id;
                     h.Puzzle_HologramaMain = main;
                     h.CutSceneController = rig.Cut;
-                    h.Sound = Sounds(1)[0];
+                    Wire(h);
                 });
                 zones[i] = zone.gameObject.AddComponent<BoxCollider>();
                 zones[i].isTrigger = true;
@@ -290,7 +284,7 @@ namespace Game.Tests
                 t.Anim_Monometr = Make<Animator>("Monometr");
                 t._GO = Blanks(5);
                 t.SoundGO = sounds;
-                t.SoundClip = new[] { Clip(), Clip(), Clip() };
+                Wire(t);
             });
             tubes._GO[3].SetActive(false);
             tubes._GO[2].SetActive(false);
@@ -383,9 +377,7 @@ namespace Game.Tests
             {
                 m.CutScene_ContComp = rig.Cut;
                 m.Code_Ref = "4203";
-                m._Audio = Sounds(1)[0];
-                m._Audio_Error = Sounds(1)[0];
-                m._AudioMelody = new AudioClip[10];
+                Wire(m);
                 m.Take_Item = rig.Item("Terminal", t => t.Util_1_On = true);
                 m.GO_Anim = Make<Animator>("Melody Anim", a => a.enabled = false);
                 m.LampGlow = Blanks(3);
@@ -534,7 +526,7 @@ namespace Game.Tests
 
         // The car wheel's bolts, turned one by one through the player's turning task, as the wheel-set TakeItem
         // starts them.
-        Niva_Puzzle Bolts()
+        Niva_Puzzle Bolts(int variant = 0)
         {
             Niva_Puzzle bolts = Make<Niva_Puzzle>("Bolts", n =>
             {
@@ -547,13 +539,12 @@ namespace Game.Tests
                     glow.gameObject.AddComponent<MeshRenderer>();
                 }
                 n.Take_Item = rig.Item("Wheel");
-                n.Rotation_Sound = Sounds(1)[0];
-                n.Done_Sound = Sounds(1)[0];
+                Wire(n);
             });
             EngineHost.Step();
             bolts.QTERotation = rig.Player.QTERotationComp;
             bolts.StartPuzzle();
-            rig.Player.QTERotation_On(5f, 1, 0);
+            rig.Player.QTERotation_On(5f, 1, variant);
             rig.Player.QTERotationComp.GO_Message = bolts.gameObject;
             return bolts;
         }
@@ -570,6 +561,37 @@ namespace Game.Tests
             Assert.Equal(2, bolts.ID);
             Assert.True(bolts.Done_Sound.isPlaying);
             Assert.True(rig.Player.QTERotation.activeSelf);
+            NoExceptions();
+        }
+
+        // The turning task's three rings: each press of use stops the turning ring; on its mark the next ring starts,
+        // off it the rings start over.
+        [Fact]
+        public void QteRingsStoppedOnTheirMarksSendFastPuzzleDone()
+        {
+            QTE_Rotation qte = rig.Player.QTERotationComp;
+            qte.SpeedList = new[] { 1f, 1f, 1f };
+            float[] marks = { 20f, 150f, 40f };
+            for (int i = 0; i < 3; i++)
+            {
+                qte.Ring_Ref[i].localEulerAngles = new Vector3(0, 0, marks[i]);
+            }
+            Niva_Puzzle bolts = Bolts(3);
+            EngineHost.Tap(KeyCode.E);
+            Assert.Equal(0, qte.RotThree_ID);
+
+            for (int ring = 0; ring < 3; ring++)
+            {
+                while (Mathf.Abs(qte.Ring[ring].localEulerAngles.z - marks[ring]) > 2f)
+                {
+                    EngineHost.Step();
+                }
+                EngineHost.Tap(KeyCode.E);
+            }
+            EngineHost.Step(5);
+
+            Assert.Equal(1, bolts.ID);
+            Assert.Equal(0, qte.RotThree_ID);
             NoExceptions();
         }
 
@@ -599,7 +621,7 @@ namespace Game.Tests
                 l.Hands = Blank("Hands").transform;
                 l.targetObj = Blank("Hands Target").transform;
                 l.lerpLevel_Cash_Save = 0.98f;
-                l.Sound_LebedkaLoop = Sounds(1)[0];
+                Wire(l);
                 l.PlotinaGate = gate;
                 l.PlotinaGate_TR = Blank("Gate").transform;
                 l.TriggerOn = Blank("Gate Trigger");
@@ -611,7 +633,7 @@ namespace Game.Tests
                 t.LebedkaPuzzle_Comp = puzzle;
                 t.ActionGO = new[] { Hidden("Handle"), Hidden("Hands On Winch"), Hidden("Released") };
                 t.Sound = Sounds(3);
-                t.SoundTake = Sounds(1)[0];
+                t.SoundTake = Sound();
                 t.Local_HandsAnimator = Make<Animator>("Local Hands");
             });
             item.Local_HandsAnimator.gameObject.AddComponent<EventAnimation>().LebedkaPuzzle = puzzle;

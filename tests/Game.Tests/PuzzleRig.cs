@@ -18,7 +18,7 @@ namespace Game.Tests
         public readonly PlayerController Player;
         public readonly Inventar_Controller Inventory;
         public readonly CutScene_Controller Cut;
-        public readonly SceneLoaded Scene;
+        readonly SceneLoaded Scene;
 
         public PuzzleRig()
         {
@@ -54,6 +54,7 @@ namespace Game.Tests
             Scene = Inert<SceneLoaded>("Scene");
             Scene.Menu_Script = Menu;
             Scene.Subtitles_InGame = Menu.SubtitlesInterface;
+            Menu.Subtitles_InGame = Menu.SubtitlesInterface;
             Menu.Scene_Loaded = Scene;
             Cut = Make<CutScene_Controller>("CutScene", c =>
             {
@@ -80,7 +81,7 @@ namespace Game.Tests
                     t.Dorveno_Mind_Button_Text = Make<Text>("Guide Text", i => i.enabled = false);
                     t.Dorveno_Mind_Text = Make<Text>("Mind Text");
                     t.Partner_Text = Make<Text>("Partner Text");
-                    t.Partner_Sound = Sounds(1)[0];
+                    t.Partner_Sound = Sound();
                     t.Partner_Pos = new[] { Make<RectTransform>("Partner Pos 0"), Make<RectTransform>("Partner Pos 1") };
                 });
                 p.MouseLook = Off<MouseLook_New>("MouseLook");
@@ -106,6 +107,29 @@ namespace Game.Tests
             Player.QTERotation = Player.QTERotationComp.gameObject;
             Menu.Loader_Script = Inert<LoaderScript>("Loader");
             Menu.Loader_Script.Player_Controller = Player;
+            Saves();
+        }
+
+        // The level's save controller, with the lists it writes out.
+        void Saves()
+        {
+            Scene.Doors = new Base_Door_Script[0];
+            Scene.Item = new TakeItem[0];
+            Scene.ToolAct = new ToolAction[0];
+            Scene.ActionTrigger = new Action_Trigger[0];
+            Scene.KolobokGO = new Kolobok[0];
+            Scene.SimpleGO_Phisic = new GameObject[0];
+            Menu.MenuMain_List = Blanks(3).Select(g => g.AddComponent<TextMesh>().transform).ToArray();
+            Menu.Audio_State = new bool[12];
+            Menu.Gallery_State = new bool[11];
+            Inventory.PhonarGO = Blank();
+            Player.SaveIcon = Make<Canvas>("SaveIcon");
+            Player.SaveIcon_Sprite = Make<Image>("SaveIconSprite");
+            Menu.SaveController = Off<Save_Controller>("Saves", c =>
+            {
+                c.Menu_Script = Menu;
+                c.Player_Controller = Player;
+            });
         }
 
         // The player's turning task: its marker moves in the ground plane under the mouse and is pulled back to its
@@ -140,7 +164,7 @@ namespace Game.Tests
             qte.RingPoint_ref = Blanks(3);
             qte.Point_Indicator = Blank("Indicator");
             qte.RingEnterGlow = Blank("Ring Glow");
-            qte.SoundMetallRotScrip = Sounds(1)[0];
+            qte.SoundMetallRotScrip = Sound();
             return qte;
         }
 
@@ -168,29 +192,25 @@ namespace Game.Tests
             EngineHost.SetAxis("Mouse Y", 0f);
         }
 
+        // The achievement controller on the menu, with the Steam statistics behind it.
+        public void Achievements()
+        {
+            // The statistics class is internal to the game's assembly.
+            Wire(Blank("Steam Stats").AddComponent(typeof(Ach_Activator).Assembly.GetType("SteamStatsAndAchievements")));
+            Menu.Achievment_Controller = Make<Ach_Activator>("Achievements", a =>
+            {
+                a.SteamWorksGO = Blank("Steamworks");
+                a.SteamWorks_AchParent = Blank("Steamworks Achievements");
+            });
+        }
+
         // A checkpoint that the level's scripts save through, with the level's save controller behind it.
         public Save_Trigger Checkpoint(int level)
         {
-            Menu.Scene_Loaded.Doors = new Base_Door_Script[0];
-            Menu.Scene_Loaded.Item = new TakeItem[0];
-            Menu.Scene_Loaded.ToolAct = new ToolAction[0];
-            Menu.Scene_Loaded.ActionTrigger = new Action_Trigger[0];
-            Menu.Scene_Loaded.KolobokGO = new Kolobok[0];
-            Menu.Scene_Loaded.SimpleGO_Phisic = new GameObject[0];
-            Menu.MenuMain_List = Blanks(3).Select(g => g.AddComponent<TextMesh>().transform).ToArray();
-            Menu.Audio_State = new bool[12];
-            Inventory.PhonarGO = Blank();
-            Player.SaveIcon = Make<Canvas>("SaveIcon");
-            Player.SaveIcon_Sprite = Make<Image>("SaveIconSprite");
-            Save_Controller saves = Off<Save_Controller>("Saves", c =>
-            {
-                c.Menu_Script = Menu;
-                c.Player_Controller = Player;
-            });
             return Make<Save_Trigger>("Checkpoint", t =>
             {
                 t.Menu_Script = Menu;
-                t.SaveController = saves;
+                t.SaveController = Menu.SaveController;
                 t.Level_ID = level;
             });
         }
@@ -207,7 +227,7 @@ namespace Game.Tests
             focus.Take_Item = item;
             focus.KeyManager = Keys;
             focus.Player_Controller = Player;
-            focus.MeshContur = new[] { Make<MeshRenderer>("Contur") };
+            focus.MeshContur = new[] { Make<MeshRenderer>("Contur"), Make<MeshRenderer>("Contur 2") };
             focus.MeshContur_Skin = new SkinnedMeshRenderer[0];
             item.Do_Controller = focus;
             item.Player_Controller = Player;
@@ -269,6 +289,11 @@ namespace Game.Tests
             return Blanks(count).Select(g => g.transform).ToArray();
         }
 
+        public static AudioSource Sound()
+        {
+            return Sounds(1)[0];
+        }
+
         public static AudioSource[] Sounds(int count)
         {
             // Each silent until played, with a ten-second clip, so a sound started can be seen playing.
@@ -293,6 +318,63 @@ namespace Game.Tests
             return AudioClip.Create("Clip", 441000, 1, 44100, false);
         }
 
+        // A prefab: its component with every part filled in, kept out of the scene under an inactive holder as an
+        // asset is (its instances come out active).
+        public static T Prefab<T>(string name, int count, Action<T> set = null) where T : Component
+        {
+            GameObject asset = Blank(name);
+            asset.transform.parent = Hidden("Assets").transform;
+            T component = asset.AddComponent<T>();
+            Parts(component, count);
+            set?.Invoke(component);
+            return component;
+        }
+
+        // The parts a component names and the scene has not set: each engine part a child object of its own kind
+        // (an array holds count of them), then the sounds, clips and text lines as Wire fills them.
+        public static void Parts(Component owner, int count)
+        {
+            foreach (FieldInfo field in owner.GetType().GetFields())
+            {
+                Type type = field.FieldType.IsArray ? field.FieldType.GetElementType() : field.FieldType;
+                bool part = type == typeof(GameObject) || (typeof(Component).IsAssignableFrom(type) && type.Assembly == typeof(GameObject).Assembly
+                    && !type.IsAbstract && type != typeof(MonoBehaviour) && type != typeof(Behaviour) && type != typeof(Component));
+                if (!part || field.GetValue(owner) != null)
+                {
+                    continue;
+                }
+                if (!field.FieldType.IsArray)
+                {
+                    field.SetValue(owner, Part(owner.transform, type, field.Name));
+                    continue;
+                }
+                Array parts = Array.CreateInstance(type, count);
+                for (int i = 0; i < count; i++)
+                {
+                    parts.SetValue(Part(owner.transform, type, field.Name + " " + i), i);
+                }
+                field.SetValue(owner, parts);
+            }
+            Wire(owner);
+        }
+
+        static object Part(Transform parent, Type type, string name)
+        {
+            GameObject go = Blank(name);
+            go.transform.parent = parent;
+            if (type == typeof(GameObject))
+            {
+                return go;
+            }
+            Component component = go.AddComponent(type);
+            if (component is AudioSource sound)
+            {
+                sound.playOnAwake = false;
+                sound.clip = Clip();
+            }
+            return component;
+        }
+
         // Every sound, clip and line of text that a component names, as the scene and its language files fill them.
         public static void Wire(Component component)
         {
@@ -304,7 +386,7 @@ namespace Game.Tests
                 }
                 if (field.FieldType == typeof(AudioSource))
                 {
-                    field.SetValue(component, Sounds(1)[0]);
+                    field.SetValue(component, Sound());
                 }
                 if (field.FieldType == typeof(AudioClip))
                 {
@@ -331,7 +413,6 @@ namespace Game.Tests
 
         public static void NoExceptions()
         {
-            System.IO.File.AppendAllLines("/tmp/p2log.txt", EngineHost.Log.Where(e => e.Type != LogType.Log).Select(e => e.ToString()));
             string thrown = string.Concat(EngineHost.Log.Where(e => e.Type == LogType.Exception).Select(e => e.Message + "\n" + e.StackTrace));
             Assert.True(thrown.Length == 0, thrown);
         }
