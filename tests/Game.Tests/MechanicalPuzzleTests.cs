@@ -411,11 +411,12 @@ namespace Game.Tests
         {
             Melody_Puzzle melody = Melody(out TakeItem[] notes);
             Play(notes, "4203");
-            EngineHost.StepSeconds(3.5f);
-
+            EngineHost.StepSeconds(0.5f);
             Assert.True(melody.Win_State);
-            Assert.True(rig.Cut.Elements_Act[36].activeSelf);
             Assert.True(rig.Cut.Elements_Act[31].GetComponent<RAN_WeaponBox>().Lamp.activeSelf);
+
+            EngineHost.StepSeconds(3f);
+            Assert.True(rig.Cut.Elements_Act[36].activeSelf);
             Assert.True(melody.GO_Anim.enabled);
             Assert.Equal(6, PlayerPrefs.GetInt("Level_ID"));
             NoExceptions();
