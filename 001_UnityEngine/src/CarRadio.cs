@@ -162,8 +162,35 @@ public class CarRadio : MonoBehaviour
             RadioButton.Play();
         }
     }
+    /// <summary>
+    /// Steps back to the previous enabled track and wraps past the start, as Radio_Plus does forward.
+    /// </summary>
     public void Radio_Minus()
-    { }
+    {
+        if (TrackState[0])
+        {
+            Track_ID--;
+            if (Track_ID < 0)
+            {
+                Track_ID = TrackState.Length - 1;
+            }
+            while (!TrackState[Track_ID])
+            {
+                Track_ID--;
+                if (Track_ID < 0)
+                {
+                    Track_ID = TrackState.Length - 1;
+                }
+            }
+            AudioComp.clip = Track[Track_ID];
+            NameTrack();
+            if (RadioOn)
+            {
+                AudioComp.Play();
+            }
+            RadioButton.Play();
+        }
+    }
 
 
     public void RadioSound_InCar()

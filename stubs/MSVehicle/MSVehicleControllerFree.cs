@@ -1,4 +1,4 @@
-// Stand-in for the MS Vehicles asset's MSVehicleControllerFree (the car, with the game's own additions): keeps the fields set on it; drives, sounds and animates nothing.
+// Stand-in for the MS Vehicles asset's MSVehicleControllerFree (the car, with the game's own additions): keeps the fields set on it and, once the player is in, the car controls (the axes Key_Manager names); drives, sounds and animates nothing.
 using UnityEngine;
 
 public class MSVehicleControllerFree : MonoBehaviour
@@ -14,6 +14,10 @@ public class MSVehicleControllerFree : MonoBehaviour
     public bool CanSoundWheel = true;
     public bool MirrorCamera_On;
 
+    public bool isInsideTheCar;
+    public float verticalInput;
+    public float horizontalInput;
+
     public GameObject SalonLight;
     public GameObject CutSceneObject;
     public Collider Door_Collider;
@@ -21,6 +25,16 @@ public class MSVehicleControllerFree : MonoBehaviour
     // The game's CarRadio on the car (set in the inspector). The stand-in can't name the game's class, so the
     // reference is bound when used.
     public dynamic Car_Radio;
+
+    // The driver's controls, read while the player is in and the car is on.
+    void Update()
+    {
+        if (isInsideTheCar)
+        {
+            verticalInput = Input.GetAxis("Car_Forw_Back");
+            horizontalInput = Input.GetAxis("Car_Left_Right");
+        }
+    }
 
     // Damage: sets the flag that the messages and the game read.
     public void CanDamage_OFF()
@@ -121,6 +135,7 @@ public class MSVehicleControllerFree : MonoBehaviour
 
     public void InterInCar()
     {
+        isInsideTheCar = true;
     }
 
     public void InterInCarReady()

@@ -1,0 +1,211 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The level objects that the enemy, vehicle and photo-mode jobs read, as a chapter scene holds them: the
+    // player, Scene_Loaded with the cutscene controller, and the menu. Art and child objects are blank
+    // placeholders. The player's own behaviours (walking, inventory, sounds, mouse look) are kept off, and so is
+    // the menu object unless a job runs it: their fields are what these jobs read.
+    class LevelRig
+    {
+        public PlayerController Player;
+        public Inventar_Controller Inventory;
+        public Damage_Controller Damage;
+        public Key_Manager Keys;
+        public CutScene_Controller CutScene;
+        public SceneLoaded Scene;
+        public MenuScriptMain Menu;
+
+        public LevelRig(Action<MenuScriptMain> menu = null)
+        {
+            UnityEngine.Random.InitState(13);
+            Keys = Make<Key_Manager>("Key_Manager", k =>
+            {
+                k.EnterKey = KeyCode.E;
+                k.ForwMovKey = KeyCode.W;
+                k.BackMovKey = KeyCode.S;
+                k.LeftMovKey = KeyCode.A;
+                k.RightMovKey = KeyCode.D;
+                k.UpKey = KeyCode.UpArrow;
+                k.DownKey = KeyCode.DownArrow;
+                k.LeftMouse = KeyCode.Mouse0;
+                k.Photomode_Key = KeyCode.P;
+                k.DefaultKeyCode = new KeyCode[17];
+                k.DefaultKeyCode2 = new KeyCode[5];
+            });
+            CutScene = Make<CutScene_Controller>("CutScene_Controller");
+            Inventory = Make<Inventar_Controller>("Inventar", i =>
+            {
+                Blank(i, "HealAdd_Dinamic", "HealAdd_Anim", "HealAdd_Base_FromMenu", "HealGlow_Image", "HealText", "HealText_GUIAdd",
+                    "PhonarGO", "Heal_Enemy_Shkala_Parent", "GUI_Dron", "Hand_Locomotion", "LeftInventIcons:6");
+                i.Heal = 100f;
+                i.CanAction = true;
+                i.PhonarGO.SetActive(false);
+                i.Heal_Enemy_Shkala_Parent.SetActive(false);
+            }, false);
+            Damage = Make<Damage_Controller>("Damage", d => d.InventarController = Inventory);
+            Player = Make<PlayerController>("PlayerPrefab", p =>
+            {
+                p.controller = p.gameObject.AddComponent<CharacterController>();
+                p.KeyManager = Keys;
+                p.InventarController = Inventory;
+                p.DamageController = Damage;
+                p.CutSceneController = CutScene;
+                p.Player_Controller = p;
+                p.CanDamage = true;
+                Blank(p, "Audio_Listener", "ConturMaterial", "PlayerCamera_TR", "PlayerTR", "HandsAnimator", "HandsGlobalAnim",
+                    "Bullet_GUI_GO", "CameraAnimator", "TargetBeforePlayer:4", "BloodEffect_Part", "Glitch_Effect_Part", "DamageScreen",
+                    "DamageScreenMaterial", "Vibro_Gamepad", "SubTextController", "E_Button_Block", "E_Button_Text_Descript",
+                    "SubtitlesInterface");
+                p.SubtitlesInterface.InGame_Inteface = new[] { "", "Exit" };
+                p.PlayerSelf_TR = p.transform;
+                p.MouseLook = Make<MouseLook_New>("MouseLook", m => { Blank(m, "CameraTR"); m.Player_Controller = p; }, p.transform, false);
+                p.Player_SoundController = Make<Player_Sound_Controller>("Sounds", s =>
+                {
+                    Blank(s, "BodyHit", "BodyHitClip:3", "Voice_Damage", "Damage_ScreamClip:11", "Voice_Dead", "Detector_Bip_Sound",
+                        "Off_Item_Sound", "Take_Item_Sound", "Take_Item_Base", "Walk_Loop");
+                    s.Player_Controller = p;
+                }, p.transform, false);
+            }, false);
+            Inventory.Player_Controller = Player;
+            Damage.Player_Controller = Player;
+
+            Scene = Make<SceneLoaded>("Scene_Loaded", s => s.CutSceneController = CutScene);
+            CutScene.Scene_Loaded = Scene;
+            Menu = Make<MenuScriptMain>("Menu Main", m =>
+            {
+                m.Player_Controller = Player;
+                m.KeyManager = Keys;
+                m.Menu_On = false;
+                m.Loader_Script = Make<LoaderScript>("Loader", l => l.Player_Controller = Player, m.transform);
+                if (menu != null)
+                {
+                    menu(m);
+                }
+            }, active: menu != null);
+            Scene.Menu_Script = Menu;
+            Player.Menu_Script = Menu;
+            Keys.Menu_Script = Menu;
+            Player.Vibro_Gamepad.Menu_Script = Menu;
+            Player.Vibro_Gamepad.Player_Controller = Player;
+        }
+
+        DoController looked;
+
+        // The player's look raycast finds a usable object and hands it the player and the focus (a free player),
+        // taking the focus from the one looked at before.
+        public void LookAt(DoController usable)
+        {
+            if (looked != null && looked != usable)
+            {
+                looked.OffFunc();
+            }
+            looked = usable;
+            usable.KeyManager = Keys;
+            usable.Player_Controller = Player;
+            usable.OnFunc(true);
+        }
+
+        // A component on a new object, wired before the object is switched on (so before its Awake). An object
+        // left off keeps its messages from running while its fields are read; a behaviour left disabled gets
+        // no Start or Update.
+        public static T Make<T>(string name, Action<T> wire = null, Transform parent = null, bool enabled = true, bool active = true) where T : Component
+        {
+            GameObject go = new GameObject(name);
+            go.SetActive(false);
+            if (parent != null)
+            {
+                go.transform.SetParent(parent, false);
+            }
+            T component = go.AddComponent<T>();
+            if (wire != null)
+            {
+                wire(component);
+            }
+            if (component is Behaviour behaviour)
+            {
+                behaviour.enabled = enabled;
+            }
+            go.SetActive(active);
+            return component;
+        }
+
+        public static T Make<T>(string name, Action<T> wire, bool enabled) where T : Component
+        {
+            return Make(name, wire, null, enabled);
+        }
+
+        // Blank placeholders for the named fields of a component, children of its object, by each field's type
+        // (one of the game's behaviours is left disabled): "Name:3" makes an array of three.
+        public static void Blank(Component target, params string[] fields)
+        {
+            foreach (string spec in fields)
+            {
+                string[] parts = spec.Split(':');
+                FieldInfo field = target.GetType().GetField(parts[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                Assert.True(field != null, target.GetType().Name + " has no field " + parts[0]);
+                Type type = field.FieldType;
+                if (type.IsArray)
+                {
+                    Array array = Array.CreateInstance(type.GetElementType(), int.Parse(parts[1]));
+                    for (int i = 0; i < array.Length; i++)
+                    {
+                        array.SetValue(Placeholder(type.GetElementType(), parts[0] + i, target.transform), i);
+                    }
+                    field.SetValue(target, array);
+                }
+                else
+                {
+                    field.SetValue(target, Placeholder(type, parts[0], target.transform));
+                }
+            }
+        }
+
+        static object Placeholder(Type type, string name, Transform parent)
+        {
+            GameObject go = new GameObject(name);
+            go.transform.SetParent(parent, false);
+            if (type.Assembly == typeof(PlayerController).Assembly)
+            {
+                // One of the game's own behaviours: there for its fields and methods, its messages kept off.
+                go.SetActive(false);
+                Behaviour behaviour = (Behaviour)go.AddComponent(type);
+                behaviour.enabled = false;
+                go.SetActive(true);
+                return behaviour;
+            }
+            if (type == typeof(GameObject))
+            {
+                return go;
+            }
+            if (type == typeof(Transform))
+            {
+                return go.transform;
+            }
+            if (typeof(Component).IsAssignableFrom(type))
+            {
+                return go.AddComponent(type);
+            }
+            UnityEngine.Object.DestroyImmediate(go);
+            if (type == typeof(Material))
+            {
+                return new Material(Shader.Find("Standard"));
+            }
+            if (type == typeof(AudioClip))
+            {
+                return AudioClip.Create(name, 44100, 1, 44100, false);
+            }
+            return Activator.CreateInstance(type, true);
+        }
+
+        public static void NoExceptions()
+        {
+            string[] thrown = EngineHost.Log.Where(e => e.Type == LogType.Exception).Select(e => e.Message + "\n" + e.StackTrace).ToArray();
+            Assert.True(thrown.Length == 0, string.Join("\n\n", thrown));
+        }
+    }
+}
