@@ -1,4 +1,4 @@
-// The engine stand-in's host side for character controllers: says when a moving controller touched a collider.
+// The engine stand-in's host side for physics: says when a moving controller touched a collider, and what rays can meet.
 namespace UnityEngine
 {
     public static partial class EngineHost
@@ -11,6 +11,12 @@ namespace UnityEngine
                 return;
             }
             EngineLoop.SendToObject(controller.gameObject, "OnControllerColliderHit", new ControllerColliderHit(other, point, normal));
+        }
+
+        // Puts the colliders in the way of rays: from now on a ray or sphere cast that crosses one's box meets it (see Physics).
+        public static void RaysMeet(params Collider[] colliders)
+        {
+            Physics.solids.AddRange(colliders);
         }
     }
 }

@@ -1,0 +1,132 @@
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // What the use key does on a ToolAction: the ladder, the lever, the bed, the campfire.
+    public class PlayerActionTests : GameTest
+    {
+        static void Use(PlayerRig rig, Component target)
+        {
+            rig.LookAt(target);
+            EngineHost.StepSeconds(0.4f);
+            EngineHost.Tap(KeyCode.E);
+        }
+
+        [Fact]
+        public void LadderIsClimbedToTheTop()
+        {
+            PlayerRig rig = new PlayerRig().Activate();
+            ToolAction ladder = rig.Usable<ToolAction>("Ladder", t =>
+            {
+                t.Stairs = true;
+                t.UpMarker.localPosition = new Vector3(0f, 1f, 0f);
+                t.UpPose.localPosition = new Vector3(0f, 1.5f, 0.5f);
+            });
+            float start = rig.Root.transform.position.y;
+
+            Use(rig, ladder);
+            Assert.True(ladder.StairsOn && rig.Inventar.PlayerBusy);
+            EngineHost.KeyDown(KeyCode.W);
+            EngineHost.StepSeconds(4.5f);
+            Assert.True(rig.Root.transform.position.y > start + 0.8f);
+            EngineHost.KeyUp(KeyCode.W);
+            EngineHost.StepSeconds(3f);
+
+            Assert.False(ladder.StairsOn || rig.Inventar.PlayerBusy);
+            Assert.True(rig.Player.CameraControl && rig.Body.enabled);
+            PlayerRig.NoExceptions();
+        }
+
+        [Fact]
+        public void LeverGivesWayToTheToolWorkedByTheMouse()
+        {
+            PlayerRig rig = new PlayerRig().Activate();
+            rig.Inventar.ItemsAll[2] = true;
+            EngineHost.Tap(KeyCode.Alpha2);
+            EngineHost.StepSeconds(2f);
+            ToolAction lever = rig.Usable<ToolAction>("Lever", t => t.ToolRichag = true);
+
+            Use(rig, lever);
+            EngineHost.StepSeconds(0.8f);
+            Assert.True(lever.ToolRichagEnter);
+            EngineHost.SetAxis("Mouse X", -10f);
+            EngineHost.StepSeconds(5f);
+            EngineHost.SetAxis("Mouse X", 0f);
+            EngineHost.StepSeconds(2f);
+
+            Assert.Equal(1, lever.On_State);
+            Assert.False(rig.Inventar.PlayerBusy);
+            PlayerRig.NoExceptions();
+        }
+
+        [Fact]
+        public void LeverWithoutTheToolDoesNotStart()
+        {
+            PlayerRig rig = new PlayerRig().Activate();
+            ToolAction lever = rig.Usable<ToolAction>("Lever", t => t.ToolRichag = true);
+
+            Use(rig, lever);
+            EngineHost.StepSeconds(1f);
+
+            Assert.False(lever.ToolRichagEnter || rig.Inventar.PlayerBusy);
+            PlayerRig.NoExceptions();
+        }
+
+        [Fact]
+        public void BedSleepsOnceTheMouseRocksIt()
+        {
+            PlayerRig rig = new PlayerRig().Activate();
+            ToolAction bed = rig.Usable<ToolAction>("Bed", t => t.Sleep = true);
+
+            Use(rig, bed);
+            Assert.True(bed.SleepOn && rig.Inventar.PlayerBusy);
+            EngineHost.SetAxis("Mouse X", 10f);
+            EngineHost.StepSeconds(4f);
+            EngineHost.SetAxis("Mouse X", 0f);
+            EngineHost.StepSeconds(3f);
+
+            Assert.True(bed.SleepDone && rig.Menu.CutSceneOn);
+            Assert.True(rig.Player.ScreensFX_Anim.GetBool("BlackOn"));
+            PlayerRig.NoExceptions();
+        }
+
+        [Fact]
+        public void HoldingUseGetsOutOfBed()
+        {
+            PlayerRig rig = new PlayerRig().Activate();
+            ToolAction bed = rig.Usable<ToolAction>("Bed", t => { t.Sleep = true; t.ExitPressE = true; });
+
+            Use(rig, bed);
+            EngineHost.KeyDown(KeyCode.E);
+            EngineHost.StepSeconds(1.5f);
+
+            Assert.False(bed.SleepOn || bed.SleepDone || rig.Inventar.PlayerBusy);
+            PlayerRig.NoExceptions();
+        }
+
+        [Fact]
+        public void CampfireLightsOnlyWithALighter()
+        {
+            PlayerRig rig = new PlayerRig().Activate();
+            ToolAction fire = rig.Usable<ToolAction>("Campfire", t =>
+            {
+                t.Koster = true;
+                t.gameObject.AddComponent<SphereCollider>();
+                t.ActionGO[1].AddComponent<ParticleSystem>();
+                t.ActionGO[2].AddComponent<ParticleSystem>();
+            });
+
+            Use(rig, fire);
+            EngineHost.StepSeconds(2.5f);
+            Assert.False(fire.Koster_On);
+            rig.Inventar.ItemsAll[18] = true;
+            rig.Inventar.Zashigalka_Level = 1f;
+            Use(rig, fire);
+
+            Assert.True(fire.Koster_On && fire.ActionGO[0].activeSelf);
+            Assert.True(fire.ActionGO[1].GetComponent<ParticleSystem>().isPlaying);
+            PlayerRig.NoExceptions();
+        }
+    }
+}

@@ -1,0 +1,335 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Game.Tests
+{
+    // The player prefab as a level holds it: "PlayerPrefab" with PlayerController, CharacterController, Damage_Controller,
+    // Inventar_Controller, DoController, Key_Manager (default keys), MouseLook_New, GunController and the sound and subtitle
+    // parts, the level's CutScene_Controller and the menu's MenuScriptMain ("Menu Main", inactive: the player only reads it).
+    // Built inactive; Activate() runs Awake and Start. The game's parts are wired by type; every other empty field gets a
+    // blank placeholder (Blank.Fill). Build, set what a test needs, Activate, then drive it through EngineHost.
+    public sealed class PlayerRig
+    {
+        public readonly GameObject Root = new GameObject("PlayerPrefab");
+        public readonly Dictionary<Type, Component> Parts = new Dictionary<Type, Component>();
+        public PlayerController Player;
+        public CharacterController Body;
+        public Inventar_Controller Inventar;
+        public Damage_Controller Damage;
+        public Key_Manager Keys;
+        public MouseLook_New Look;
+        public GunController Gun;
+        public CutScene_Controller Level;
+        public SceneLoaded Scene;
+        public MenuScriptMain Menu;
+
+        public PlayerRig()
+        {
+            Root.SetActive(false);
+            GameObject camera = new GameObject("PlayerCamera");
+            camera.transform.SetParent(Root.transform);
+            camera.AddComponent<Camera>();
+            Player = Part<PlayerController>(Root);
+            Body = Root.AddComponent<CharacterController>();
+            Damage = Part<Damage_Controller>(Root);
+            Inventar = Part<Inventar_Controller>(Root);
+            Blank.Fill(Root.AddComponent<DoController>());
+            Keys = Part<Key_Manager>(Root);
+            Look = Part<MouseLook_New>(Root);
+            Gun = Part<GunController>(Root);
+            Part<FPS_Count_New>(Root);
+            Part<Player_Sound_Controller>(Child("PlayerSounds"));
+            Part<Sound_Steps_Script>(Child("StepSounds"));
+            Part<SubText_Controller>(Child("Subtitles"));
+            Part<Vibro_Gamepad_Manager>(Child("Vibro"));
+            Part<ButtonsController>(Child("Buttons"));
+            Part<Clear_Mesh>(Child("ClearMesh"));
+            Part<Shadow_Resolution>(Child("ShadowRes"));
+            GameObject qte = Child("QTERotation");
+            qte.SetActive(false);
+            Part<QTE_Rotation>(qte);
+            Part<Camera_Noise>(camera);
+            Part<ContrastEnhance_CS>(camera);
+            Part<ContrastEnhance_VHS>(camera);
+            Part<Layer_Culling>(camera);
+            Part<Photomode_Saturate>(camera);
+            Part<FoggyBlurImageEffect>(camera);
+            Part<Pixelation_Glitch>(camera).enabled = false;
+            Part<Broken_Glass>(camera).enabled = false;
+            Part<Mouse_look_Limited>(camera).enabled = false;
+            GameObject level = new GameObject("Level");
+            level.SetActive(false);
+            Level = Part<CutScene_Controller>(level);
+            Scene = Part<SceneLoaded>(level);
+            GameObject menu = new GameObject("Menu Main");
+            menu.SetActive(false);
+            Menu = Part<MenuScriptMain>(menu);
+            Part<LoaderScript>(menu).PlayerGO = Root;
+            Part<Subtitles_Interface>(menu);
+            GameObject achievements = new GameObject("Achievements");
+            achievements.transform.SetParent(menu.transform);
+            achievements.SetActive(false);
+            Part<Ach_Activator>(achievements);
+            Menu.Menu_On = false;
+            Menu.MSensFloat = 1f;
+            Menu.DronSensFloat = 1f;
+            Player.controller = Body;
+            Player.PlayerCamera = camera.GetComponent<Camera>();
+            Player.PlayerCamera_TR = camera.transform;
+            Player.PlayerTR = Root.transform;
+            Player.PlayerPoseControl = true;
+            Player.CameraControl = true;
+            Player.CanRun = true;
+            Player.DoLong = 2f;
+            Look.m_CharacterController = Body;
+            Look.CameraTR = camera.transform;
+            Player.GUI_All_GO = Child("GUI_All");
+            Player.GUI_All_GO.AddComponent<Canvas>();
+            Player.GUI_All_GO.AddComponent<CanvasGroup>();
+            SetDefaultKeys(Keys);
+            foreach (Component part in Parts.Values)
+            {
+                Blank.Fill(part, Parts);
+            }
+            With<Text>(Inventar.TaskBlock, Player.Verstak_Descript_Detail, Player.Verstak_Descript_Himoz);
+            With<Image>(Player.BloodScreen, Player.Mouse_L_Or_R);
+            With<MeshRenderer>(Player.InventoryFog);
+            With<Text>(Inventar.ItemSettingsBlock_GO);
+            With<SpriteRenderer>(Inventar.LeftItemIcons);
+            With<SpriteRenderer>(Inventar.RightInventar);
+            With<SpriteRenderer>(Inventar.RightInventarQuest);
+            // What the player looks at, holds or is led to starts empty.
+            Player.DoLookGO = null;
+            Player.TargetRaycast = null;
+            Player.PhysicGO_RB = null;
+            Player.Rigid_Stend = null;
+            Player.PlayerPoseTarget = null;
+            Player.CameraAutotarget_Target = null;
+            // Mid-level: the inventory is given, the menu's black screen has faded out.
+            Inventar.CanInventar = true;
+            Inventar.CanTakeItem = true;
+            Menu.BlackScreen_Image.color = Color.clear;
+        }
+
+        GameObject Child(string name)
+        {
+            GameObject go = new GameObject(name);
+            go.transform.SetParent(Root.transform);
+            return go;
+        }
+
+        // Gives placeholders the component the code asks of them.
+        static void With<T>(params GameObject[] gos) where T : Component
+        {
+            foreach (GameObject go in gos)
+            {
+                go.AddComponent<T>();
+            }
+        }
+
+        static void With<T>(params Component[] parts) where T : Component
+        {
+            foreach (Component part in parts)
+            {
+                part.gameObject.AddComponent<T>();
+            }
+        }
+
+        T Part<T>(GameObject go) where T : Component
+        {
+            T part = go.AddComponent<T>();
+            Parts[typeof(T)] = part;
+            return part;
+        }
+
+        // The keys a new game starts with (Key_Manager's DefaultKeyCode order).
+        static void SetDefaultKeys(Key_Manager keys)
+        {
+            keys.DefaultKeyCode = new[]
+            {
+                KeyCode.E, KeyCode.R, KeyCode.W, KeyCode.S, KeyCode.A, KeyCode.D, KeyCode.Space, KeyCode.LeftShift,
+                KeyCode.Escape, KeyCode.F, KeyCode.UpArrow, KeyCode.DownArrow, KeyCode.LeftArrow, KeyCode.RightArrow,
+                KeyCode.Tab, KeyCode.LeftControl, KeyCode.Q
+            };
+            keys.DefaultKeyCode2 = new[] { KeyCode.P, KeyCode.S, KeyCode.Alpha2, KeyCode.Alpha1, KeyCode.Mouse1 };
+            keys.DefaultKeysSet();
+            keys.LeftMouse = KeyCode.Mouse0;
+            keys.Mouse0 = KeyCode.Mouse0;
+            keys.Mouse1 = KeyCode.Mouse1;
+            keys.DefKeySave = false;
+        }
+
+        // A usable object of the level: tagged "Subject", with a BoxCollider, a MeshRenderer and a DoController over
+        // the given part; blank-filled and wired to the player's parts and the level. Active once built.
+        public T Usable<T>(string name, Action<T> set = null) where T : Component
+        {
+            GameObject go = new GameObject(name);
+            go.SetActive(false);
+            go.tag = "Subject";
+            go.AddComponent<BoxCollider>();
+            go.AddComponent<MeshRenderer>();
+            T part = go.AddComponent<T>();
+            Blank.Fill(part, Parts);
+            Blank.Fill(go.AddComponent<DoController>(), new Dictionary<Type, Component> { { typeof(T), part } });
+            if (set != null)
+            {
+                set(part);
+            }
+            go.SetActive(true);
+            return part;
+        }
+
+        // Puts a usable object 1 m before the player's eyes, in the way of the look ray.
+        public void LookAt(Component usable)
+        {
+            usable.transform.position = Player.CameraPoseRay.position + Player.CameraPoseRay.forward;
+            EngineHost.RaysMeet(usable.GetComponent<Collider>());
+        }
+
+        // Fails with the first exception the engine logged.
+        public static void NoExceptions()
+        {
+            foreach (LogEntry entry in EngineHost.Log)
+            {
+                Xunit.Assert.True(entry.Type != LogType.Exception, entry.Message + "\n" + entry.StackTrace);
+            }
+        }
+
+        public PlayerRig Activate()
+        {
+            Scene.gameObject.SetActive(true);
+            Scene.Menu_Script = Menu;
+            Root.SetActive(true);
+            EngineHost.StepSeconds(1f);
+            return this;
+        }
+    }
+
+    // What a scene gives a component's serialized fields: "" for strings, arrays of Blank.ArrayLength entries, new
+    // [Serializable] objects, a blank placeholder for each engine object (a child object, switched off as the things the
+    // code shows and hides start; or a component on an active child), and the given parts for fields of their types.
+    // Fields already set are kept.
+    public static class Blank
+    {
+        public const int ArrayLength = 128;
+
+        public static void Fill(Component owner, IDictionary<Type, Component> parts = null)
+        {
+            FillObject(owner, owner.gameObject, parts);
+        }
+
+        static void FillObject(object target, GameObject owner, IDictionary<Type, Component> parts)
+        {
+            for (Type t = target.GetType(); t != null && t.Assembly != typeof(UnityEngine.Object).Assembly; t = t.BaseType)
+            {
+                foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    bool serialized = field.IsPublic || field.IsDefined(typeof(SerializeField), true);
+                    if (serialized && !field.IsInitOnly && IsEmpty(field.GetValue(target)))
+                    {
+                        object value = Make(field.FieldType, field.Name, owner, parts);
+                        if (value != null)
+                        {
+                            field.SetValue(target, value);
+                        }
+                    }
+                }
+            }
+        }
+
+        static bool IsEmpty(object value)
+        {
+            UnityEngine.Object obj = value as UnityEngine.Object;
+            return value == null || (!ReferenceEquals(obj, null) && obj == null) || (value is Array array && array.Length == 0);
+        }
+
+        static object Make(Type type, string name, GameObject owner, IDictionary<Type, Component> parts)
+        {
+            if (type == typeof(string))
+            {
+                return "";
+            }
+            if (type.IsArray)
+            {
+                Array array = Array.CreateInstance(type.GetElementType(), ArrayLength);
+                for (int i = 0; i < ArrayLength; i++)
+                {
+                    array.SetValue(Make(type.GetElementType(), name + i, owner, parts), i);
+                }
+                return array;
+            }
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+            {
+                return Activator.CreateInstance(type);
+            }
+            if (!typeof(UnityEngine.Object).IsAssignableFrom(type))
+            {
+                if (type.IsClass && type.IsDefined(typeof(SerializableAttribute), false) && type.GetConstructor(Type.EmptyTypes) != null)
+                {
+                    object made = Activator.CreateInstance(type);
+                    FillObject(made, owner, parts);
+                    return made;
+                }
+                return null;
+            }
+            if (type.Assembly != typeof(UnityEngine.Object).Assembly)
+            {
+                if (parts == null)
+                {
+                    return null;
+                }
+                foreach (Component part in parts.Values)
+                {
+                    if (type.IsInstanceOfType(part))
+                    {
+                        return part;
+                    }
+                }
+                return null;
+            }
+            return Placeholder(type, name, owner);
+        }
+
+        static object Placeholder(Type type, string name, GameObject owner)
+        {
+            if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
+            {
+                GameObject go = new GameObject(name);
+                go.transform.SetParent(owner.transform, false);
+                if (type == typeof(GameObject))
+                {
+                    go.SetActive(false);
+                    return go;
+                }
+                if (type.IsAbstract || type == typeof(Component) || type == typeof(Behaviour))
+                {
+                    return null;
+                }
+                return go.AddComponent(type);
+            }
+            if (type == typeof(Material))
+            {
+                return new Material((Shader)null) { name = name };
+            }
+            if (type == typeof(AudioClip))
+            {
+                return AudioClip.Create(name, 44100, 1, 44100, false);
+            }
+            if (type == typeof(Texture2D) || type == typeof(Texture))
+            {
+                return new Texture2D(4, 4, TextureFormat.RGBA32, false);
+            }
+            if (!type.IsAbstract && type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
+            {
+                UnityEngine.Object made = (UnityEngine.Object)Activator.CreateInstance(type, true);
+                made.name = name;
+                return made;
+            }
+            return null;
+        }
+    }
+}

@@ -1,0 +1,153 @@
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The player: moving and looking, taking things, the inventory, damage and death.
+    public class PlayerTests : GameTest
+    {
+        [Fact]
+        public void KeysWalkRunAndCrouchAndTheMouseTurns()
+        {
+            PlayerRig rig = new PlayerRig().Activate();
+
+            EngineHost.KeyDown(KeyCode.W);
+            EngineHost.StepSeconds(1f);
+            float walk = rig.Body.velocity.z;
+            EngineHost.KeyDown(KeyCode.LeftShift);
+            EngineHost.StepSeconds(1f);
+            float run = rig.Body.velocity.z;
+            EngineHost.KeyUp(KeyCode.LeftShift);
+            EngineHost.Tap(KeyCode.LeftControl);
+            EngineHost.StepSeconds(2f);
+            float crouch = rig.Body.velocity.z;
+            EngineHost.KeyUp(KeyCode.W);
+            EngineHost.SetAxis("Mouse X", 1f);
+            EngineHost.SetAxis("Mouse Y", 1f);
+            EngineHost.StepSeconds(0.2f);
+
+            Assert.True(walk > 1f && run > walk && crouch < walk, walk + " " + run + " " + crouch);
+            Assert.True(rig.Player.SitState);
+            Assert.True(rig.Root.transform.eulerAngles.y > 1f);
+            Assert.True(rig.Player.PlayerCamera_TR.localEulerAngles.x > 1f);
+            PlayerRig.NoExceptions();
+        }
+
+        [Fact]
+        public void UseKeyTakesTheItemLookedAt()
+        {
+            PlayerRig rig = new PlayerRig().Activate();
+            TakeItem ammo = rig.Usable<TakeItem>("Ammo", t => { t.GunPatron = true; t.GunPatronInt = 6; });
+            TakeItem coin = rig.Usable<TakeItem>("Coin", t => t.Coin = true);
+            TakeItem key = rig.Usable<TakeItem>("Key", t => t.Key = true);
+            int bullets = rig.Inventar.GunBulletsAll;
+
+            Take(rig, ammo);
+            Take(rig, coin);
+            Take(rig, key);
+
+            Assert.Equal(bullets + 6, rig.Inventar.GunBulletsAll);
+            Assert.Equal(1, rig.Inventar.Coins);
+            Assert.True(rig.Inventar.ItemsAll[6]);
+            Assert.Equal(0, key.On_State);
+            Assert.False(key.GetComponent<BoxCollider>().enabled);
+            Assert.False(key.GetComponent<MeshRenderer>().enabled);
+            PlayerRig.NoExceptions();
+        }
+
+        [Fact]
+        public void MedkitsAreTakenUpToTheMaximumAndAFullPocketLeavesThem()
+        {
+            PlayerRig rig = new PlayerRig().Activate();
+            rig.Inventar.MedicPack = rig.Player.MedicShpric_Max - 1;
+            TakeItem first = rig.Usable<TakeItem>("Medkit", t => t.Medic_Shpritz = true);
+            TakeItem second = rig.Usable<TakeItem>("Medkit", t => t.Medic_Shpritz = true);
+
+            Take(rig, first);
+            Take(rig, second);
+
+            Assert.Equal(rig.Player.MedicShpric_Max, rig.Inventar.MedicPack);
+            Assert.False(first.GetComponent<BoxCollider>().enabled);
+            Assert.True(second.GetComponent<BoxCollider>().enabled);
+            Assert.Same(rig.Inventar.IconNoMesto_Sprite, rig.Player.IconItem_Image.sprite);
+            PlayerRig.NoExceptions();
+        }
+
+        static void Take(PlayerRig rig, Component item)
+        {
+            rig.LookAt(item);
+            EngineHost.StepSeconds(0.4f);
+            EngineHost.Tap(KeyCode.E);
+        }
+
+        [Fact]
+        public void InventoryKeyOpensItAndNumberKeysTakeTheItems()
+        {
+            PlayerRig rig = new PlayerRig().Activate();
+            Inventar_Controller inventar = rig.Inventar;
+            inventar.ItemsAll[2] = inventar.ItemsAll[4] = inventar.ItemsAll[5] = true;
+
+            EngineHost.KeyDown(KeyCode.Tab);
+            EngineHost.Step(2);
+            bool open = inventar.InventarOn;
+            EngineHost.KeyUp(KeyCode.Tab);
+            EngineHost.Step(2);
+            Assert.True(open);
+            Assert.False(inventar.InventarOn);
+
+            EngineHost.Tap(KeyCode.Alpha2);
+            Assert.True(inventar.ToolState);
+            EngineHost.StepSeconds(2.5f);
+            EngineHost.Tap(KeyCode.Alpha3);
+            Assert.True(inventar.DetectorState && !inventar.ToolState);
+            EngineHost.StepSeconds(2.5f);
+            EngineHost.Tap(KeyCode.Alpha5);
+            Assert.True(inventar.GunState && !inventar.DetectorState);
+            PlayerRig.NoExceptions();
+        }
+
+        [Fact]
+        public void MedkitKeyHealsOnlyWithAMedkit()
+        {
+            PlayerRig rig = new PlayerRig().Activate();
+            Inventar_Controller inventar = rig.Inventar;
+            inventar.Heal = 50f;
+
+            EngineHost.KeyDown(KeyCode.Q);
+            EngineHost.StepSeconds(2f);
+            float without = inventar.Heal;
+            inventar.MedicPack = 1;
+            EngineHost.StepSeconds(3f);
+
+            Assert.True(without <= 50f);
+            Assert.True(inventar.Heal > 90f);
+            Assert.Equal(0, inventar.MedicPack);
+            PlayerRig.NoExceptions();
+        }
+
+        [Fact]
+        public void HitsHurtByDifficultyAndDeathBringsTheRestartWindow()
+        {
+            PlayerRig rig = new PlayerRig().Activate();
+            rig.Level.DifID = 2;
+            Transform restart = new GameObject("Restart").transform;
+            restart.position = new Vector3(5f, 1f, 5f);
+            new GameObject("Look").transform.SetParent(restart);
+            rig.Damage.RestartPose = restart;
+
+            rig.Damage.Damage_From_NPC(10f);
+            Assert.Equal(89f, rig.Inventar.Heal, 3);
+            rig.Damage.Damage_From_NPC(100f);
+            Assert.True(rig.Damage.Dead);
+            EngineHost.StepSeconds(3.1f);
+            Assert.True(rig.Player.Restart_Game_Menu.activeSelf);
+
+            rig.Damage.Restart_after_Dead();
+            EngineHost.StepSeconds(1.1f);
+            Assert.False(rig.Damage.Dead);
+            Assert.Equal(5f, rig.Root.transform.position.x, 3);
+            Assert.True(rig.Player.CameraControl && rig.Body.enabled);
+            PlayerRig.NoExceptions();
+        }
+    }
+}
