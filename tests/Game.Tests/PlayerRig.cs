@@ -23,6 +23,7 @@ namespace Game.Tests
         public Key_Manager Keys;
         public MouseLook_New Look;
         public GunController Gun;
+        public EventAnimation Hands;
         public CutScene_Controller Level;
         public SceneLoaded Scene;
         public MenuScriptMain Menu;
@@ -42,6 +43,8 @@ namespace Game.Tests
             Look = Part<MouseLook_New>(Root);
             Gun = Part<GunController>(Root);
             Part<FPS_Count_New>(Root);
+            Hands = Part<EventAnimation>(Child("Hands"));
+            Part<Gun_Smoke_Trail>(Child("GunSmokeTrail"));
             Part<Player_Sound_Controller>(Child("PlayerSounds"));
             Part<Sound_Steps_Script>(Child("StepSounds"));
             Part<SubText_Controller>(Child("Subtitles"));
@@ -61,7 +64,7 @@ namespace Game.Tests
             Part<Pixelation_Glitch>(camera).enabled = false;
             Part<Broken_Glass>(camera).enabled = false;
             Part<Mouse_look_Limited>(camera).enabled = false;
-            GameObject level = new GameObject("Level");
+            GameObject level = new GameObject("CutScene");
             level.SetActive(false);
             Level = Part<CutScene_Controller>(level);
             Scene = Part<SceneLoaded>(level);
@@ -77,6 +80,9 @@ namespace Game.Tests
             Menu.Menu_On = false;
             Menu.MSensFloat = 1f;
             Menu.DronSensFloat = 1f;
+            Gun.Concrete_Bullet1 = new GameObject[2];
+            Gun.Metall_Bullet = new GameObject[2];
+            Gun.Snow_Bullet = new GameObject[2];
             Player.controller = Body;
             Player.PlayerCamera = camera.GetComponent<Camera>();
             Player.PlayerCamera_TR = camera.transform;
@@ -98,6 +104,14 @@ namespace Game.Tests
             With<Text>(Inventar.TaskBlock, Player.Verstak_Descript_Detail, Player.Verstak_Descript_Himoz);
             With<Image>(Player.BloodScreen, Player.Mouse_L_Or_R);
             With<MeshRenderer>(Player.InventoryFog);
+            Hands.HandsAnimator = Player.HandsAnimator;
+            Hands.CameraAnimator = Player.CameraAnimator;
+            // The gun's prefabs: marks, smoke, sparks, heat and the hit sound.
+            With<BulletVariant>(Gun.Concrete_Bullet1);
+            With<BulletVariant>(Gun.Metall_Bullet);
+            With<BulletVariant>(Gun.Snow_Bullet);
+            With<ParticleSystem>(Gun.ToolSmoke_Pref, Gun.ToolSparks_Pref, Gun.HeatDist_Pref);
+            With<AudioSource>(Gun.HitSound_Prefab);
             With<Text>(Inventar.ItemSettingsBlock_GO);
             With<SpriteRenderer>(Inventar.LeftItemIcons);
             With<SpriteRenderer>(Inventar.RightInventar);
@@ -122,20 +136,20 @@ namespace Game.Tests
             return go;
         }
 
-        // Gives placeholders the component the code asks of them.
-        static void With<T>(params GameObject[] gos) where T : Component
+        // Gives placeholders the component the code asks of them, blank-filled.
+        void With<T>(params GameObject[] gos) where T : Component
         {
             foreach (GameObject go in gos)
             {
-                go.AddComponent<T>();
+                Blank.Fill(go.AddComponent<T>(), Parts);
             }
         }
 
-        static void With<T>(params Component[] parts) where T : Component
+        void With<T>(params Component[] parts) where T : Component
         {
             foreach (Component part in parts)
             {
-                part.gameObject.AddComponent<T>();
+                Blank.Fill(part.gameObject.AddComponent<T>(), Parts);
             }
         }
 
@@ -163,24 +177,49 @@ namespace Game.Tests
             keys.DefKeySave = false;
         }
 
-        // A usable object of the level: tagged "Subject", with a BoxCollider, a MeshRenderer and a DoController over
-        // the given part; blank-filled and wired to the player's parts and the level. Active once built.
-        public T Usable<T>(string name, Action<T> set = null) where T : Component
+        // A level object holding the given part, blank-filled before `set` runs and again after it (for what `set` adds):
+        // fields point at the object's own components, then at the player's parts and the level. Active once built.
+        public T Place<T>(string name, Action<T> set = null) where T : Component
         {
             GameObject go = new GameObject(name);
             go.SetActive(false);
-            go.tag = "Subject";
-            go.AddComponent<BoxCollider>();
-            go.AddComponent<MeshRenderer>();
             T part = go.AddComponent<T>();
             Blank.Fill(part, Parts);
-            Blank.Fill(go.AddComponent<DoController>(), new Dictionary<Type, Component> { { typeof(T), part } });
             if (set != null)
             {
                 set(part);
             }
+            Dictionary<Type, Component> wiring = new Dictionary<Type, Component>();
+            foreach (Component own in go.GetComponents<Component>())
+            {
+                wiring[own.GetType()] = own;
+            }
+            foreach (KeyValuePair<Type, Component> pair in Parts)
+            {
+                wiring.TryAdd(pair.Key, pair.Value);
+            }
+            foreach (Component own in go.GetComponents<Component>())
+            {
+                Blank.Fill(own, wiring);
+            }
             go.SetActive(true);
             return part;
+        }
+
+        // A usable object: tagged "Subject", with a BoxCollider, a MeshRenderer and a DoController over the part.
+        public T Usable<T>(string name, Action<T> set = null) where T : Component
+        {
+            return Place<T>(name, part =>
+            {
+                part.tag = "Subject";
+                part.gameObject.AddComponent<BoxCollider>();
+                part.gameObject.AddComponent<MeshRenderer>();
+                part.gameObject.AddComponent<DoController>();
+                if (set != null)
+                {
+                    set(part);
+                }
+            });
         }
 
         // Puts a usable object 1 m before the player's eyes, in the way of the look ray.
@@ -209,9 +248,10 @@ namespace Game.Tests
         }
     }
 
-    // What a scene gives a component's serialized fields: "" for strings, arrays of Blank.ArrayLength entries, new
+    // What a scene gives a component's serialized fields: "" for strings, arrays of Blank.ArrayLength entries (or of the
+    // length already set, its empty entries filled), new
     // [Serializable] objects, a blank placeholder for each engine object (a child object, switched off as the things the
-    // code shows and hides start; or a component on an active child), and the given parts for fields of their types.
+    // code shows and hides start; or a component on an active child, a sound with a 1 s clip), and the given parts for fields of their types.
     // Fields already set are kept.
     public static class Blank
     {
@@ -229,12 +269,23 @@ namespace Game.Tests
                 foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     bool serialized = field.IsPublic || field.IsDefined(typeof(SerializeField), true);
-                    if (serialized && !field.IsInitOnly && IsEmpty(field.GetValue(target)))
+                    object current = field.GetValue(target);
+                    if (serialized && !field.IsInitOnly && IsEmpty(current))
                     {
                         object value = Make(field.FieldType, field.Name, owner, parts);
                         if (value != null)
                         {
                             field.SetValue(target, value);
+                        }
+                    }
+                    else if (serialized && current is Array array)
+                    {
+                        for (int i = 0; i < array.Length; i++)
+                        {
+                            if (IsEmpty(array.GetValue(i)))
+                            {
+                                array.SetValue(Make(field.FieldType.GetElementType(), field.Name + i, owner, parts), i);
+                            }
                         }
                     }
                 }
@@ -309,7 +360,12 @@ namespace Game.Tests
                 {
                     return null;
                 }
-                return go.AddComponent(type);
+                Component component = go.AddComponent(type);
+                if (component is AudioSource source)
+                {
+                    source.clip = (AudioClip)Placeholder(typeof(AudioClip), name, owner);
+                }
+                return component;
             }
             if (type == typeof(Material))
             {

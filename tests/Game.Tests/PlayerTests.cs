@@ -149,5 +149,68 @@ namespace Game.Tests
             Assert.True(rig.Player.CameraControl && rig.Body.enabled);
             PlayerRig.NoExceptions();
         }
+
+        static Collider Trigger(Component zone)
+        {
+            BoxCollider box = zone.gameObject.AddComponent<BoxCollider>();
+            box.isTrigger = true;
+            return box;
+        }
+
+        [Fact]
+        public void RadiationFireMinesAndHolesHurtThroughTheirTriggers()
+        {
+            PlayerRig rig = new PlayerRig().Activate();
+            Inventar_Controller inventar = rig.Inventar;
+            rig.Level.DifID = 1;
+
+            Trigger_Radiation radiation = rig.Place<Trigger_Radiation>("Radiation", z => Trigger(z));
+            EngineHost.Enter(rig.Body, radiation.GetComponent<Collider>());
+            EngineHost.StepSeconds(1.1f);
+            EngineHost.Exit(rig.Body, radiation.GetComponent<Collider>());
+            float irradiated = inventar.Heal;
+            Assert.True(irradiated < 100f);
+
+            ToolAction fire = rig.Place<ToolAction>("Campfire", t => t.Koster_On = true);
+            Koster_Trigger heat = rig.Place<Koster_Trigger>("Heat", k => { Trigger(k); k.Tool_Action = fire; k.Koster_Teplo = false; });
+            EngineHost.Stay(rig.Body, heat.GetComponent<Collider>());
+            Assert.Equal(irradiated - 1f, inventar.Heal, 3);
+
+            Mina_Trigger mine = rig.Place<Mina_Trigger>("Mine", m =>
+            {
+                Trigger(m);
+                m.gameObject.AddComponent<SphereCollider>();
+                m.gameObject.AddComponent<Damage_Prop>();
+                m.gameObject.AddComponent<Explode_Script>();
+                m.gameObject.AddComponent<TakeItem>();
+                m.transform.position = rig.Root.transform.position + new Vector3(4f, 0f, 0f);
+            });
+            EngineHost.Enter(rig.Body, mine.GetComponent<BoxCollider>());
+            EngineHost.StepSeconds(0.5f);
+            Assert.Equal(irradiated - 1f - 15f, inventar.Heal, 0);
+
+            Trigger_Dead hole = rig.Place<Trigger_Dead>("Hole", h => Trigger(h));
+            EngineHost.Enter(rig.Body, hole.GetComponent<Collider>());
+            Assert.True(rig.Damage.Dead);
+            PlayerRig.NoExceptions();
+        }
+
+        [Fact]
+        public void RadiationKillsOnlyOnHardDifficulty()
+        {
+            PlayerRig rig = new PlayerRig().Activate();
+            rig.Inventar.Heal = 7f;
+            Trigger_Radiation radiation = rig.Place<Trigger_Radiation>("Radiation", z => { Trigger(z); z.Damage_level = 4f; });
+
+            EngineHost.Enter(rig.Body, radiation.GetComponent<Collider>());
+            EngineHost.StepSeconds(4f);
+            Assert.False(rig.Damage.Dead);
+            Assert.True(rig.Inventar.Heal > 0f);
+            rig.Level.DifID = 2;
+            EngineHost.StepSeconds(4f);
+
+            Assert.True(rig.Damage.Dead);
+            PlayerRig.NoExceptions();
+        }
     }
 }
