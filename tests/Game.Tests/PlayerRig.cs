@@ -16,6 +16,7 @@ namespace Game.Tests
     {
         public readonly GameObject Root = new GameObject("PlayerPrefab");
         public readonly Dictionary<Type, Component> Parts = new Dictionary<Type, Component>();
+        readonly HashSet<Component> filled = new HashSet<Component>();
         public PlayerController Player;
         public CharacterController Body;
         public Inventar_Controller Inventar;
@@ -80,6 +81,7 @@ namespace Game.Tests
             Menu.Menu_On = false;
             Menu.MSensFloat = 1f;
             Menu.DronSensFloat = 1f;
+            Inventar.Item_Verstak_Icon = new Image[7];
             Gun.Concrete_Bullet1 = new GameObject[2];
             Gun.Metall_Bullet = new GameObject[2];
             Gun.Snow_Bullet = new GameObject[2];
@@ -101,7 +103,7 @@ namespace Game.Tests
             {
                 Blank.Fill(part, Parts);
             }
-            With<Text>(Inventar.TaskBlock, Player.Verstak_Descript_Detail, Player.Verstak_Descript_Himoz);
+            With<Text>(Inventar.TaskBlock, Player.Verstak_Descript, Player.Verstak_Descript_Detail, Player.Verstak_Descript_Himoz);
             With<Image>(Player.BloodScreen, Player.Mouse_L_Or_R);
             With<MeshRenderer>(Player.InventoryFog);
             Hands.HandsAnimator = Player.HandsAnimator;
@@ -112,6 +114,16 @@ namespace Game.Tests
             With<BulletVariant>(Gun.Snow_Bullet);
             With<ParticleSystem>(Gun.ToolSmoke_Pref, Gun.ToolSparks_Pref, Gun.HeatDist_Pref);
             With<AudioSource>(Gun.HitSound_Prefab);
+            // The models in hand, with their upgrade parts (the workbench copies them).
+            GameObject[] models = { Inventar.ToolGO, Inventar.DetectorGO, Inventar.GunGO, Inventar.KeyGO };
+            With<MeshRenderer>(models);
+            With<MeshRenderer>(Inventar.MedicComponents);
+            With<ItemController>(models);
+            foreach (GameObject model in models)
+            {
+                ItemController item = model.GetComponent<ItemController>();
+                With<MeshRenderer>(item.ToolUpgrade, item.DronUpgrade, item.DetectorUpgrade, item.GunUpgrade, item.KeyUpgrade, item.KeyUpgrade_AddMesh);
+            }
             With<Text>(Inventar.ItemSettingsBlock_GO);
             With<SpriteRenderer>(Inventar.LeftItemIcons);
             With<SpriteRenderer>(Inventar.RightInventar);
@@ -137,7 +149,7 @@ namespace Game.Tests
         }
 
         // Gives placeholders the component the code asks of them, blank-filled.
-        void With<T>(params GameObject[] gos) where T : Component
+        public void With<T>(params GameObject[] gos) where T : Component
         {
             foreach (GameObject go in gos)
             {
@@ -145,7 +157,7 @@ namespace Game.Tests
             }
         }
 
-        void With<T>(params Component[] parts) where T : Component
+        public void With<T>(params Component[] parts) where T : Component
         {
             foreach (Component part in parts)
             {
@@ -177,20 +189,44 @@ namespace Game.Tests
             keys.DefKeySave = false;
         }
 
-        // A level object holding the given part, blank-filled before `set` runs and again after it (for what `set` adds):
-        // fields point at the object's own components, then at the player's parts and the level. Active once built.
+        // A level object holding the given part, filled before `set` runs; after it, what `set` added and did not fill is
+        // filled, and the empty game fields of the rest are pointed at it. Active once built.
         public T Place<T>(string name, Action<T> set = null) where T : Component
         {
             GameObject go = new GameObject(name);
             go.SetActive(false);
             T part = go.AddComponent<T>();
-            Blank.Fill(part, Parts);
+            Fill(part);
             if (set != null)
             {
                 set(part);
             }
-            Dictionary<Type, Component> wiring = new Dictionary<Type, Component>();
             foreach (Component own in go.GetComponents<Component>())
+            {
+                if (filled.Contains(own))
+                {
+                    Blank.Wire(own, Wiring(own));
+                }
+                else
+                {
+                    Fill(own);
+                }
+            }
+            go.SetActive(true);
+            return part;
+        }
+
+        // Fills a level component: its fields point at its object's own components, then at the player's parts and the level.
+        public void Fill(Component component)
+        {
+            Blank.Fill(component, Wiring(component));
+            filled.Add(component);
+        }
+
+        Dictionary<Type, Component> Wiring(Component component)
+        {
+            Dictionary<Type, Component> wiring = new Dictionary<Type, Component>();
+            foreach (Component own in component.GetComponents<Component>())
             {
                 wiring[own.GetType()] = own;
             }
@@ -198,12 +234,7 @@ namespace Game.Tests
             {
                 wiring.TryAdd(pair.Key, pair.Value);
             }
-            foreach (Component own in go.GetComponents<Component>())
-            {
-                Blank.Fill(own, wiring);
-            }
-            go.SetActive(true);
-            return part;
+            return wiring;
         }
 
         // A usable object: tagged "Subject", with a BoxCollider, a MeshRenderer and a DoController over the part.
@@ -248,7 +279,7 @@ namespace Game.Tests
         }
     }
 
-    // What a scene gives a component's serialized fields: "" for strings, arrays of Blank.ArrayLength entries (or of the
+    // What a scene gives a component's serialized fields: "" for strings (their names for entries of text tables), arrays of Blank.ArrayLength entries (or of the
     // length already set, its empty entries filled), new
     // [Serializable] objects, a blank placeholder for each engine object (a child object, switched off as the things the
     // code shows and hides start; or a component on an active child, a sound with a 1 s clip), and the given parts for fields of their types.
@@ -259,16 +290,26 @@ namespace Game.Tests
 
         public static void Fill(Component owner, IDictionary<Type, Component> parts = null)
         {
-            FillObject(owner, owner.gameObject, parts);
+            FillObject(owner, owner.gameObject, parts, false);
         }
 
-        static void FillObject(object target, GameObject owner, IDictionary<Type, Component> parts)
+        // Only points the empty fields of the game's component types at the given parts.
+        public static void Wire(Component owner, IDictionary<Type, Component> parts)
+        {
+            FillObject(owner, owner.gameObject, parts, true);
+        }
+
+        static void FillObject(object target, GameObject owner, IDictionary<Type, Component> parts, bool wireOnly)
         {
             for (Type t = target.GetType(); t != null && t.Assembly != typeof(UnityEngine.Object).Assembly; t = t.BaseType)
             {
                 foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     bool serialized = field.IsPublic || field.IsDefined(typeof(SerializeField), true);
+                    if (wireOnly && (field.FieldType.Assembly == typeof(UnityEngine.Object).Assembly || !typeof(Component).IsAssignableFrom(field.FieldType)))
+                    {
+                        continue;
+                    }
                     object current = field.GetValue(target);
                     if (serialized && !field.IsInitOnly && IsEmpty(current))
                     {
@@ -284,7 +325,7 @@ namespace Game.Tests
                         {
                             if (IsEmpty(array.GetValue(i)))
                             {
-                                array.SetValue(Make(field.FieldType.GetElementType(), field.Name + i, owner, parts), i);
+                                array.SetValue(Entry(field.FieldType.GetElementType(), field.Name + i, owner, parts), i);
                             }
                         }
                     }
@@ -298,6 +339,12 @@ namespace Game.Tests
             return value == null || (!ReferenceEquals(obj, null) && obj == null) || (value is Array array && array.Length == 0);
         }
 
+        // An array entry: texts in tables are written, so a string entry holds its name.
+        static object Entry(Type type, string name, GameObject owner, IDictionary<Type, Component> parts)
+        {
+            return type == typeof(string) ? name : Make(type, name, owner, parts);
+        }
+
         static object Make(Type type, string name, GameObject owner, IDictionary<Type, Component> parts)
         {
             if (type == typeof(string))
@@ -309,7 +356,7 @@ namespace Game.Tests
                 Array array = Array.CreateInstance(type.GetElementType(), ArrayLength);
                 for (int i = 0; i < ArrayLength; i++)
                 {
-                    array.SetValue(Make(type.GetElementType(), name + i, owner, parts), i);
+                    array.SetValue(Entry(type.GetElementType(), name + i, owner, parts), i);
                 }
                 return array;
             }
@@ -322,7 +369,7 @@ namespace Game.Tests
                 if (type.IsClass && type.IsDefined(typeof(SerializableAttribute), false) && type.GetConstructor(Type.EmptyTypes) != null)
                 {
                     object made = Activator.CreateInstance(type);
-                    FillObject(made, owner, parts);
+                    FillObject(made, owner, parts, false);
                     return made;
                 }
                 return null;
