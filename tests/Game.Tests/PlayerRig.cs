@@ -46,6 +46,7 @@ namespace Game.Tests
             Part<FPS_Count_New>(Root);
             Hands = Part<EventAnimation>(Child("Hands"));
             Part<Gun_Smoke_Trail>(Child("GunSmokeTrail"));
+            Part<HandLocomotion>(Child("HandLocomotion"));
             Part<Player_Sound_Controller>(Child("PlayerSounds"));
             Part<Sound_Steps_Script>(Child("StepSounds"));
             Part<SubText_Controller>(Child("Subtitles"));
@@ -74,6 +75,7 @@ namespace Game.Tests
             Menu = Part<MenuScriptMain>(menu);
             Part<LoaderScript>(menu).PlayerGO = Root;
             Part<Subtitles_Interface>(menu);
+            Part<Save_Controller>(menu);
             GameObject achievements = new GameObject("Achievements");
             achievements.transform.SetParent(menu.transform);
             achievements.SetActive(false);
@@ -128,6 +130,7 @@ namespace Game.Tests
             With<SpriteRenderer>(Inventar.LeftItemIcons);
             With<SpriteRenderer>(Inventar.RightInventar);
             With<SpriteRenderer>(Inventar.RightInventarQuest);
+            Inventar.DronPrefab = Drone();
             // What the player looks at, holds or is led to starts empty.
             Player.DoLookGO = null;
             Player.TargetRaycast = null;
@@ -146,6 +149,25 @@ namespace Game.Tests
             GameObject go = new GameObject(name);
             go.transform.SetParent(Root.transform);
             return go;
+        }
+
+        // The drone the inventory launches, a prefab: kept under an inactive holder, so that its copies start active.
+        GameObject Drone()
+        {
+            GameObject assets = new GameObject("Assets");
+            assets.SetActive(false);
+            GameObject drone = new GameObject("Drone");
+            drone.transform.SetParent(assets.transform);
+            Type[] parts = { typeof(DronController), typeof(TakeItem), typeof(ItemController), typeof(DoController), typeof(Dron_Fog) };
+            foreach (Type type in parts)
+            {
+                drone.AddComponent(type);
+            }
+            foreach (Type type in parts)
+            {
+                Fill(drone.GetComponent(type));
+            }
+            return drone;
         }
 
         // Gives placeholders the component the code asks of them, blank-filled.
