@@ -75,7 +75,9 @@ namespace Game.Tests
             Menu = Part<MenuScriptMain>(menu);
             Part<LoaderScript>(menu).PlayerGO = Root;
             Part<Subtitles_Interface>(menu);
-            Part<Save_Controller>(menu);
+            // The menu's save controller, switched off so that its start (the menu's settings) does not run.
+            GameObject saves = new GameObject("AllSystem");
+            Part<Save_Controller>(saves).enabled = false;
             GameObject achievements = new GameObject("Achievements");
             achievements.transform.SetParent(menu.transform);
             achievements.SetActive(false);
@@ -131,6 +133,7 @@ namespace Game.Tests
             With<SpriteRenderer>(Inventar.RightInventar);
             With<SpriteRenderer>(Inventar.RightInventarQuest);
             Inventar.DronPrefab = Drone();
+            Scene.SimpleGO_Phisic = new GameObject[0];
             // What the player looks at, holds or is led to starts empty.
             Player.DoLookGO = null;
             Player.TargetRaycast = null;
@@ -304,7 +307,7 @@ namespace Game.Tests
     // What a scene gives a component's serialized fields: "" for strings (their names for entries of text tables), arrays of Blank.ArrayLength entries (or of the
     // length already set, its empty entries filled), new
     // [Serializable] objects, a blank placeholder for each engine object (a child object, switched off as the things the
-    // code shows and hides start; or a component on an active child, a sound with a 1 s clip), and the given parts for fields of their types.
+    // code shows and hides start; or a component on an active child, a sound with a 1 s clip played when the code says), and the given parts for fields of their types.
     // Fields already set are kept.
     public static class Blank
     {
@@ -375,10 +378,12 @@ namespace Game.Tests
             }
             if (type.IsArray)
             {
-                Array array = Array.CreateInstance(type.GetElementType(), ArrayLength);
-                for (int i = 0; i < ArrayLength; i++)
+                Type element = type.GetElementType();
+                bool gameParts = typeof(UnityEngine.Object).IsAssignableFrom(element) && element.Assembly != typeof(UnityEngine.Object).Assembly;
+                Array array = Array.CreateInstance(element, gameParts ? 0 : ArrayLength);
+                for (int i = 0; i < array.Length; i++)
                 {
-                    array.SetValue(Entry(type.GetElementType(), name + i, owner, parts), i);
+                    array.SetValue(Entry(element, name + i, owner, parts), i);
                 }
                 return array;
             }
@@ -432,6 +437,7 @@ namespace Game.Tests
                 Component component = go.AddComponent(type);
                 if (component is AudioSource source)
                 {
+                    source.playOnAwake = false;
                     source.clip = (AudioClip)Placeholder(typeof(AudioClip), name, owner);
                 }
                 return component;

@@ -3,7 +3,8 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // The gun: a click sets the shot going, the shot clip's event fires it, and what its four pellets meet takes the damage.
+    // The gun and the tool: a click sets the shot or swing going, the clip's animation event casts it, and what the cast
+    // meets takes the damage.
     public class PlayerWeaponTests : GameTest
     {
         static PlayerRig GunInHand(int bullets, int reserve)
@@ -59,6 +60,44 @@ namespace Game.Tests
             Assert.Equal(10, barrel.Life);
             Assert.Equal(0, rig.Inventar.GunBullets);
             PlayerRig.NoExceptions();
+        }
+
+        [Fact]
+        public void ToolStrikeHurtsAnEnemyTwiceAsHardOnceUpgraded()
+        {
+            PlayerRig rig = new PlayerRig().Activate();
+            rig.Inventar.ItemsAll[2] = true;
+            EngineHost.Tap(KeyCode.Alpha2);
+            EngineHost.StepSeconds(2f);
+            NPC_Damage body = rig.Place<NPC_Damage>("Spider", n =>
+            {
+                n.tag = "Metall_Enemy";
+                n.Damage_Level = 1f;
+                n.gameObject.AddComponent<BoxCollider>();
+                Spider_Enemy spider = n.gameObject.AddComponent<Spider_Enemy>();
+                rig.Fill(spider);
+                spider.Life = 10f;
+                spider.BloodParticleCollision.AddComponent<ParticleSystem>();
+            });
+            Transform tool = rig.Gun.RaycastTR_Tool;
+            body.transform.position = tool.position + tool.forward;
+            EngineHost.RaysMeet(body.GetComponent<Collider>());
+
+            Strike(rig);
+            Assert.Equal(9.5f, body.SpiderEnemy.Life, 3);
+            rig.Inventar.ToolUpgrade = 1;
+            Strike(rig);
+
+            Assert.Equal(8.5f, body.SpiderEnemy.Life, 3);
+            PlayerRig.NoExceptions();
+        }
+
+        // A click swings the tool; the swing clip's event casts the strike.
+        static void Strike(PlayerRig rig)
+        {
+            EngineHost.Tap(KeyCode.Mouse0);
+            rig.Hands.AttackTool(0);
+            EngineHost.StepSeconds(0.2f);
         }
     }
 }
