@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
@@ -7,11 +6,11 @@ using UnityEngine.UI;
 
 namespace Game.Tests
 {
-    // The player prefab as a level holds it: "PlayerPrefab" with PlayerController, CharacterController, Damage_Controller,
-    // Inventar_Controller, DoController, Key_Manager (default keys), MouseLook_New, GunController and the sound and subtitle
-    // parts, the level's CutScene_Controller and the menu's MenuScriptMain ("Menu Main", inactive: the player only reads it).
-    // Built inactive; Activate() runs Awake and Start. The game's parts are wired by type; every other empty field gets a
-    // blank placeholder (Blank.Fill). Build, set what a test needs, Activate, then drive it through EngineHost.
+    // The player prefab mid-level: "PlayerPrefab" (PlayerController, CharacterController, Damage_Controller, Inventar_Controller,
+    // DoController, Key_Manager with default keys, MouseLook_New, GunController, the camera, hands, sounds, the drone prefab),
+    // the level ("CutScene": CutScene_Controller, SceneLoaded) and what the player reads of the menu ("Menu Main", inactive).
+    // The game's parts are wired by type, other empty fields get blank placeholders (Blank). Build, set, Activate(), then drive
+    // it through EngineHost; Place/Usable add level objects, LookAt puts one in the way of the look ray.
     public sealed class PlayerRig
     {
         public readonly GameObject Root = new GameObject("PlayerPrefab");
@@ -304,11 +303,11 @@ namespace Game.Tests
         }
     }
 
-    // What a scene gives a component's serialized fields: "" for strings (their names for entries of text tables), arrays of Blank.ArrayLength entries (or of the
-    // length already set, its empty entries filled), new
-    // [Serializable] objects, a blank placeholder for each engine object (a child object, switched off as the things the
-    // code shows and hides start; or a component on an active child, a sound with a 1 s clip played when the code says), and the given parts for fields of their types.
-    // Fields already set are kept.
+    // What a scene gives a component's serialized fields that are still empty: "" for strings (an entry of a text table holds
+    // its name); arrays of ArrayLength entries (none for lists of the game's components; entries of an array already sized are
+    // filled); new [Serializable] objects; the given parts for the game's component types; and a blank placeholder for an
+    // engine object: a child object, switched off as things the code shows and hides start, or a component on an active
+    // child (a sound gets a 1 s clip, played when the code says).
     public static class Blank
     {
         public const int ArrayLength = 128;
@@ -423,16 +422,16 @@ namespace Game.Tests
         {
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
+                if (type.IsAbstract || type == typeof(Component) || type == typeof(Behaviour))
+                {
+                    return null;
+                }
                 GameObject go = new GameObject(name);
                 go.transform.SetParent(owner.transform, false);
                 if (type == typeof(GameObject))
                 {
                     go.SetActive(false);
                     return go;
-                }
-                if (type.IsAbstract || type == typeof(Component) || type == typeof(Behaviour))
-                {
-                    return null;
                 }
                 Component component = go.AddComponent(type);
                 if (component is AudioSource source)
