@@ -39,7 +39,7 @@ namespace Game.Tests
             PlayerRig rig = new PlayerRig().Activate();
             TakeItem ammo = rig.Usable<TakeItem>("Ammo", t => { t.GunPatron = true; t.GunPatronInt = 6; });
             TakeItem coin = rig.Usable<TakeItem>("Coin", t => t.Coin = true);
-            TakeItem key = rig.Usable<TakeItem>("Key", t => t.Key = true);
+            TakeItem key = rig.Usable<TakeItem>("Key", t => { t.Key = true; t.On_State = 1; });
             int bullets = rig.Inventar.GunBulletsAll;
 
             Take(rig, ammo);
