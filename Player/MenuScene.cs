@@ -34,6 +34,10 @@ public static class MenuScene
         Demo_Menu demo = Part<Demo_Menu>(root, "Demo_Menu");
         Photo_Mode photo = Part<Photo_Mode>(root, "Photomode");
         Enable_Teleports teleports = Part<Enable_Teleports>(root, "TimeControl");
+        LoaderScript loader = Part<LoaderScript>(root, "Loader");
+        GameController cloud = Part<GameController>(root, "GameController");
+        SavePrefsToFile backup = Part<SavePrefsToFile>(root, "SavePrefs");
+        SavePrefsToFile_Simple cloudFile = Part<SavePrefsToFile_Simple>(root, "SavePrefs_Simple");
 
         menu.AllSystem = allSystem;
         menu.ConfigComponentNew = config;
@@ -56,6 +60,7 @@ public static class MenuScene
         menu.Photomode_GO = photo.gameObject;
         menu.TimeControl = teleports.gameObject;
         menu.TimeControl_Enable_Teleports = teleports;
+        menu.Loader_Script = loader;
 
         config.ConfigIntro = false;
         config.KeyManager = keys;
@@ -70,6 +75,12 @@ public static class MenuScene
         localization.Menu_Script = menu;
         save.Menu_Script = menu;
         save.KeyManager = keys;
+        save.SaveGameController = cloud;
+        loader.Menu_Script = menu;
+        // The player's prefab is an asset, not in the scene: the level's start clones it (GameObject.Find can't see it).
+        loader.PlayerPrefab = Blank(loader.transform, "PlayerPrefab", false);
+        backup.Menu_Script = menu;
+        cloudFile.Menu_Script = menu;
         vibro.Menu_Script = menu;
         post.Menu_Script = menu;
         subtitles.Menu_Script = menu;
@@ -99,6 +110,7 @@ public static class MenuScene
         buttons.PS_ButtonImageFin = new Sprite[16];
 
         Fill(menu, menu.transform);
+        SizeLevels(menu);
         config._Version = menu.Version;
         // Colour correction is a reward: its row in the settings and in photo mode shows once it is won.
         menu.Settings_1_List[12].gameObject.SetActive(false);
@@ -212,6 +224,31 @@ public static class MenuScene
         m.GamepadName = new string[3];
     }
 
+    // The load block's chapters and levels, as many levels to a chapter as the game's chapter starts (SceneLoaded)
+    // know; chapter 0 is the menu scene itself, which deleting the saves loads again. The levels' scene names are
+    // not known here: each is named after its chapter and level ("Glava_1_1" ...), and has no content.
+    static readonly int[] LevelsOfChapter = { 0, 4, 5, 6, 7, 6, 6, 10, 9, 8, 11, 13, 7, 7 };
+
+    static void SizeLevels(MenuScriptMain m)
+    {
+        int chapters = LevelsOfChapter.Length;
+        m.Levels_Name_List_Glava = new MenuScriptMain.LevelsName_List[chapters];
+        m.Levels_List = new MenuScriptMain.LevelsList[chapters];
+        m.Level_Descript = new MenuScriptMain.LevelDescript[chapters];
+        for (int c = 0; c < chapters; c++)
+        {
+            int count = LevelsOfChapter[c] + 1;
+            m.Levels_Name_List_Glava[c] = new MenuScriptMain.LevelsName_List { Levels_Name_List = new string[count] };
+            m.Levels_List[c] = new MenuScriptMain.LevelsList { LevelButton = Texts(m.LoadGameBlock, "Level " + c, count) };
+            m.Level_Descript[c] = new MenuScriptMain.LevelDescript { Level_Text = new string[count], Level_Image = new Sprite[count] };
+            for (int l = 0; l < count; l++)
+            {
+                m.Levels_Name_List_Glava[c].Levels_Name_List[l] = c == 0 ? "Menu" : "Glava_" + c + "_" + l;
+                m.Level_Descript[c].Level_Text[l] = "";
+            }
+        }
+    }
+
     // The interface texts at the lengths the menu reads; the localization fills them when its text is there.
     static void SizeTexts(Subtitles_Interface s)
     {
@@ -249,7 +286,7 @@ public static class MenuScene
     // What the scene's serialized fields hold where nothing else is set: "" for a string, an empty array, a
     // new object for a serializable class, and a blank placeholder (under the owner) for an engine object,
     // component or asset. The game's own components are not made up: the scene wiring above sets them.
-    static void Fill(object target, Transform owner)
+    public static void Fill(object target, Transform owner)
     {
         foreach (FieldInfo field in target.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
         {

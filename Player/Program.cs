@@ -29,6 +29,14 @@ static class Program
         reader.Start();
 
         MenuScene.Build();
+        // The menu scene holds the menu each time it loads (deleting the saves loads it again); other scenes are empty.
+        EngineHost.SceneContent += name =>
+        {
+            if (name == "Menu")
+            {
+                MenuScene.Build();
+            }
+        };
 
         Stopwatch clock = Stopwatch.StartNew();
         KeyCode? held = null;

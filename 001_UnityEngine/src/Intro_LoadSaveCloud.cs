@@ -2,8 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Shows the cloud-save prompt when the cloud file has more progress than local PlayerPrefs, or
-/// when local progress is missing.
+/// Shows the cloud-save prompt when the cloud file has more progress than local PlayerPrefs.
 /// </summary>
 public class Intro_LoadSaveCloud : MonoBehaviour
 {
@@ -80,10 +79,8 @@ public class Intro_LoadSaveCloud : MonoBehaviour
 
             maxLocalProgress = localGlava * 100 + localLevel;
 
-            // Missing local keys always show the prompt, even when the cloud progress is 0.
-            if (!PlayerPrefs.HasKey("Glava_ID") ||
-                !PlayerPrefs.HasKey("Level_ID") ||
-                maxCloudProgress > maxLocalProgress)
+            // Missing local keys count as no progress, so a cloud file with progress shows the prompt.
+            if (maxCloudProgress > maxLocalProgress)
             {
                 Save_GUI.SetActive(true);
             }

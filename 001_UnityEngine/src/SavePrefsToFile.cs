@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Text;
 using UnityEngine;
@@ -170,8 +171,8 @@ public class SavePrefsToFile : MonoBehaviour
     }
 
     /// <summary>
-    /// Float values are written in the current culture's format and may contain a decimal
-    /// separator, so the loader's int parse skips them.
+    /// Float values are written with a decimal point, in the invariant culture, so the loaders
+    /// restore them as floats: a whole 100 is written "100.0", not as an int.
     /// </summary>
     void AppendFloatAllLevelsIfExists(StringBuilder sb, string baseKey, int maxGlava = 20, int maxLevel = 20, string restartMode = "")
     {
@@ -185,7 +186,7 @@ public class SavePrefsToFile : MonoBehaviour
                 if (PlayerPrefs.HasKey(key))
                 {
                     float saved = PlayerPrefs.GetFloat(key, 0f);
-                    sb.AppendLine($"{key} = {saved}");
+                    sb.AppendLine($"{key} = {saved.ToString("0.0######", CultureInfo.InvariantCulture)}");
                 }
             }
         }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Text;
 using UnityEngine;
@@ -106,7 +107,8 @@ public class SavePrefsToFile_Simple : MonoBehaviour
         if (PlayerPrefs.HasKey(key))
         {
             float saved = PlayerPrefs.GetFloat(key, 0f);
-            sb.AppendLine($"{key} = {saved}");
+            // With a decimal point, so a whole 100 is read back as a float, not an int.
+            sb.AppendLine($"{key} = {saved.ToString("0.0######", CultureInfo.InvariantCulture)}");
         }
         else
         {

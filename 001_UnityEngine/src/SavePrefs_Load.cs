@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 
@@ -74,11 +75,15 @@ public class SavePrefs_Load : MonoBehaviour
             string key = parts[0].Trim();
             string valueStr = parts[1].Trim().Split(' ')[0]; // в случае если в той же строке указана расшифровка KeyCode
 
-            // Everything is written back with SetInt. Keys whose value does not parse as an int,
-            // such as floats, are skipped, and float keys are never restored as floats.
+            // Ints are written back with SetInt and values with a decimal point, such as health,
+            // with SetFloat.
             if (int.TryParse(valueStr, out int valueInt))
             {
                 PlayerPrefs.SetInt(key, valueInt);
+            }
+            else if (float.TryParse(valueStr, NumberStyles.Float, CultureInfo.InvariantCulture, out float valueFloat))
+            {
+                PlayerPrefs.SetFloat(key, valueFloat);
             }
         }
 

@@ -56,6 +56,10 @@ namespace UnityEngine
     {
         [SerializeField] Keyframe[] m_Keys;
 
+        public AnimationCurve() : this(new Keyframe[0])
+        {
+        }
+
         public AnimationCurve(params Keyframe[] keys)
         {
             this.keys = keys;

@@ -1,4 +1,5 @@
-// The engine stand-in's host side for character controllers: says when a moving controller touched a collider.
+// The engine stand-in's host side for character controllers and the mouse: says when a moving controller touched a
+// collider, and when the mouse button went down over one.
 namespace UnityEngine
 {
     public static partial class EngineHost
@@ -11,6 +12,16 @@ namespace UnityEngine
                 return;
             }
             EngineLoop.SendToObject(controller.gameObject, "OnControllerColliderHit", new ControllerColliderHit(other, point, normal));
+        }
+
+        // The mouse button went down with the pointer over the collider: OnMouseDown on its object, as the engine
+        // sends it to an enabled collider of an active object (to nothing otherwise).
+        public static void Click(Collider collider)
+        {
+            if (collider.enabled && collider.gameObject.activeInHierarchy)
+            {
+                EngineLoop.SendToObject(collider.gameObject, "OnMouseDown", null);
+            }
         }
     }
 }

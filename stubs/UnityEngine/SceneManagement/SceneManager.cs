@@ -247,7 +247,15 @@ namespace UnityEngine.SceneManagement
             EngineHost.BuildScene(sceneName);
             if (sceneLoaded != null)
             {
-                sceneLoaded(scene, mode);
+                // As the engine does, an exception in a handler is logged and the load goes on.
+                try
+                {
+                    sceneLoaded(scene, mode);
+                }
+                catch (System.Exception exception)
+                {
+                    Debug.LogException(exception);
+                }
             }
             if (mode == LoadSceneMode.Single && activeSceneChanged != null)
             {
