@@ -35,6 +35,10 @@ public static class MenuScene
         Photo_Mode photo = Part<Photo_Mode>(root, "Photomode");
         Enable_Teleports teleports = Part<Enable_Teleports>(root, "TimeControl");
         PlayersCarTrack playersTrack = Part<PlayersCarTrack>(root, "PlayersCarTrack");
+        LoaderScript loader = Part<LoaderScript>(root, "Loader");
+        GameController cloud = Part<GameController>(root, "GameController");
+        SavePrefsToFile backup = Part<SavePrefsToFile>(root, "SavePrefs");
+        SavePrefsToFile_Simple cloudFile = Part<SavePrefsToFile_Simple>(root, "SavePrefs_Simple");
 
         menu.AllSystem = allSystem;
         menu.ConfigComponentNew = config;
@@ -58,6 +62,7 @@ public static class MenuScene
         menu.TimeControl = teleports.gameObject;
         menu.TimeControl_Enable_Teleports = teleports;
         menu.PlayersCarTrack_Comp = playersTrack;
+        menu.Loader_Script = loader;
 
         config.ConfigIntro = false;
         config.KeyManager = keys;
@@ -72,6 +77,12 @@ public static class MenuScene
         localization.Menu_Script = menu;
         save.Menu_Script = menu;
         save.KeyManager = keys;
+        save.SaveGameController = cloud;
+        loader.Menu_Script = menu;
+        // The player's prefab is an asset, not in the scene: the level's start clones it (GameObject.Find can't see it).
+        loader.PlayerPrefab = Blank(loader.transform, "PlayerPrefab", false);
+        backup.Menu_Script = menu;
+        cloudFile.Menu_Script = menu;
         vibro.Menu_Script = menu;
         post.Menu_Script = menu;
         subtitles.Menu_Script = menu;
@@ -105,6 +116,7 @@ public static class MenuScene
         buttons.PS_ButtonImageFin = new Sprite[16];
 
         Fill(menu, menu.transform);
+        SizeLevels(menu);
         config._Version = menu.Version;
         // Colour correction is a reward: its row in the settings and in photo mode shows once it is won.
         menu.Settings_1_List[12].gameObject.SetActive(false);
@@ -255,6 +267,31 @@ public static class MenuScene
             models.Model_PrefabList[i] = Blank(models.transform, "Model_PrefabList " + i, false);
             models.ModelScale_Predel[i] = 1f;
             models.FloorScale_Float[i] = 1f;
+        }
+    }
+
+    // The load block's chapters and levels, as many levels to a chapter as the game's chapter starts (SceneLoaded)
+    // know; chapter 0 is the menu scene itself, which deleting the saves loads again. The levels' scene names are
+    // not known here: each is named after its chapter and level ("Glava_1_1" ...), and has no content.
+    static readonly int[] LevelsOfChapter = { 0, 4, 5, 6, 7, 6, 6, 10, 9, 8, 11, 13, 7, 7 };
+
+    static void SizeLevels(MenuScriptMain m)
+    {
+        int chapters = LevelsOfChapter.Length;
+        m.Levels_Name_List_Glava = new MenuScriptMain.LevelsName_List[chapters];
+        m.Levels_List = new MenuScriptMain.LevelsList[chapters];
+        m.Level_Descript = new MenuScriptMain.LevelDescript[chapters];
+        for (int c = 0; c < chapters; c++)
+        {
+            int count = LevelsOfChapter[c] + 1;
+            m.Levels_Name_List_Glava[c] = new MenuScriptMain.LevelsName_List { Levels_Name_List = new string[count] };
+            m.Levels_List[c] = new MenuScriptMain.LevelsList { LevelButton = Texts(m.LoadGameBlock, "Level " + c, count) };
+            m.Level_Descript[c] = new MenuScriptMain.LevelDescript { Level_Text = new string[count], Level_Image = new Sprite[count] };
+            for (int l = 0; l < count; l++)
+            {
+                m.Levels_Name_List_Glava[c].Levels_Name_List[l] = c == 0 ? "Menu" : "Glava_" + c + "_" + l;
+                m.Level_Descript[c].Level_Text[l] = "";
+            }
         }
     }
 

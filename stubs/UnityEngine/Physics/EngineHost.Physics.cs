@@ -1,4 +1,5 @@
-// The engine stand-in's host side for physics: says when a moving controller touched a collider, and what rays can meet.
+// The engine stand-in's host side for physics and the mouse: says when a moving controller touched a collider, which
+// colliders rays can meet, and when the mouse button went down over one.
 namespace UnityEngine
 {
     public static partial class EngineHost
@@ -17,6 +18,16 @@ namespace UnityEngine
         public static void RaysMeet(params Collider[] colliders)
         {
             Physics.solids.AddRange(colliders);
+        }
+
+        // The mouse button went down with the pointer over the collider: OnMouseDown on its object, as the engine
+        // sends it to an enabled collider of an active object (to nothing otherwise).
+        public static void Click(Collider collider)
+        {
+            if (collider.enabled && collider.gameObject.activeInHierarchy)
+            {
+                EngineLoop.SendToObject(collider.gameObject, "OnMouseDown", null);
+            }
         }
     }
 }
