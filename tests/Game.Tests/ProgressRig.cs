@@ -7,8 +7,8 @@ namespace Game.Tests
 {
     // The menu scene (MenuScene.Build) with the player's prefab and the cassettes; and each story level as it loads
     // ("Glava_c_l"), filled through EngineHost.SceneContent with what SceneReady and the save code look up.
-    // The player prefab here is the least that SceneReady, the loader and the save code reach (a fuller player rig is
-    // being written elsewhere: tests/Game.Tests/PlayerRig.cs).
+    // The player prefab here is the least that SceneReady, the loader, the save code and the cutscenes reach (a fuller
+    // player rig is being written elsewhere: tests/Game.Tests/PlayerRig.cs).
     public sealed class ProgressRig
     {
         // Save zones in a level, one for each level of its chapter.
@@ -81,17 +81,20 @@ namespace Game.Tests
             player.QTERotation = new GameObject("QTERotation");
             player.QTERotation.transform.SetParent(root.transform, false);
             player.QTERotation.SetActive(false);
+            player.PostProcessControllerAnim_Comp = camera.AddComponent<UnityEngine.PostProcessing.PostpocessController_Animation>();
             MouseLook_New look = root.AddComponent<MouseLook_New>();
             look.m_CharacterController = player.controller;
             look.CameraTR = camera.transform;
             Wire(player, look, root.AddComponent<Inventar_Controller>(), root.AddComponent<Damage_Controller>(),
                 root.AddComponent<Vibro_Gamepad_Manager>(), root.AddComponent<ButtonsController>(), root.AddComponent<Clear_Mesh>(),
                 root.AddComponent<Player_Sound_Controller>(), root.AddComponent<SubText_Controller>(), root.AddComponent<Sound_Steps_Script>(),
-                player.QTERotation.AddComponent<QTE_Rotation>(), camera.AddComponent<UnityEngine.PostProcessing.PostpocessController_Animation>(),
+                player.QTERotation.AddComponent<QTE_Rotation>(), player.PostProcessControllerAnim_Comp,
                 camera.AddComponent<ContrastEnhance_VHS>(), camera.AddComponent<ContrastEnhance_CS>(), camera.AddComponent<Layer_Culling>(),
-                Off(camera.AddComponent<Pixelation_Glitch>()));
-            // The save icon and the dialogue's answer prompt are off until a save or a dialogue shows them.
+                Off(camera.AddComponent<Pixelation_Glitch>()), root.AddComponent<FPS_Count_New>());
+            // The save icon, the dialogue's answer prompt and the cutscene's skip prompt are off until a save, a dialogue or
+            // a cutscene shows them.
             player.SaveIcon.gameObject.SetActive(false);
+            player.SKIP_Button_Block.SetActive(false);
             player.SubTextController.AnswerSelectImage.enabled = false;
             return root;
         }
@@ -144,12 +147,14 @@ namespace Game.Tests
                 go.SetActive(false);
                 Scene = go.AddComponent<SceneLoaded>();
                 Cut = go.AddComponent<CutScene_Controller>();
-                Wire(Scene, Cut, go.AddComponent<Subtitles_Interface>(), go.AddComponent<Light_Distance_Culling>());
+                Wire(Scene, Cut, go.AddComponent<Subtitles_Interface>(), go.AddComponent<Light_Distance_Culling>(), go.AddComponent<Scene_Effect>());
                 Scene.Subtitles_InGame.TextMesh_Posters = new TextMesh[0];
                 Cut.CameraCutScene.gameObject.AddComponent<AudioListener>();
                 Cut.CameraCutScene.gameObject.AddComponent<ContrastEnhance_VHS>();
                 Cut.CarPose.gameObject.AddComponent<MSVehicleControllerFree>();
                 Cut.CameraCutScene.gameObject.AddComponent<ContrastEnhance_CS>();
+                // The post-process of the player's camera: the scene can't hold the spawned player, the cutscenes fetch it.
+                Cut.PostProcessControllerAnim = null;
                 Cut.SpawnController = go.AddComponent<Spawn_Controller>();
                 MenuScene.Fill(Cut.SpawnController, go.transform);
                 Scene.FactGlavaNumber = chapter;
