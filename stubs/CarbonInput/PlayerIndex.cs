@@ -3,8 +3,5 @@
 public enum PlayerIndex
 {
     One = 0,
-    Two = 1,
-    Three = 2,
-    Four = 3,
     Any = 4
 }

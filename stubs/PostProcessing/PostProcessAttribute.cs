@@ -6,7 +6,6 @@ namespace UnityEngine.Rendering.PostProcessing
     public enum PostProcessEvent
     {
         BeforeTransparent = 0,
-        BeforeStack = 1,
         AfterStack = 2
     }
 

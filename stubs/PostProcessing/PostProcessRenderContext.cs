@@ -3,11 +3,6 @@ namespace UnityEngine.Rendering.PostProcessing
 {
     public sealed class PostProcessRenderContext
     {
-        public PostProcessRenderContext()
-        {
-            propertySheets = new PropertySheetFactory();
-        }
-
         public CommandBuffer command { get; set; }
 
         public RenderTargetIdentifier source { get; set; }

@@ -67,12 +67,6 @@ namespace Steamworks
             return storedStats.TryGetValue(name, out value) ? value : 0;
         }
 
-        // Answers still waiting for a later frame.
-        public static int PendingAnswers
-        {
-            get { return answers.Count; }
-        }
-
         internal static ulong GameId
         {
             get { return (ulong)new CGameID(new AppId_t(AppId)); }

@@ -16,11 +16,6 @@ namespace UnityEngine
             Gamepad.current = dualSense ? new DualSenseGamepadHID() : new Gamepad();
         }
 
-        public static void DisconnectGamepad()
-        {
-            Gamepad.current = null;
-        }
-
         // Buttons by the Input System's names: "buttonSouth" (A, cross), "buttonEast" (B, circle), "buttonWest"
         // (X, square), "buttonNorth" (Y, triangle), "leftShoulder", "rightShoulder", "start", "select",
         // "leftStickPress", "rightStickPress".

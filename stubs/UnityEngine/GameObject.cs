@@ -14,7 +14,6 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool activeSelfValue = true;
-        internal bool activeCached;
         internal int sceneHandle;
         string tagValue = "Untagged";
 
@@ -24,24 +23,6 @@ namespace UnityEngine
 
         public GameObject(string name) : this(name, false)
         {
-            EngineLoop.Activate(this);
-        }
-
-        public GameObject(string name, params Type[] components) : this(name, false)
-        {
-            foreach (Type type in components)
-            {
-                if (type == typeof(Transform) || (typeof(Transform).IsAssignableFrom(type) && this.components[0].GetType() == type))
-                {
-                    continue;
-                }
-                if (typeof(Transform).IsAssignableFrom(type))
-                {
-                    ReplaceTransform(type);
-                    continue;
-                }
-                AttachComponent(type);
-            }
             EngineLoop.Activate(this);
         }
 
@@ -82,11 +63,6 @@ namespace UnityEngine
         {
             get { return tagValue; }
             set { tagValue = value; }
-        }
-
-        public SceneManagement.Scene scene
-        {
-            get { return new SceneManagement.Scene(sceneHandle); }
         }
 
         public bool activeSelf
@@ -203,29 +179,10 @@ namespace UnityEngine
             return component != null;
         }
 
-        public bool TryGetComponent(Type type, out Component component)
-        {
-            component = GetComponent(type);
-            return component != null;
-        }
-
         public T[] GetComponents<T>()
         {
             List<T> found = new List<T>();
             CollectComponents(typeof(T), found);
-            return found.ToArray();
-        }
-
-        public void GetComponents<T>(List<T> results)
-        {
-            results.Clear();
-            CollectComponents(typeof(T), results);
-        }
-
-        public Component[] GetComponents(Type type)
-        {
-            List<Component> found = new List<Component>();
-            CollectComponents(type, found);
             return found.ToArray();
         }
 
@@ -240,28 +197,6 @@ namespace UnityEngine
             }
         }
 
-        public T GetComponentInChildren<T>()
-        {
-            return GetComponentInChildren<T>(false);
-        }
-
-        public T GetComponentInChildren<T>(bool includeInactive)
-        {
-            return (T)(object)GetComponentInChildren(typeof(T), includeInactive);
-        }
-
-        public Component GetComponentInChildren(Type type)
-        {
-            return GetComponentInChildren(type, false);
-        }
-
-        public Component GetComponentInChildren(Type type, bool includeInactive)
-        {
-            List<Component> found = new List<Component>();
-            CollectInChildren(type, includeInactive, found, true);
-            return found.Count > 0 ? found[0] : null;
-        }
-
         public T[] GetComponentsInChildren<T>()
         {
             return GetComponentsInChildren<T>(false);
@@ -272,19 +207,6 @@ namespace UnityEngine
             List<Component> found = new List<Component>();
             CollectInChildren(typeof(T), includeInactive, found, false);
             return found.ConvertAll(c => (T)(object)c).ToArray();
-        }
-
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
-        {
-            results.Clear();
-            results.AddRange(GetComponentsInChildren<T>(includeInactive));
-        }
-
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
-        {
-            List<Component> found = new List<Component>();
-            CollectInChildren(type, includeInactive, found, false);
-            return found.ToArray();
         }
 
         bool CollectInChildren(Type type, bool includeInactive, List<Component> found, bool firstOnly)
@@ -329,11 +251,6 @@ namespace UnityEngine
             return found.Length > 0 ? found[0] : null;
         }
 
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            return Array.ConvertAll(GetComponentsInParent(typeof(T), includeInactive), c => (T)(object)c);
-        }
-
         public Component[] GetComponentsInParent(Type type, bool includeInactive = false)
         {
             List<Component> found = new List<Component>();
@@ -371,47 +288,6 @@ namespace UnityEngine
             }
         }
 
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            bool received = false;
-            for (Transform t = transform; t != null; t = t.parent)
-            {
-                received |= t.gameObject.activeInHierarchy && EngineLoop.SendToObject(t.gameObject, methodName, value);
-            }
-            if (!received && options == SendMessageOptions.RequireReceiver)
-            {
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
-            }
-        }
-
-        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            bool received = Broadcast(methodName, parameter);
-            if (!received && options == SendMessageOptions.RequireReceiver)
-            {
-                Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-            }
-        }
-
-        public void BroadcastMessage(string methodName, SendMessageOptions options)
-        {
-            BroadcastMessage(methodName, null, options);
-        }
-
-        bool Broadcast(string methodName, object parameter)
-        {
-            if (!activeInHierarchy)
-            {
-                return false;
-            }
-            bool received = EngineLoop.SendToObject(this, methodName, parameter);
-            foreach (Transform child in transform.children.ToArray())
-            {
-                received |= child.gameObject.Broadcast(methodName, parameter);
-            }
-            return received;
-        }
-
         public static GameObject Find(string name)
         {
             foreach (GameObject go in EngineLoop.GameObjects())
@@ -441,11 +317,6 @@ namespace UnityEngine
             return null;
         }
 
-        public static GameObject FindWithTag(string tag)
-        {
-            return FindGameObjectWithTag(tag);
-        }
-
         public static GameObject FindGameObjectWithTag(string tag)
         {
             GameObject[] found = FindGameObjectsWithTag(tag);
@@ -473,11 +344,6 @@ namespace UnityEngine
 
     public enum PrimitiveType
     {
-        Sphere = 0,
-        Capsule = 1,
-        Cylinder = 2,
-        Cube = 3,
-        Plane = 4,
-        Quad = 5
+        Sphere = 0
     }
 }

@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine's legacy Input: no device; the engine host sets the state.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -13,7 +12,6 @@ namespace UnityEngine
         static readonly HashSet<string> downButtons = new HashSet<string>();
         static readonly HashSet<string> upButtons = new HashSet<string>();
         static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
-        static Dictionary<string, KeyCode> keyNames;
         static Vector3 mouse = Vector3.zero;
 
         public static Vector3 mousePosition
@@ -140,84 +138,9 @@ namespace UnityEngine
             EndFrame();
         }
 
-        // The engine's key names: "a", "1", "space", "left shift", "[1]", "mouse 0", "joystick 1 button 0" ...
-        internal static KeyCode KeyFromName(string name)
-        {
-            if (keyNames == null)
-            {
-                keyNames = BuildKeyNames();
-            }
-            KeyCode key;
-            if (name != null && keyNames.TryGetValue(name.ToLowerInvariant(), out key))
-            {
-                return key;
-            }
-            throw new ArgumentException("Input Key named: " + name + " is unknown");
-        }
-
         static bool IsMouseButton(int button)
         {
             return button >= 0 && button <= 6;
-        }
-
-        static Dictionary<string, KeyCode> BuildKeyNames()
-        {
-            Dictionary<string, KeyCode> names = new Dictionary<string, KeyCode>();
-            string[] special =
-            {
-                "backspace", "tab", "clear", "return", "pause", "escape", "space", "delete",
-                "enter", "equals", "up", "down", "right", "left", "insert", "home", "end", "page up", "page down",
-                "numlock", "caps lock", "scroll lock", "right shift", "left shift", "right ctrl", "left ctrl",
-                "right alt", "left alt", "right cmd", "left cmd", "left super", "right super", "alt gr",
-                "help", "print screen", "sys req", "break", "menu"
-            };
-            KeyCode[] specialKeys =
-            {
-                KeyCode.Backspace, KeyCode.Tab, KeyCode.Clear, KeyCode.Return, KeyCode.Pause, KeyCode.Escape, KeyCode.Space, KeyCode.Delete,
-                KeyCode.KeypadEnter, KeyCode.KeypadEquals, KeyCode.UpArrow, KeyCode.DownArrow, KeyCode.RightArrow, KeyCode.LeftArrow,
-                KeyCode.Insert, KeyCode.Home, KeyCode.End, KeyCode.PageUp, KeyCode.PageDown,
-                KeyCode.Numlock, KeyCode.CapsLock, KeyCode.ScrollLock, KeyCode.RightShift, KeyCode.LeftShift, KeyCode.RightControl, KeyCode.LeftControl,
-                KeyCode.RightAlt, KeyCode.LeftAlt, KeyCode.RightCommand, KeyCode.LeftCommand, KeyCode.LeftWindows, KeyCode.RightWindows, KeyCode.AltGr,
-                KeyCode.Help, KeyCode.Print, KeyCode.SysReq, KeyCode.Break, KeyCode.Menu
-            };
-            for (int i = 0; i < special.Length; i++)
-            {
-                names[special[i]] = specialKeys[i];
-            }
-            // Printable keys are named by their character: "a", "1", "/", ";", "[" ...
-            for (int c = 33; c <= 126; c++)
-            {
-                if (c < 65 || c > 90)
-                {
-                    names[((char)c).ToString()] = (KeyCode)c;
-                }
-            }
-            for (int i = 0; i <= 9; i++)
-            {
-                names["[" + i + "]"] = KeyCode.Keypad0 + i;
-            }
-            names["[.]"] = KeyCode.KeypadPeriod;
-            names["[/]"] = KeyCode.KeypadDivide;
-            names["[*]"] = KeyCode.KeypadMultiply;
-            names["[-]"] = KeyCode.KeypadMinus;
-            names["[+]"] = KeyCode.KeypadPlus;
-            for (int i = 1; i <= 15; i++)
-            {
-                names["f" + i] = KeyCode.F1 + (i - 1);
-            }
-            for (int i = 0; i <= 6; i++)
-            {
-                names["mouse " + i] = KeyCode.Mouse0 + i;
-            }
-            for (int i = 0; i < 20; i++)
-            {
-                names["joystick button " + i] = KeyCode.JoystickButton0 + i;
-                for (int j = 1; j <= 8; j++)
-                {
-                    names["joystick " + j + " button " + i] = KeyCode.JoystickButton0 + 20 * j + i;
-                }
-            }
-            return names;
         }
     }
 }

@@ -63,19 +63,6 @@ namespace UnityEngine
             return Read(json, null, type);
         }
 
-        public static void FromJsonOverwrite(string json, object objectToOverwrite)
-        {
-            if (string.IsNullOrEmpty(json))
-            {
-                return;
-            }
-            if (objectToOverwrite == null)
-            {
-                throw new ArgumentNullException("objectToOverwrite");
-            }
-            Read(json, objectToOverwrite, objectToOverwrite.GetType());
-        }
-
         static object Read(string json, object target, Type type)
         {
             if (!IsObjectType(type))

@@ -51,16 +51,6 @@ namespace UnityEngine
             return Get(key, defaultValue);
         }
 
-        public static string GetString(string key)
-        {
-            return Get(key, "");
-        }
-
-        public static string GetString(string key, string defaultValue)
-        {
-            return Get(key, defaultValue);
-        }
-
         public static bool HasKey(string key)
         {
             lock (gate)

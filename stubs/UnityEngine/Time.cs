@@ -27,22 +27,12 @@ namespace UnityEngine
 
         public static int frameCount { get; internal set; }
 
-        public static float timeSinceLevelLoad
-        {
-            get { return time - levelLoadTime; }
-        }
-
         internal static float levelLoadTime;
 
         public static float deltaTime
         {
             get { return inFixedStep ? fixedDeltaTime : scaledDelta; }
             internal set { scaledDelta = value; }
-        }
-
-        public static float smoothDeltaTime
-        {
-            get { return scaledDelta; }
         }
 
         internal static void Reset()

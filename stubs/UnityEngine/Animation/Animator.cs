@@ -49,12 +49,5 @@ namespace UnityEngine
         {
             layerWeights[layerIndex] = weight;
         }
-
-        // The base layer weighs 1, the others 0 until set.
-        public float GetLayerWeight(int layerIndex)
-        {
-            float weight;
-            return layerWeights.TryGetValue(layerIndex, out weight) ? weight : (layerIndex == 0 ? 1f : 0f);
-        }
     }
 }

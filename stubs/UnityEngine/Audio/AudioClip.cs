@@ -4,9 +4,7 @@ namespace UnityEngine
     public enum AudioType
     {
         UNKNOWN = 0,
-        MPEG = 13,
-        OGGVORBIS = 14,
-        WAV = 20
+        MPEG = 13
     }
 
     public sealed class AudioClip : Object
@@ -19,21 +17,6 @@ namespace UnityEngine
         public float length
         {
             get { return sampleRate > 0 ? (float)sampleCount / sampleRate : 0f; }
-        }
-
-        public int samples
-        {
-            get { return sampleCount; }
-        }
-
-        public int channels
-        {
-            get { return channelCount; }
-        }
-
-        public int frequency
-        {
-            get { return sampleRate; }
         }
 
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)

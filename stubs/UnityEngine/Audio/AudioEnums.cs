@@ -4,26 +4,20 @@ namespace UnityEngine
     public enum AudioRolloffMode
     {
         Logarithmic = 0,
-        Linear = 1,
-        Custom = 2
+        Linear = 1
     }
 
     public enum AudioSourceCurveType
     {
         CustomRolloff = 0,
         SpatialBlend = 1,
-        ReverbZoneMix = 2,
-        Spread = 3
+        ReverbZoneMix = 2
     }
 
     public enum FFTWindow
     {
         Rectangular = 0,
-        Triangle = 1,
-        Hamming = 2,
-        Hanning = 3,
-        Blackman = 4,
-        BlackmanHarris = 5
+        Triangle = 1
     }
 
     public static class AudioSettings

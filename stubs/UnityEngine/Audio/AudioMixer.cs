@@ -13,10 +13,5 @@ namespace UnityEngine.Audio
             parameters[name] = value;
             return true;
         }
-
-        public bool GetFloat(string name, out float value)
-        {
-            return parameters.TryGetValue(name, out value);
-        }
     }
 }

@@ -11,73 +11,16 @@ namespace UnityEngine.Events
         [NonSerialized]
         internal List<Delegate> listeners = new List<Delegate>();
 
-        internal void Add(Delegate call)
-        {
-            if (listeners == null)
-            {
-                listeners = new List<Delegate>();
-            }
-            listeners.Add(call);
-        }
-
-        internal void Remove(Delegate call)
-        {
-            if (listeners != null)
-            {
-                listeners.Remove(call);
-            }
-        }
-
         // A copy, so a listener may add or remove listeners while the event runs.
         internal Delegate[] Calls()
         {
             return listeners == null ? new Delegate[0] : listeners.ToArray();
-        }
-
-        public void RemoveAllListeners()
-        {
-            if (listeners != null)
-            {
-                listeners.Clear();
-            }
-        }
-    }
-
-    [Serializable]
-    public class UnityEvent : UnityEventBase
-    {
-        public void AddListener(UnityAction call)
-        {
-            Add(call);
-        }
-
-        public void RemoveListener(UnityAction call)
-        {
-            Remove(call);
-        }
-
-        public void Invoke()
-        {
-            foreach (Delegate call in Calls())
-            {
-                ((UnityAction)call)();
-            }
         }
     }
 
     [Serializable]
     public abstract class UnityEvent<T0> : UnityEventBase
     {
-        public void AddListener(UnityAction<T0> call)
-        {
-            Add(call);
-        }
-
-        public void RemoveListener(UnityAction<T0> call)
-        {
-            Remove(call);
-        }
-
         public void Invoke(T0 arg0)
         {
             foreach (Delegate call in Calls())

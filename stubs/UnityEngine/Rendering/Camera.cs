@@ -4,9 +4,7 @@ namespace UnityEngine
     public enum CameraClearFlags
     {
         Skybox = 1,
-        SolidColor = 2,
-        Depth = 3,
-        Nothing = 4
+        Depth = 3
     }
 
     public enum DepthTextureMode
@@ -19,10 +17,7 @@ namespace UnityEngine
     public enum RenderingPath
     {
         UsePlayerSettings = -1,
-        VertexLit = 0,
-        Forward = 1,
-        DeferredLighting = 2,
-        DeferredShading = 3
+        VertexLit = 0
     }
 
     public class Camera : Behaviour

@@ -6,15 +6,12 @@ namespace UnityEngine
     public enum LightType
     {
         Spot = 0,
-        Directional = 1,
         Point = 2
     }
 
     public enum LightShadows
     {
-        None = 0,
-        Hard = 1,
-        Soft = 2
+        None = 0
     }
 
     public class Light : Behaviour
@@ -81,10 +78,7 @@ namespace UnityEngine.Rendering
     public enum LightShadowResolution
     {
         FromQualitySettings = -1,
-        Low = 0,
-        Medium = 1,
-        High = 2,
-        VeryHigh = 3
+        Low = 0
     }
 
     // Stand-in for the engine's SphericalHarmonicsL2: only the constant (ambient) term is kept, so every direction

@@ -38,12 +38,6 @@ namespace UnityEngine
 
         public int renderQueue { get; set; } = 2000;
 
-        public Color color
-        {
-            get { return GetColor("_Color"); }
-            set { SetColor("_Color", value); }
-        }
-
         public Texture mainTexture
         {
             get { return GetTexture("_MainTex"); }

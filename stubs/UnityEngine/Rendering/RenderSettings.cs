@@ -4,14 +4,12 @@ namespace UnityEngine
     public enum FogMode
     {
         Linear = 1,
-        Exponential = 2,
         ExponentialSquared = 3
     }
 
     public enum ShadowQuality
     {
         Disable = 0,
-        HardOnly = 1,
         All = 2
     }
 

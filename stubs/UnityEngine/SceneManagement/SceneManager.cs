@@ -7,8 +7,7 @@ namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode
     {
-        Single = 0,
-        Additive = 1
+        Single = 0
     }
 
     public struct Scene
@@ -30,21 +29,6 @@ namespace UnityEngine.SceneManagement
             get { return SceneManager.NameOf(handle); }
         }
 
-        public int buildIndex
-        {
-            get { return EngineHost.BuildScenes.IndexOf(name); }
-        }
-
-        public bool isLoaded
-        {
-            get { return SceneManager.IsLoaded(handle); }
-        }
-
-        public bool IsValid()
-        {
-            return SceneManager.IsLoaded(handle);
-        }
-
         public GameObject[] GetRootGameObjects()
         {
             List<GameObject> roots = new List<GameObject>();
@@ -56,21 +40,6 @@ namespace UnityEngine.SceneManagement
                 }
             }
             return roots.ToArray();
-        }
-
-        public int rootCount
-        {
-            get { return GetRootGameObjects().Length; }
-        }
-
-        public static bool operator ==(Scene x, Scene y)
-        {
-            return x.handle == y.handle;
-        }
-
-        public static bool operator !=(Scene x, Scene y)
-        {
-            return x.handle != y.handle;
         }
 
         public override bool Equals(object other)
@@ -106,46 +75,9 @@ namespace UnityEngine.SceneManagement
 
         public static event UnityAction<Scene, Scene> activeSceneChanged;
 
-        public static int sceneCount
-        {
-            get { return loaded.Count; }
-        }
-
-        public static int sceneCountInBuildSettings
-        {
-            get { return EngineHost.BuildScenes.Count; }
-        }
-
         public static Scene GetActiveScene()
         {
             return new Scene(ActiveHandle);
-        }
-
-        public static Scene GetSceneByName(string name)
-        {
-            foreach (KeyValuePair<int, string> scene in loaded)
-            {
-                if (scene.Value == name)
-                {
-                    return new Scene(scene.Key);
-                }
-            }
-            return new Scene(0);
-        }
-
-        public static bool SetActiveScene(Scene scene)
-        {
-            if (!scene.IsValid())
-            {
-                return false;
-            }
-            Scene previous = GetActiveScene();
-            ActiveHandle = scene.handle;
-            if (activeSceneChanged != null)
-            {
-                activeSceneChanged(previous, scene);
-            }
-            return true;
         }
 
         public static void LoadScene(string sceneName)
@@ -156,16 +88,6 @@ namespace UnityEngine.SceneManagement
         public static void LoadScene(string sceneName, LoadSceneMode mode)
         {
             pending.Add(new PendingLoad { name = sceneName, mode = mode });
-        }
-
-        public static void LoadScene(int sceneBuildIndex)
-        {
-            LoadScene(NameOfIndex(sceneBuildIndex), LoadSceneMode.Single);
-        }
-
-        public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode)
-        {
-            LoadScene(NameOfIndex(sceneBuildIndex), mode);
         }
 
         public static AsyncOperation LoadSceneAsync(string sceneName)
@@ -180,30 +102,10 @@ namespace UnityEngine.SceneManagement
             return operation;
         }
 
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex)
-        {
-            return LoadSceneAsync(NameOfIndex(sceneBuildIndex), LoadSceneMode.Single);
-        }
-
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode)
-        {
-            return LoadSceneAsync(NameOfIndex(sceneBuildIndex), mode);
-        }
-
-        static string NameOfIndex(int index)
-        {
-            return index >= 0 && index < EngineHost.BuildScenes.Count ? EngineHost.BuildScenes[index] : "Scene " + index;
-        }
-
         internal static string NameOf(int handle)
         {
             string name;
             return loaded.TryGetValue(handle, out name) ? name : null;
-        }
-
-        internal static bool IsLoaded(int handle)
-        {
-            return loaded.ContainsKey(handle);
         }
 
         // Called by the player loop at the start of a frame: a load asked for in the last frame completes now;

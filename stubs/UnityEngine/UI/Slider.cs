@@ -17,32 +17,11 @@ namespace UnityEngine.UI
         {
         }
 
-        float minValueField;
-        float maxValueField = 1f;
-        bool wholeNumbersField;
         float valueField;
 
         public SliderEvent onValueChanged { get; set; } = new SliderEvent();
 
-        public float minValue
-        {
-            get { return minValueField; }
-            set { minValueField = value; Set(valueField); }
-        }
-
-        public float maxValue
-        {
-            get { return maxValueField; }
-            set { maxValueField = value; Set(valueField); }
-        }
-
-        public bool wholeNumbers
-        {
-            get { return wholeNumbersField; }
-            set { wholeNumbersField = value; Set(valueField); }
-        }
-
-        // Kept within minValue..maxValue (rounded when wholeNumbers); onValueChanged is raised when it changes.
+        // Kept within the engine's default range, 0..1 (nothing sets another); onValueChanged is raised when it changes.
         public float value
         {
             get { return valueField; }
@@ -51,11 +30,7 @@ namespace UnityEngine.UI
 
         void Set(float input)
         {
-            float next = Mathf.Clamp(input, minValueField, maxValueField);
-            if (wholeNumbersField)
-            {
-                next = Mathf.Round(next);
-            }
+            float next = Mathf.Clamp01(input);
             if (valueField == next)
             {
                 return;

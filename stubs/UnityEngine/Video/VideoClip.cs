@@ -4,8 +4,6 @@ namespace UnityEngine.Video
     public enum VideoRenderMode
     {
         CameraFarPlane = 0,
-        CameraNearPlane = 1,
-        RenderTexture = 2,
         MaterialOverride = 3,
         APIOnly = 4
     }
@@ -13,9 +11,7 @@ namespace UnityEngine.Video
     public enum VideoAudioOutputMode
     {
         None = 0,
-        AudioSource = 1,
-        Direct = 2,
-        APIOnly = 3
+        Direct = 2
     }
 
     public sealed class VideoClip : Object
