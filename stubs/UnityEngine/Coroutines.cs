@@ -12,7 +12,6 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
-        internal string methodName;
         internal bool nested;
         internal bool done;
         internal bool waitingForChild;

@@ -265,7 +265,7 @@ namespace UnityEngine
             invokes.Add(new PendingInvoke { owner = owner, methodName = methodName, time = Time.time + time, repeatRate = repeatRate });
         }
 
-        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine == null)
             {
@@ -276,7 +276,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            Coroutine coroutine = new Coroutine { owner = owner, routine = routine, methodName = methodName };
+            Coroutine coroutine = new Coroutine { owner = owner, routine = routine };
             coroutines.Add(coroutine);
             Advance(coroutine);
             return coroutine;
@@ -463,7 +463,7 @@ namespace UnityEngine
                 MonoBehaviour behaviour = target as MonoBehaviour;
                 if (behaviour != null && behaviour.gameObject.activeInHierarchy)
                 {
-                    StartCoroutine(behaviour, routine, methodName);
+                    StartCoroutine(behaviour, routine);
                 }
             }
             return result;

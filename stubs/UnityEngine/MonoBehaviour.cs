@@ -9,7 +9,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            return EngineLoop.StartCoroutine(this, routine, null);
+            return EngineLoop.StartCoroutine(this, routine);
         }
 
         public Coroutine StartCoroutine(string methodName)
@@ -25,7 +25,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
                 return null;
             }
-            return EngineLoop.StartCoroutine(this, routine, methodName);
+            return EngineLoop.StartCoroutine(this, routine);
         }
 
         public void StopCoroutine(IEnumerator routine)

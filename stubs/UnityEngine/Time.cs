@@ -27,8 +27,6 @@ namespace UnityEngine
 
         public static int frameCount { get; internal set; }
 
-        internal static float levelLoadTime;
-
         public static float deltaTime
         {
             get { return inFixedStep ? fixedDeltaTime : scaledDelta; }
@@ -37,7 +35,7 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            time = unscaledTime = unscaledDeltaTime = fixedTime = scaledDelta = levelLoadTime = 0f;
+            time = unscaledTime = unscaledDeltaTime = fixedTime = scaledDelta = 0f;
             fixedDeltaTime = 0.02f;
             maximumDeltaTime = 0.3333333f;
             timeScale = 1f;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's Animator: keeps the parameters and layer weights the game sets; animates nothing.
+// Stand-in for the Unity engine's Animator: keeps the parameters the game sets; animates nothing.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -9,7 +9,6 @@ namespace UnityEngine
         // since no transition consumes it.
         Dictionary<string, float> floats = new Dictionary<string, float>();
         Dictionary<string, bool> bools = new Dictionary<string, bool>();
-        Dictionary<int, float> layerWeights = new Dictionary<int, float>();
 
         public void SetBool(string name, bool value)
         {
@@ -47,7 +46,6 @@ namespace UnityEngine
 
         public void SetLayerWeight(int layerIndex, float weight)
         {
-            layerWeights[layerIndex] = weight;
         }
     }
 }

@@ -10,7 +10,6 @@ namespace UnityEngine
     public sealed class AudioClip : Object
     {
         int sampleCount;
-        int channelCount;
         int sampleRate;
 
         // The length in seconds, from the samples and their rate.
@@ -24,7 +23,6 @@ namespace UnityEngine
             AudioClip clip = new AudioClip();
             clip.name = name;
             clip.sampleCount = lengthSamples;
-            clip.channelCount = channels;
             clip.sampleRate = frequency;
             return clip;
         }

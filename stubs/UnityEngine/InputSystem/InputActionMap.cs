@@ -5,12 +5,10 @@ namespace UnityEngine.InputSystem
 {
     public sealed class InputActionMap
     {
-        readonly string mapName;
         readonly List<InputAction> actions = new List<InputAction>();
 
         public InputActionMap(string name = null)
         {
-            mapName = name;
         }
 
         public void Enable()

@@ -5,12 +5,7 @@ namespace UnityEngine
 {
     public struct ParticleCollisionEvent
     {
-        Vector3 m_Intersection;
-
-        public Vector3 intersection
-        {
-            get { return m_Intersection; }
-        }
+        public Vector3 intersection { get; }
     }
 
     public static class ParticlePhysicsExtensions

@@ -11,7 +11,7 @@ namespace UnityEngine
 
         bool loop = true;
         MinMaxGradient startColorValue = new MinMaxGradient(Color.white);
-        MinMaxCurve startSpeedValue = new MinMaxCurve(5f);
+        MinMaxCurve startSpeedValue;
 
         // Playing is worked out from the game clock: when Play was called, and, once the system no longer loops,
         // when its last cycle's particles have died.
@@ -140,19 +140,13 @@ namespace UnityEngine
             }
         }
 
+        // Holds nothing: no particle is emitted, so no curve is read.
         [Serializable]
         public struct MinMaxCurve
         {
-            [SerializeField] float m_Constant;
-
-            public MinMaxCurve(float constant)
-            {
-                m_Constant = constant;
-            }
-
             public static implicit operator MinMaxCurve(float constant)
             {
-                return new MinMaxCurve(constant);
+                return new MinMaxCurve();
             }
         }
 

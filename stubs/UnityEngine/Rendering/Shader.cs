@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's Shader: one shader object per name, property ids, and the global values and keywords kept.
+// Stand-in for the Unity engine's Shader: one shader object per name, property ids, and the global floats and textures kept.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -8,9 +8,7 @@ namespace UnityEngine
         static readonly Dictionary<string, Shader> shaders = new Dictionary<string, Shader>();
         static readonly Dictionary<string, int> propertyIds = new Dictionary<string, int>();
         static readonly Dictionary<int, float> globalFloats = new Dictionary<int, float>();
-        static readonly Dictionary<int, Vector4> globalVectors = new Dictionary<int, Vector4>();
         static readonly Dictionary<int, Texture> globalTextures = new Dictionary<int, Texture>();
-        static readonly HashSet<string> globalKeywords = new HashSet<string>();
 
         // Any name gives a shader: the build's shaders aren't known here. The same name gives the same object.
         public static Shader Find(string name)
@@ -50,12 +48,10 @@ namespace UnityEngine
 
         public static void SetGlobalColor(string name, Color value)
         {
-            globalVectors[PropertyToID(name)] = value;
         }
 
         public static void SetGlobalVector(string name, Vector4 value)
         {
-            globalVectors[PropertyToID(name)] = value;
         }
 
         public static void SetGlobalTexture(string name, Texture value)
@@ -71,12 +67,10 @@ namespace UnityEngine
 
         public static void EnableKeyword(string keyword)
         {
-            globalKeywords.Add(keyword);
         }
 
         public static void DisableKeyword(string keyword)
         {
-            globalKeywords.Remove(keyword);
         }
 
         // Taken as supported, as on the machines the game is made for: nothing is drawn here either way, and
@@ -91,9 +85,7 @@ namespace UnityEngine
         {
             shaders.Clear();
             globalFloats.Clear();
-            globalVectors.Clear();
             globalTextures.Clear();
-            globalKeywords.Clear();
         }
     }
 }

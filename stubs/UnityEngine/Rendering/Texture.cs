@@ -188,7 +188,6 @@ namespace UnityEngine
     {
         int depthValue;
         TextureFormat format;
-        Color[] pixels;
 
         public Texture3D(int width, int height, int depth, TextureFormat textureFormat, bool mipChain)
         {
@@ -209,7 +208,6 @@ namespace UnityEngine
             {
                 throw new ArgumentException("Texture3D.SetPixels: the array size doesn't match the texture.");
             }
-            pixels = (Color[])colors.Clone();
         }
 
         public void Apply()

@@ -41,16 +41,6 @@ namespace UnityEngine.SceneManagement
             }
             return roots.ToArray();
         }
-
-        public override bool Equals(object other)
-        {
-            return other is Scene && ((Scene)other).handle == handle;
-        }
-
-        public override int GetHashCode()
-        {
-            return handle;
-        }
     }
 
     public static class SceneManager
@@ -144,7 +134,6 @@ namespace UnityEngine.SceneManagement
             if (mode == LoadSceneMode.Single)
             {
                 ActiveHandle = newHandle;
-                Time.levelLoadTime = Time.time;
             }
             EngineHost.BuildScene(sceneName);
             if (sceneLoaded != null)
