@@ -9,6 +9,6 @@ namespace UnityEngine.Rendering.PostProcessing
 
         public RenderTargetIdentifier destination { get; set; }
 
-        public PropertySheetFactory propertySheets { get; internal set; }
+        public PropertySheetFactory propertySheets { get; }
     }
 }

@@ -5,12 +5,12 @@ namespace UnityEngine
 {
     public class AssetBundleCreateRequest : AsyncOperation
     {
-        public AssetBundle assetBundle { get; internal set; }
+        public AssetBundle assetBundle { get; }
     }
 
     public class AssetBundleRequest : AsyncOperation
     {
-        public Object asset { get; internal set; }
+        public Object asset { get; }
     }
 
     public class AssetBundle : Object

@@ -99,8 +99,6 @@ namespace UnityEngine
 
         public bool isDone { get; internal set; }
 
-        public float progress { get; internal set; }
-
         public bool allowSceneActivation
         {
             get { return allowActivation; }
@@ -115,7 +113,6 @@ namespace UnityEngine
             {
                 return;
             }
-            progress = 1f;
             isDone = true;
             if (completed != null)
             {

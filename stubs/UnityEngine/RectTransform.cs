@@ -10,7 +10,7 @@ namespace UnityEngine
         public Vector2 sizeDelta
         {
             get { return sizeDeltaValue; }
-            set { sizeDeltaValue = value; hasChanged = true; }
+            set { sizeDeltaValue = value; }
         }
 
         // The box in local space around the centre pivot, worked out from the size so code that reads it back sees what was set.

@@ -91,18 +91,14 @@ namespace UnityEngine
 
         public static CursorLockMode lockState { get; set; }
 
-        internal static Texture2D Image { get; private set; }
-
         public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode cursorMode)
         {
-            Image = texture;
         }
 
         internal static void Reset()
         {
             visible = true;
             lockState = CursorLockMode.None;
-            Image = null;
         }
     }
 

@@ -12,8 +12,6 @@ namespace UnityEngine
         Quaternion localRotationValue = Quaternion.identity;
         Vector3 localScaleValue = Vector3.one;
 
-        public bool hasChanged { get; set; }
-
         public Transform parent
         {
             get { return parentValue; }
@@ -33,19 +31,19 @@ namespace UnityEngine
         public Vector3 localPosition
         {
             get { return localPositionValue; }
-            set { localPositionValue = value; hasChanged = true; }
+            set { localPositionValue = value; }
         }
 
         public Quaternion localRotation
         {
             get { return localRotationValue; }
-            set { localRotationValue = value; hasChanged = true; }
+            set { localRotationValue = value; }
         }
 
         public Vector3 localScale
         {
             get { return localScaleValue; }
-            set { localScaleValue = value; hasChanged = true; }
+            set { localScaleValue = value; }
         }
 
         public Vector3 localEulerAngles
@@ -147,7 +145,6 @@ namespace UnityEngine
                 parent.children.Add(this);
                 gameObject.sceneHandle = parent.gameObject.sceneHandle;
             }
-            hasChanged = true;
         }
 
         public Transform GetChild(int index)

@@ -81,7 +81,7 @@ namespace UnityEngine.AI
     // The link an agent is crossing; endPos is where it comes out.
     public struct OffMeshLinkData
     {
-        public Vector3 endPos { get; internal set; }
+        public Vector3 endPos { get; }
     }
 
     public class OffMeshLink : Behaviour

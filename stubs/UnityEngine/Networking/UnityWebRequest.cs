@@ -29,8 +29,6 @@ namespace UnityEngine.Networking
 
         public Result result { get; private set; }
 
-        public string error { get; private set; }
-
         [Obsolete("UnityWebRequest.isNetworkError is deprecated. Use (UnityWebRequest.result == UnityWebRequest.Result.ConnectionError) instead.")]
         public bool isNetworkError
         {
@@ -47,35 +45,21 @@ namespace UnityEngine.Networking
         public UnityWebRequestAsyncOperation SendWebRequest()
         {
             string path = LocalPath(url);
-            if (path == null)
+            if (path == null || !File.Exists(path))
             {
-                Finish(Result.ConnectionError, "Cannot resolve destination host");
+                result = Result.ConnectionError;
             }
-            else if (!File.Exists(path))
+            else if (downloadHandler == null || downloadHandler.Receive(File.ReadAllBytes(path), path))
             {
-                Finish(Result.ConnectionError, "Cannot connect to destination host");
+                result = Result.Success;
             }
             else
             {
-                string failure = downloadHandler == null ? null : downloadHandler.Receive(File.ReadAllBytes(path), path);
-                if (failure == null)
-                {
-                    Finish(Result.Success, null);
-                }
-                else
-                {
-                    Finish(Result.DataProcessingError, failure);
-                }
+                result = Result.DataProcessingError;
             }
             UnityWebRequestAsyncOperation operation = new UnityWebRequestAsyncOperation();
             operation.Complete();
             return operation;
-        }
-
-        void Finish(Result outcome, string message)
-        {
-            result = outcome;
-            error = message;
         }
 
         // The file a file:// URL or a plain path names; null for any URL of another scheme.
@@ -114,23 +98,23 @@ namespace UnityEngine.Networking
 
     public abstract class DownloadHandler
     {
-        // Takes the file's bytes; returns why they can't be used, or null.
-        internal abstract string Receive(byte[] bytes, string path);
+        // Takes the file's bytes; false when they can't be used.
+        internal abstract bool Receive(byte[] bytes, string path);
     }
 
     public sealed class DownloadHandlerTexture : DownloadHandler
     {
         Texture2D texture;
 
-        internal override string Receive(byte[] bytes, string path)
+        internal override bool Receive(byte[] bytes, string path)
         {
             Texture2D decoded = new Texture2D(2, 2, TextureFormat.RGBA32, false);
             if (!decoded.LoadImage(bytes))
             {
-                return "Failed to decode image";
+                return false;
             }
             texture = decoded;
-            return null;
+            return true;
         }
 
         public static Texture2D GetContent(UnityWebRequest www)
@@ -151,11 +135,11 @@ namespace UnityEngine.Networking
         }
 
         // An MP3's length, channels and rate come from decoding it; no other kind is read here.
-        internal override string Receive(byte[] bytes, string path)
+        internal override bool Receive(byte[] bytes, string path)
         {
             if (audioType != AudioType.MPEG)
             {
-                return "Audio type " + audioType + " can't be decoded here";
+                return false;
             }
             // An MP3 starts with its ID3 tag or its first frame's sync bits; the decoder alone would take stray
             // bytes of other files for frames.
@@ -163,7 +147,7 @@ namespace UnityEngine.Networking
             bool framed = bytes.Length > 2 && bytes[0] == 0xFF && (bytes[1] & 0xE0) == 0xE0;
             if (!tagged && !framed)
             {
-                return "Failed to decode audio: not an MPEG file";
+                return false;
             }
             try
             {
@@ -173,16 +157,16 @@ namespace UnityEngine.Networking
                     long samples = mp3.Length / (mp3.Channels * sizeof(float));
                     if (samples <= 0)
                     {
-                        return "Failed to decode audio: no MPEG frames";
+                        return false;
                     }
                     audioClip = AudioClip.Create(Path.GetFileNameWithoutExtension(path), (int)samples, mp3.Channels, mp3.SampleRate, false);
                 }
             }
-            catch (Exception exception)
+            catch (Exception)
             {
-                return "Failed to decode audio: " + exception.Message;
+                return false;
             }
-            return null;
+            return true;
         }
 
         public static AudioClip GetContent(UnityWebRequest www)

@@ -108,6 +108,6 @@ namespace UnityEngine
             get { return collider != null ? collider.transform : null; }
         }
 
-        public Vector2 textureCoord { get; internal set; }
+        public Vector2 textureCoord { get; }
     }
 }

@@ -106,7 +106,6 @@ namespace UnityEngine.SceneManagement
             {
                 if (load.operation != null && !load.operation.allowSceneActivation)
                 {
-                    load.operation.progress = 0.9f;
                     continue;
                 }
                 pending.Remove(load);
