@@ -1,4 +1,4 @@
-// Stand-in for Edelweiss Decal System's projector components and projector groups: place decals; project nothing.
+// Stand-in for Edelweiss Decal System's projector components and projector groups: the bases of the game's projectors; they project nothing.
 using UnityEngine;
 
 namespace Edelweiss.DecalSystem

@@ -1,4 +1,4 @@
-// Stand-in for Edelweiss Decal System's DecalsMeshRenderer and SkinnedDecalsMeshRenderer: hold the decals' mesh; draw nothing.
+// Stand-in for Edelweiss Decal System's DecalsMeshRenderer and SkinnedDecalsMeshRenderer: the bases of the game's decal renderers; they draw nothing.
 using UnityEngine;
 
 namespace Edelweiss.DecalSystem

@@ -1,4 +1,4 @@
-// Stand-in for PostProcessing v2's PostProcessVolume: the component that applies a profile; it blends nothing.
+// Stand-in for PostProcessing v2's PostProcessVolume: a component a scene holds; it applies and blends nothing.
 namespace UnityEngine.Rendering.PostProcessing
 {
     public sealed class PostProcessVolume : MonoBehaviour

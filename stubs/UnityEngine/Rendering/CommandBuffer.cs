@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's CommandBuffer and RenderTargetIdentifier: a list of drawing commands that is never run.
+// Stand-in for the Unity engine's CommandBuffer and RenderTargetIdentifier: handles passed around; no command is recorded or run.
 namespace UnityEngine.Rendering
 {
     public class CommandBuffer
