@@ -47,6 +47,11 @@ namespace UnityEngine
             return owner.GetComponents<T>();
         }
 
+        public T GetComponentInChildren<T>()
+        {
+            return owner.GetComponentInChildren<T>();
+        }
+
         public T[] GetComponentsInChildren<T>()
         {
             return owner.GetComponentsInChildren<T>();
@@ -75,6 +80,11 @@ namespace UnityEngine
         public void SendMessage(string methodName, SendMessageOptions options)
         {
             owner.SendMessage(methodName, options);
+        }
+
+        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        {
+            owner.BroadcastMessage(methodName, parameter, options);
         }
     }
 

@@ -23,6 +23,9 @@ namespace UnityEngine
     {
         public static readonly List<LogEntry> Log = new List<LogEntry>();
 
+        // The scenes of the build, by index (SceneManager.LoadScene(int) and Scene.buildIndex).
+        public static readonly List<string> BuildScenes = new List<string>();
+
         public static float FrameTime { get; set; } = 0.02f;
 
         public static TextWriter LogWriter { get; set; }
@@ -39,6 +42,7 @@ namespace UnityEngine
             Log.Clear();
             QuitRequested = false;
             SceneContent = null;
+            BuildScenes.Clear();
             Application.ResetEvents();
             foreach (Type type in typeof(EngineHost).Assembly.GetTypes())
             {

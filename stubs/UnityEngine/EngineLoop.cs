@@ -265,6 +265,16 @@ namespace UnityEngine
             invokes.Add(new PendingInvoke { owner = owner, methodName = methodName, time = Time.time + time, repeatRate = repeatRate });
         }
 
+        internal static void CancelInvoke(MonoBehaviour owner, string methodName)
+        {
+            invokes.RemoveAll(i => i.owner == (object)owner && (methodName == null || i.methodName == methodName));
+        }
+
+        internal static bool IsInvoking(MonoBehaviour owner, string methodName)
+        {
+            return invokes.Exists(i => i.owner == (object)owner && (methodName == null || i.methodName == methodName));
+        }
+
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine == null)

@@ -197,6 +197,18 @@ namespace UnityEngine
             }
         }
 
+        public T GetComponentInChildren<T>()
+        {
+            return GetComponentInChildren<T>(false);
+        }
+
+        public T GetComponentInChildren<T>(bool includeInactive)
+        {
+            List<Component> found = new List<Component>();
+            CollectInChildren(typeof(T), includeInactive, found, true);
+            return found.Count > 0 ? (T)(object)found[0] : default(T);
+        }
+
         public T[] GetComponentsInChildren<T>()
         {
             return GetComponentsInChildren<T>(false);
@@ -288,6 +300,28 @@ namespace UnityEngine
             }
         }
 
+        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        {
+            if (!Broadcast(methodName, parameter) && options == SendMessageOptions.RequireReceiver)
+            {
+                Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
+            }
+        }
+
+        bool Broadcast(string methodName, object parameter)
+        {
+            if (!activeInHierarchy)
+            {
+                return false;
+            }
+            bool received = EngineLoop.SendToObject(this, methodName, parameter);
+            foreach (Transform child in transform.children.ToArray())
+            {
+                received |= child.gameObject.Broadcast(methodName, parameter);
+            }
+            return received;
+        }
+
         public static GameObject Find(string name)
         {
             foreach (GameObject go in EngineLoop.GameObjects())
@@ -315,6 +349,11 @@ namespace UnityEngine
                 }
             }
             return null;
+        }
+
+        public static GameObject FindWithTag(string tag)
+        {
+            return FindGameObjectWithTag(tag);
         }
 
         public static GameObject FindGameObjectWithTag(string tag)

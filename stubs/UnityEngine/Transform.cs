@@ -199,6 +199,21 @@ namespace UnityEngine
             return rotation * direction;
         }
 
+        public Vector3 InverseTransformDirection(Vector3 direction)
+        {
+            return Quaternion.Inverse(rotation) * direction;
+        }
+
+        public void Translate(Vector3 translation)
+        {
+            Translate(translation, Space.Self);
+        }
+
+        public void Translate(Vector3 translation, Space relativeTo)
+        {
+            position += relativeTo == Space.World ? translation : TransformDirection(translation);
+        }
+
         public void Rotate(Vector3 eulers)
         {
             Rotate(eulers, Space.Self);

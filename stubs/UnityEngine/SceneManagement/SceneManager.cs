@@ -29,6 +29,11 @@ namespace UnityEngine.SceneManagement
             get { return SceneManager.NameOf(handle); }
         }
 
+        public int buildIndex
+        {
+            get { return EngineHost.BuildScenes.IndexOf(name); }
+        }
+
         public GameObject[] GetRootGameObjects()
         {
             List<GameObject> roots = new List<GameObject>();
@@ -90,6 +95,22 @@ namespace UnityEngine.SceneManagement
             AsyncOperation operation = new AsyncOperation();
             pending.Add(new PendingLoad { name = sceneName, mode = mode, operation = operation });
             return operation;
+        }
+
+        public static void LoadScene(int sceneBuildIndex)
+        {
+            LoadScene(NameOfIndex(sceneBuildIndex), LoadSceneMode.Single);
+        }
+
+        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex)
+        {
+            return LoadSceneAsync(NameOfIndex(sceneBuildIndex), LoadSceneMode.Single);
+        }
+
+        // The build's scenes come from the host (EngineHost.BuildScenes); an index past them has no name of its own.
+        static string NameOfIndex(int index)
+        {
+            return index >= 0 && index < EngineHost.BuildScenes.Count ? EngineHost.BuildScenes[index] : "Scene " + index;
         }
 
         internal static string NameOf(int handle)
