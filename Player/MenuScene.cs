@@ -71,7 +71,7 @@ public static class MenuScene
         keys.Menu_Script = menu;
         keys.Buttons_Controller_Menu = buttons;
         keys.New_Input_Mode = true;
-        SetKeys(keys);
+        SetDefaultKeys(keys);
         // The menu's text comes from Resources (the data folder's Resources), not from loose files beside the data.
         localization.MetodRead_Root = false;
         localization.Menu_Script = menu;
@@ -156,7 +156,7 @@ public static class MenuScene
     }
 
     // The keys as the scene sets them; Key_Manager's Awake keeps them as the defaults (17 and 5 of them).
-    static void SetKeys(Key_Manager keys)
+    public static void SetDefaultKeys(Key_Manager keys)
     {
         keys.EnterKey = KeyCode.E;
         keys.ReloadKey = KeyCode.R;

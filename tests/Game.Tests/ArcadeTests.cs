@@ -1,6 +1,7 @@
 using UnityEngine;
 using Xunit;
 using static Game.Tests.PuzzleRig;
+using static Game.Tests.Scene;
 
 namespace Game.Tests
 {
@@ -14,32 +15,32 @@ namespace Game.Tests
         public ArcadeTests()
         {
             PuzzleRig rig = new PuzzleRig();
-            GameObject go = Node("Game_Pepelac", false);
+            GameObject go = Hidden("Game_Pepelac");
             game = go.AddComponent<Game_Pepelac>();
             Transform t = go.transform;
-            game.Buildings_TR = Node("Buildings", true, t).transform;
-            game.Pepelac_TR = Node("Pepelac", true, t).transform;
+            game.Buildings_TR = Blank("Buildings", parent: t).transform;
+            game.Pepelac_TR = Blank("Pepelac", parent: t).transform;
             craft = game.Pepelac_TR.gameObject.AddComponent<BoxCollider>();
-            game.Pepelac_Model = Node("Model", true, game.Pepelac_TR).transform;
-            game.Pepelac_Explode = Node("Explode", false, game.Pepelac_TR).transform;
-            game.ScoreText = Node<TextMesh>("Score", t);
-            game.LevelText = Node<TextMesh>("Level", t);
-            game.Ventilations = Node("Ventilations", false, t);
-            game.Aerostats = Node("Aerostats", false, t);
-            game.Heal_GO = Flags("Heal", 3, t);
+            game.Pepelac_Model = Blank("Model", parent: game.Pepelac_TR).transform;
+            game.Pepelac_Explode = Hidden("Explode", game.Pepelac_TR).transform;
+            game.ScoreText = Part<TextMesh>("Score", t);
+            game.LevelText = Part<TextMesh>("Level", t);
+            game.Ventilations = Hidden("Ventilations", t);
+            game.Aerostats = Hidden("Aerostats", t);
+            game.Heal_GO = Blanks(3, "Heal", false, t);
             game.MusicVar = new[] { Clip(), Clip() };
             game.Music = Sound("Music", t);
-            game.LevelGlow = Node("LevelGlow", false, t);
+            game.LevelGlow = Hidden("LevelGlow", t);
             game.ExplodeSound = Sound("Explode", t);
             game.NewLevel = Sound("NewLevel", t);
             game.RestartSound = Sound("Restart", t);
             game.RestartBigSound = Sound("RestartBig", t);
             game.ActSound = Sound("Act", t);
-            building = Node("House", true, game.Buildings_TR).AddComponent<BoxCollider>();
+            building = Blank("House", parent: game.Buildings_TR).AddComponent<BoxCollider>();
             building.isTrigger = true;
             building.gameObject.AddComponent<GamePepelac_Collider>().Game_Pepelac_Cont = game;
 
-            EWM_Controller ewm = rig.Console(Node<TakeItem>("EWM_Item"), Node("KrestikNolik", false), go);
+            EWM_Controller ewm = rig.Console(Part<TakeItem>("EWM_Item"), Hidden("KrestikNolik"), go);
             game.KeyManager = rig.Keys;
             game.CutScene_ContComp = rig.CutScene;
             ewm.Pepelac_Set();
@@ -69,7 +70,7 @@ namespace Game.Tests
             Press(KeyCode.E);
             EngineHost.StepSeconds(0.3f);
             Assert.True(Height() > before);
-            AssertNoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -82,7 +83,7 @@ namespace Game.Tests
             Assert.Equal(1, game.Level);
             Assert.Equal("2", game.LevelText.text);
             Assert.Equal(1.2f, game.Speed);
-            AssertNoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -96,7 +97,7 @@ namespace Game.Tests
             Assert.Equal(0, game.ScoreFloat);
             Assert.True(game.Pepelac_Model.gameObject.activeSelf);
             Assert.False(game.Pepelac_Dead);
-            AssertNoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -118,7 +119,7 @@ namespace Game.Tests
             Assert.Equal(0, game.Level);
             Assert.Equal("0", game.ScoreText.text);
             Assert.True(game.RestartBigSound.isPlaying);
-            AssertNoExceptions();
+            NoExceptions();
         }
     }
 }

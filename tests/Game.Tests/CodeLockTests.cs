@@ -2,6 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 using static Game.Tests.PuzzleRig;
+using static Game.Tests.Scene;
 
 namespace Game.Tests
 {
@@ -33,21 +34,21 @@ namespace Game.Tests
 
         void OpenKeypad()
         {
-            locker = Node<ToolAction>("Locker");
+            locker = Part<ToolAction>("Locker");
             locker.gameObject.AddComponent<BoxCollider>();
             locker.Code_Locker = true;
-            door = Node("Door", false).AddComponent<Base_Door_Script>();
+            door = Hidden("Door").AddComponent<Base_Door_Script>();
             door.CloseID = 1;
             locker.Door = door;
-            locker.ActionGO = Flags("LockerGO", 4, locker.transform);
+            locker.ActionGO = Blanks(4, "LockerGO", false, locker.transform);
             keypad = locker.ActionGO[1].AddComponent<Code_Puzzle>();
             Transform t = keypad.transform;
             keypad.ToolAction_Comp = locker;
-            keypad.Glow = Node("Glow", true, t).transform;
-            keypad.CodeList = Nodes<Transform>("Key", 9, t);
+            keypad.Glow = Blank("Glow", parent: t).transform;
+            keypad.CodeList = Row<Transform>("Key", 9, t);
             keypad.CodeList_Sprite = Sprites(9);
-            keypad.Code = Nodes<SpriteRenderer>("Slot", 3, t);
-            keypad.CodeText = Nodes<TextMesh>("SlotText", 3, t);
+            keypad.Code = Row<SpriteRenderer>("Slot", 3, t);
+            keypad.CodeText = Row<TextMesh>("SlotText", 3, t);
             keypad.CodeRef = new int[3];
             keypad.CodeFact = new int[3];
             keypad.Sound_Select = Sound("Select", t);
@@ -57,7 +58,7 @@ namespace Game.Tests
 
             rig.CutScene.CodePuzzle = keypad;
             rig.CutScene.CollectorCode = new int[3];
-            rig.CutScene.CodeText = Nodes<TextMesh>("CollectorDigit", 3);
+            rig.CutScene.CodeText = Row<TextMesh>("CollectorDigit", 3);
             Random.InitState(5);
             rig.CutScene.GenerateCollectorCode();
 
@@ -80,7 +81,7 @@ namespace Game.Tests
             Assert.False(locker.Code_Locker_State);
             Assert.False(keypad.gameObject.activeSelf);
             Assert.False(rig.Inventar.PlayerBusy);
-            AssertNoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -101,7 +102,7 @@ namespace Game.Tests
             Assert.True(keypad.Control);
             Assert.True(locker.GetComponent<BoxCollider>().enabled);
             Assert.Equal(1, door.CloseID);
-            AssertNoExceptions();
+            NoExceptions();
         }
 
         // --- Safe_Component: the dial a TakeItem (Safe) opens.
@@ -111,15 +112,15 @@ namespace Game.Tests
 
         void OpenSafe()
         {
-            safe = Node<TakeItem>("Safe");
+            safe = Part<TakeItem>("Safe");
             safe.gameObject.AddComponent<BoxCollider>();
             safe.Safe = true;
-            safe.ActionGO = new[] { Node("SafeDoor", true, safe.transform) };
+            safe.ActionGO = new[] { Blank("SafeDoor", parent: safe.transform) };
             safe.ActionGO[0].AddComponent<Animator>();
-            dial = Node("Dial", false, safe.transform).AddComponent<Safe_Component>();
+            dial = Hidden("Dial", safe.transform).AddComponent<Safe_Component>();
             safe.SafeComponent = dial;
             dial.Take_Item = safe;
-            dial.Rotat = Node("Rotat", true, dial.transform).transform;
+            dial.Rotat = Blank("Rotat", parent: dial.transform).transform;
             dial.Sound_Rotate = Sound("Rotate", dial.transform);
             dial.Sound_Act = Sound("Act", dial.transform);
             dial.Sound_Open = Sound("Open", dial.transform);
@@ -156,7 +157,7 @@ namespace Game.Tests
             Assert.False(dial.gameObject.activeSelf);
             Assert.False(safe.GetComponent<BoxCollider>().enabled);
             Assert.False(rig.Player.SafeBlock.activeSelf);
-            AssertNoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -174,7 +175,7 @@ namespace Game.Tests
 
             Dial(3, 1, 4, 1);
             Assert.Equal(8, safe.On_State);
-            AssertNoExceptions();
+            NoExceptions();
         }
 
         // --- Key_Hacker_Screen: the screen a door lock (ToolAction, DoorLocker) opens two seconds after E when the
@@ -185,28 +186,28 @@ namespace Game.Tests
 
         void OpenHacker()
         {
-            doorLock = Node<ToolAction>("DoorLock");
+            doorLock = Part<ToolAction>("DoorLock");
             doorLock.gameObject.AddComponent<BoxCollider>();
             doorLock.DoorLocker = true;
-            door = Node("Door", false).AddComponent<Base_Door_Script>();
+            door = Hidden("Door").AddComponent<Base_Door_Script>();
             door.CloseID = 1;
             doorLock.Door = door;
-            doorLock.LockerLamp = Node<SpriteRenderer>("Lamp", doorLock.transform);
+            doorLock.LockerLamp = Part<SpriteRenderer>("Lamp", doorLock.transform);
             doorLock.SoundDone = Sound("Done", doorLock.transform);
             doorLock.SoundDone2 = Sound("Done2", doorLock.transform);
             doorLock.SoundDone_Clip = new[] { Clip(), Clip() };
 
-            GameObject screen = Node("KeyScreen", false);
+            GameObject screen = Hidden("KeyScreen");
             Key_Hacker_Screen prefab = screen.AddComponent<Key_Hacker_Screen>();
-            prefab.PointsText = Node<TextMesh>("PointsText", screen.transform);
-            prefab.ScreenCam = Node<Camera>("ScreenCam", screen.transform);
-            prefab.PointsTR = Node("Points", true, screen.transform).transform;
-            prefab.Points_List = Nodes<Transform>("Point", 4, prefab.PointsTR).Select((p, i) => { p.localPosition = new Vector3(1 + 2 * i, 0f, 0f); return p; }).ToArray();
-            prefab.Circle_TR = Node("Circle", true, screen.transform).transform;
-            prefab.GlowLight = Node("GlowLight", false, screen.transform);
-            prefab.WinGlow = Node("WinGlow", false, screen.transform);
+            prefab.PointsText = Part<TextMesh>("PointsText", screen.transform);
+            prefab.ScreenCam = Part<Camera>("ScreenCam", screen.transform);
+            prefab.PointsTR = Blank("Points", parent: screen.transform).transform;
+            prefab.Points_List = Row<Transform>("Point", 4, prefab.PointsTR).Select((p, i) => { p.localPosition = new Vector3(1 + 2 * i, 0f, 0f); return p; }).ToArray();
+            prefab.Circle_TR = Blank("Circle", parent: screen.transform).transform;
+            prefab.GlowLight = Hidden("GlowLight", screen.transform);
+            prefab.WinGlow = Hidden("WinGlow", screen.transform);
             rig.Inventar.KeyScreen_Prefab = screen;
-            rig.Inventar.KeyUpgrade1_Screen = Node("KeyUpgrade1_Screen", false);
+            rig.Inventar.KeyUpgrade1_Screen = Hidden("KeyUpgrade1_Screen");
             rig.Inventar.ItemsAll[6] = true;
             rig.Inventar.KeyHacker = true;
 
@@ -242,7 +243,7 @@ namespace Game.Tests
             Assert.False(doorLock.GetComponent<BoxCollider>().enabled);
             EngineHost.StepSeconds(1.85f);
             Assert.Equal(0, door.CloseID);
-            AssertNoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -258,30 +259,30 @@ namespace Game.Tests
             Assert.Equal("", hacker.PointsText.text);
             Assert.True(rig.PlayerSound.Key_Error.isPlaying);
             Assert.True(doorLock.GetComponent<BoxCollider>().enabled);
-            AssertNoExceptions();
+            NoExceptions();
         }
 
         // --- Alian_Isolation: the decode game that Translator_EWM and RAN_Terminal make from their prefab.
 
         static GameObject DecodePrefab()
         {
-            GameObject go = Node("Alian_Isolation", false);
+            GameObject go = Hidden("Alian_Isolation");
             Alian_Isolation game = go.AddComponent<Alian_Isolation>();
             Transform t = go.transform;
             game.KeyImage = Sprites(15);
-            game.Key_Ref_Root = Nodes<SpriteRenderer>("Ref", 4, t);
-            game.RefBlock = Node("RefBlock", true, t);
-            game.RefBordBlock = Node("RefBordBlock", true, t);
-            game.Key_Ref_Bord = Nodes<SpriteRenderer>("Bord", 8, game.RefBordBlock.transform);
-            game.GlowSelect = Node("GlowSelect", true, t).transform;
-            game.WhiteScreen = Node("WhiteScreen", false, t).transform;
-            game.ShkalaBlock = Node("ShkalaBlock", true, t).transform;
-            game.Shkala = Node("Shkala", true, game.ShkalaBlock).transform;
+            game.Key_Ref_Root = Row<SpriteRenderer>("Ref", 4, t);
+            game.RefBlock = Blank("RefBlock", parent: t);
+            game.RefBordBlock = Blank("RefBordBlock", parent: t);
+            game.Key_Ref_Bord = Row<SpriteRenderer>("Bord", 8, game.RefBordBlock.transform);
+            game.GlowSelect = Blank("GlowSelect", parent: t).transform;
+            game.WhiteScreen = Hidden("WhiteScreen", t).transform;
+            game.ShkalaBlock = Blank("ShkalaBlock", parent: t).transform;
+            game.Shkala = Blank("Shkala", parent: game.ShkalaBlock).transform;
             game.Texts = new[] { "Cluster" };
-            game.TextClaster = Node<TextMesh>("Claster", t);
-            game.TextProcent = Node<TextMesh>("Procent", t);
+            game.TextClaster = Part<TextMesh>("Claster", t);
+            game.TextProcent = Part<TextMesh>("Procent", t);
             game.ProgressSound = Sound("Progress", t);
-            game.Podskazka = Node("Podskazka", true, t);
+            game.Podskazka = Blank("Podskazka", parent: t);
             return go;
         }
 
@@ -312,46 +313,46 @@ namespace Game.Tests
 
         void OpenTranslator()
         {
-            translatorItem = Node<TakeItem>("Translator_Item");
+            translatorItem = Part<TakeItem>("Translator_Item");
             translatorItem.EWM_Translator = true;
-            translatorItem.ActionGO = Flags("TranslatorGO", 3, translatorItem.transform);
-            translatorItem.Sound = Sounds("TranslatorSound", 7, translatorItem.transform);
+            translatorItem.ActionGO = Blanks(3, "TranslatorGO", false, translatorItem.transform);
+            translatorItem.Sound = Sounds(7, "TranslatorSound", translatorItem.transform);
             translator = translatorItem.ActionGO[1].AddComponent<Translator_EWM>();
             Transform t = translator.transform;
             translator.CanControl = true;
-            translator.Glow1 = Node("Glow1", true, t).transform;
-            translator.Menu1_List = Nodes<Transform>("Main", 2, t);
-            translator.Menu2_List = Nodes<Transform>("Call", 2, t);
-            translator.Menu3_List = Nodes<Transform>("CallDetail", 4, t);
-            translator.Menu_Block = Flags("MenuBlock", 7, t);
+            translator.Glow1 = Blank("Glow1", parent: t).transform;
+            translator.Menu1_List = Row<Transform>("Main", 2, t);
+            translator.Menu2_List = Row<Transform>("Call", 2, t);
+            translator.Menu3_List = Row<Transform>("CallDetail", 4, t);
+            translator.Menu_Block = Blanks(7, "MenuBlock", false, t);
             translator.Menu_Block[0].SetActive(true);
-            translator.errorText = Node<TextMesh>("Error", t);
-            translator.CodeBlock = Node("CodeBlock", false, t);
-            translator.GlowCode = Node("GlowCode", true, t).transform;
-            translator.CodeID_List = Nodes<Transform>("Digit", 4, t);
+            translator.errorText = Part<TextMesh>("Error", t);
+            translator.CodeBlock = Hidden("CodeBlock", t);
+            translator.GlowCode = Blank("GlowCode", parent: t).transform;
+            translator.CodeID_List = Row<Transform>("Digit", 4, t);
             translator.Code = new int[4];
-            translator.CodeText = Node<TextMesh>("CodeText", t);
-            translator.ButtonEnter = Node("ButtonEnter", false, t);
+            translator.CodeText = Part<TextMesh>("CodeText", t);
+            translator.ButtonEnter = Hidden("ButtonEnter", t);
             translator.CodeRef = new[] { 3, 1, 4, 1 };
-            translator.DecodeBlock = Node("DecodeBlock", false, t);
-            translator.ButtonEnter2 = Node("ButtonEnter2", false, t);
+            translator.DecodeBlock = Hidden("DecodeBlock", t);
+            translator.ButtonEnter2 = Hidden("ButtonEnter2", t);
             translator.PuzzlePrefab = DecodePrefab();
-            translator.PuzzleCenter = Node("PuzzleCenter", true, t).transform;
+            translator.PuzzleCenter = Blank("PuzzleCenter", parent: t).transform;
             translator.Text_Localization = new string[23];
-            translator.Text_TextMesh = Nodes<TextMesh>("Text", 3, t);
-            translator.Text_TextMesh_Messages = Nodes<TextMesh>("Message", 2, t);
+            translator.Text_TextMesh = Row<TextMesh>("Text", 3, t);
+            translator.Text_TextMesh_Messages = Row<TextMesh>("Message", 2, t);
             translator.Col = new[] { Color.red };
-            translator.BackButton = new[] { Node("BackKey", true, t), Node("BackPad", false, t) };
+            translator.BackButton = new[] { Blank("BackKey", parent: t), Hidden("BackPad", t) };
             translator.BackButton[0].AddComponent<TextMesh>();
             translator.BackButton[1].AddComponent<SpriteRenderer>();
             translator.SoundCodeError = Sound("CodeError", t);
 
             CutScene_Controller story = rig.CutScene;
-            story.Music = Sounds("Music", 10);
-            story.Sound = Sounds("StorySound", 5);
+            story.Music = Sounds(10, "Music");
+            story.Sound = Sounds(5, "StorySound");
             story.SkyBox = Enumerable.Range(0, 6).Select(i => new Material(Shader.Find("Skybox"))).ToArray();
             story.FogColor = new Color[11];
-            story.Elements_Act = Enumerable.Range(0, 42).Select(i => Node("Element" + i, false)).ToArray();
+            story.Elements_Act = Enumerable.Range(0, 42).Select(i => Hidden("Element" + i)).ToArray();
             story.Elements_Act[16].AddComponent<Light>();
             story.Elements_Act[17].AddComponent<Light>();
             story.Elements_Act[37].AddComponent<LensFlare>();
@@ -389,7 +390,7 @@ namespace Game.Tests
             Assert.Equal(4, translator.Menu_ID);
             Assert.True(translator.Menu_Block[4].activeSelf);
             Assert.False(translator.CodeBlock.activeSelf);
-            AssertNoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -430,7 +431,7 @@ namespace Game.Tests
             EngineHost.StepSeconds(2.1f);
             Assert.False(game.gameObject.activeSelf);
             Assert.True(translator.Menu_Block[6].activeSelf);
-            AssertNoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -456,47 +457,47 @@ namespace Game.Tests
 
         void ReachAccessCode()
         {
-            TakeItem item = Node<TakeItem>("RAN_Item");
+            TakeItem item = Part<TakeItem>("RAN_Item");
             item.RAN_Terminal = true;
-            item.Sound = Sounds("RAN_ItemSound", 1, item.transform);
-            item.ActionGO = new[] { Node("RAN_Terminal", false, item.transform), Node("RAN_Screen", false, item.transform) };
+            item.Sound = Sounds(1, "RAN_ItemSound", item.transform);
+            item.ActionGO = new[] { Hidden("RAN_Terminal", item.transform), Hidden("RAN_Screen", item.transform) };
             terminal = item.ActionGO[0].AddComponent<RAN_Terminal>();
             Transform t = terminal.transform;
             foreach (string page in new[] { "NamePage", "LogoPage", "ProverkaPage", "AnalizePage", "EnterCodePage", "CodeField", "Baza_Page",
                 "Baza_Logo", "Baza_Menu", "Baza_Comands", "ComandFin", "CodeExemp", "ExempInfo", "LoadingPoints", "Exemplar_NotFound",
                 "ButtonEnter", "ButtonEnter_Exemp" })
             {
-                typeof(RAN_Terminal).GetField(page).SetValue(terminal, Node(page, false, t));
+                typeof(RAN_Terminal).GetField(page).SetValue(terminal, Hidden(page, t));
             }
             terminal.Text_Localization = new string[27];
-            terminal.Text_List = Nodes<TextMesh>("Text", 26, t);
+            terminal.Text_List = Row<TextMesh>("Text", 26, t);
             terminal.PuzzlePrefab = DecodePrefab();
-            terminal.PuzzleCenter = Node("PuzzleCenter", true, t).transform;
-            terminal.GlowCode = Node("GlowCode", true, t).transform;
-            terminal.CodeID_List = Nodes<Transform>("Digit", 9, t);
+            terminal.PuzzleCenter = Blank("PuzzleCenter", parent: t).transform;
+            terminal.GlowCode = Blank("GlowCode", parent: t).transform;
+            terminal.CodeID_List = Row<Transform>("Digit", 9, t);
             terminal.Code = new int[9];
             terminal.CodeRef = new[] { 2, 7, 1, 8, 2, 8, 1, 8, 2 };
-            terminal.CodeText = Node<TextMesh>("CodeText", t);
-            terminal.Exemp_Glow = Node("Exemp_Glow", true, t).transform;
-            terminal.Exemp_List = Nodes<Transform>("Command", 4, t);
-            terminal.Glow_ExempCode = Node("Glow_ExempCode", true, t).transform;
-            terminal.CodeID_Exemp_List = Nodes<Transform>("RecordDigit", 5, t);
+            terminal.CodeText = Part<TextMesh>("CodeText", t);
+            terminal.Exemp_Glow = Blank("Exemp_Glow", parent: t).transform;
+            terminal.Exemp_List = Row<Transform>("Command", 4, t);
+            terminal.Glow_ExempCode = Blank("Glow_ExempCode", parent: t).transform;
+            terminal.CodeID_Exemp_List = Row<Transform>("RecordDigit", 5, t);
             terminal.Code_Exemp = new int[5];
             terminal.Code_ExempRef = new[] { 3, 1, 4, 1, 5 };
-            terminal.Code_ExempText = Node<TextMesh>("Code_ExempText", t);
+            terminal.Code_ExempText = Part<TextMesh>("Code_ExempText", t);
             foreach (string sound in new[] { "Sound_On", "Sound_Off", "Sound_Privetstvie", "Sound_Privetstvie2", "Sound_Proverka", "Sound_Error",
                 "WomanVoice", "Sound_Select", "Sound_Enter", "Sound_EnterError", "CodeError_Sound" })
             {
                 typeof(RAN_Terminal).GetField(sound).SetValue(terminal, Sound(sound, t));
             }
-            terminal.Sound = Sounds("Sound", 10, t);
+            terminal.Sound = Sounds(10, "Sound", t);
             item.ActionGO[0].SetActive(true);
 
             CutScene_Controller story = rig.CutScene;
-            story.Music = Sounds("Music", 10);
+            story.Music = Sounds(10, "Music");
             story.Music[0].gameObject.AddComponent<AudioHighPassFilter>();
             story.Music[5].gameObject.AddComponent<Sound_FadeLevel>().enabled = false;
-            story.Elements_Act = Flags("Element", 35);
+            story.Elements_Act = Blanks(35, "Element", false);
             story.Elements_Act[6].AddComponent<Puzzle_Holograma_Code>();
             GameObject held = rig.Menu.gameObject;
             story.Scene_Loaded = held.AddComponent<SceneLoaded>();
@@ -504,8 +505,8 @@ namespace Game.Tests
             rig.Menu.Loader_Script = held.AddComponent<LoaderScript>();
             rig.Menu.Loader_Script.Player_Controller = rig.Player;
             rig.Player.SubTextController = held.AddComponent<SubText_Controller>();
-            rig.Player.SubTextController.Dorveno_Mind_Button = Node<UnityEngine.UI.Image>("Dorveno_Mind_Button");
-            rig.Player.SubTextController.Dorveno_Mind_Button_Text = Node<UnityEngine.UI.Text>("Dorveno_Mind_Button_Text");
+            rig.Player.SubTextController.Dorveno_Mind_Button = Part<UnityEngine.UI.Image>("Dorveno_Mind_Button");
+            rig.Player.SubTextController.Dorveno_Mind_Button_Text = Part<UnityEngine.UI.Text>("Dorveno_Mind_Button_Text");
             rig.Inventar.Tasks_Main_State = new int[40];
             rig.Inventar.Tasks_Add_State = new int[40];
 
@@ -557,7 +558,7 @@ namespace Game.Tests
             EngineHost.StepSeconds(3.3f);
             Assert.True(terminal.CodeExempDone);
             Assert.True(terminal.ExempInfo.activeSelf);
-            AssertNoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -580,7 +581,7 @@ namespace Game.Tests
             Assert.True(terminal.Exemplar_NotFound.activeSelf);
             EngineHost.StepSeconds(3.3f);
             Assert.False(terminal.ExempInfo.activeSelf);
-            AssertNoExceptions();
+            NoExceptions();
         }
     }
 }

@@ -2,6 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 using static Game.Tests.PuzzleRig;
+using static Game.Tests.Scene;
 
 namespace Game.Tests
 {
@@ -21,11 +22,11 @@ namespace Game.Tests
         // The console from the level's TakeItem, with the cabinet wired to it as TakeItem.Dorveno_EWM_On_Func does.
         void OpenCabinet()
         {
-            ewmItem = Node<TakeItem>("EWM_Item");
+            ewmItem = Part<TakeItem>("EWM_Item");
             ewmItem.KrestNul_Score_Player = 2;
             ewmItem.KrestNul_Score_Computer = 1;
             cabinet = BuildCabinet();
-            EWM_Controller ewm = rig.Console(ewmItem, cabinet.gameObject, Node("Game_Pepelac", false));
+            EWM_Controller ewm = rig.Console(ewmItem, cabinet.gameObject, Hidden("Game_Pepelac"));
             cabinet.Take_Item = ewmItem;
             cabinet.ScorePlayer = ewmItem.KrestNul_Score_Player;
             cabinet.ScoreComputer = ewmItem.KrestNul_Score_Computer;
@@ -38,10 +39,10 @@ namespace Game.Tests
         // The tic-tac-toe prefab: nine cells in rows, the cursor, the result icons and the score boards.
         static Krestik_Nolik_New BuildCabinet()
         {
-            GameObject go = Node("KrestikNolik", false);
+            GameObject go = Hidden("KrestikNolik");
             Krestik_Nolik_New game = go.AddComponent<Krestik_Nolik_New>();
             Transform t = go.transform;
-            game.cellRenderers = Nodes<SpriteRenderer>("Cell", 9, t);
+            game.cellRenderers = Row<SpriteRenderer>("Cell", 9, t);
             for (int i = 0; i < 9; i++)
             {
                 game.cellRenderers[i].transform.localPosition = new Vector3(i % 3, -(i / 3), 0f);
@@ -49,14 +50,14 @@ namespace Game.Tests
             game.xSprite = new Sprite();
             game.oSprite = new Sprite();
             game.emptySprite = new Sprite();
-            game.cursor = Node("Cursor", true, t).transform;
+            game.cursor = Blank("Cursor", parent: t).transform;
             game.SpriteWin = Sprites(2);
-            game.Win = Node<SpriteRenderer>("Win", t);
-            game.Nichya = Node("Nichya", true, t);
+            game.Win = Part<SpriteRenderer>("Win", t);
+            game.Nichya = Blank("Nichya", parent: t);
             game.Nichya.AddComponent<TextMesh>();
-            game.ScorePlayer_Text = Node<TextMesh>("ScorePlayer", t);
-            game.ScoreComputer_Text = Node<TextMesh>("ScoreComputer", t);
-            game.SoundTR = Node("Sound", true, t).transform;
+            game.ScorePlayer_Text = Part<TextMesh>("ScorePlayer", t);
+            game.ScoreComputer_Text = Part<TextMesh>("ScoreComputer", t);
+            game.SoundTR = Blank("Sound", parent: t).transform;
             game.SoundBip = Sound("Bip", game.SoundTR);
             game.SoundStart = Sound("Start", game.SoundTR);
             game.SoundWin_Clip = Clip();
@@ -85,29 +86,29 @@ namespace Game.Tests
         // The older cabinet as the level holds it: a 3x3 grid built from one cell template at Start.
         void BuildOldCabinet()
         {
-            GameObject go = Node("Krestik_Nolik", false);
+            GameObject go = Hidden("Krestik_Nolik");
             old = go.AddComponent<Krestik_Nolik>();
             Transform t = go.transform;
             old.KeyManager = rig.Keys;
             old.CutScene_ContComp = rig.CutScene;
             old.TextNichya = "Draw";
-            old.TextNichyaGO = Node("Nichya", false, t).AddComponent<TextMesh>();
-            old.RamkaParent = Node("Cells", true, t).transform;
-            old.Ramka = Node("Cell", false, t);
+            old.TextNichyaGO = Hidden("Nichya", t).AddComponent<TextMesh>();
+            old.RamkaParent = Blank("Cells", parent: t).transform;
+            old.Ramka = Hidden("Cell", t);
             old.Ramka.AddComponent<SpriteRenderer>();
-            old.ManRobot = Flags("ManRobot", 2, t);
+            old.ManRobot = Blanks(2, "ManRobot", false, t);
             old.Ramka_List = Enumerable.Range(0, 9).Select(i => new Vector3(i % 3, i / 3, 0f)).ToArray();
             old.Pole_List_Vert = Enumerable.Range(0, 3).Select(i => new Krestik_Nolik.PoleList { Pole_List_Hor = new int[3] }).ToArray();
             old.Pole_List_Vert_TR = Enumerable.Range(0, 3).Select(i => new Krestik_Nolik.PoleList_TR { Pole_List_Hor_TR = new Transform[3] }).ToArray();
-            old.Glow = Node("Glow", true, t).transform;
+            old.Glow = Blank("Glow", parent: t).transform;
             old.Simbol = Sprites(2);
-            old.WinGUI = Node("WinGUI", false, t);
+            old.WinGUI = Hidden("WinGUI", t);
             old.WinGUI.AddComponent<SpriteRenderer>();
             old.Sprite_Win = Sprites(2);
-            old.ScorePlayer_Text = Node<TextMesh>("ScorePlayer", t);
-            old.ScoreComputer_Text = Node<TextMesh>("ScoreComputer", t);
-            old.Line = Node<LineRenderer>("Line", t);
-            old.SoundTR = Node("Sound", true, t).transform;
+            old.ScorePlayer_Text = Part<TextMesh>("ScorePlayer", t);
+            old.ScoreComputer_Text = Part<TextMesh>("ScoreComputer", t);
+            old.Line = Part<LineRenderer>("Line", t);
+            old.SoundTR = Blank("Sound", parent: t).transform;
             old.SoundVoice = Sound("Voice", old.SoundTR);
             old.SoundBip = Sound("Bip", old.SoundTR);
             old.SoundStart = Sound("Start", old.SoundTR);
@@ -162,7 +163,7 @@ namespace Game.Tests
             Assert.Equal(!draw, cabinet.Win.gameObject.activeSelf);
             EngineHost.StepSeconds(2f);
             Assert.Equal(".........", Board());
-            AssertNoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -191,7 +192,7 @@ namespace Game.Tests
             Assert.Equal(!draw, old.WinGUI.activeSelf);
             EngineHost.StepSeconds(3f);
             Assert.Equal(".........", OldBoard());
-            AssertNoExceptions();
+            NoExceptions();
         }
 
         [Fact]

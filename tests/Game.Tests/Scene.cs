@@ -1,0 +1,181 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // What the tests' scenes are made of where a level holds art and children: blank objects and parts, silent sounds
+    // and clips, sprites and text lines; the key manager with the scene's default keys, and the menu, player and keys
+    // pointing at each other; the player's key presses; and the check that the engine logged no exception.
+    public static class Scene
+    {
+        // A blank object, at its parent's place.
+        public static GameObject Blank(string name = "Blank", bool active = true, Transform parent = null)
+        {
+            GameObject go = new GameObject(name);
+            go.transform.SetParent(parent, false);
+            go.SetActive(active);
+            return go;
+        }
+
+        public static GameObject Hidden(string name, Transform parent = null)
+        {
+            return Blank(name, false, parent);
+        }
+
+        public static GameObject[] Blanks(int count, string name = "Blank", bool active = true, Transform parent = null)
+        {
+            return Enumerable.Range(0, count).Select(i => Blank(name + " " + i, active, parent)).ToArray();
+        }
+
+        // A component on an object of its own, its fields set before its Awake, as the scene's inspector sets them.
+        // An object left off keeps its messages from running while its fields are read; a behaviour left disabled
+        // gets no Start or Update (what `set` does last stands).
+        public static T Make<T>(string name, Action<T> set = null, Transform parent = null, bool enabled = true, bool active = true) where T : Component
+        {
+            GameObject go = Blank(name, false, parent);
+            T component = go.AddComponent<T>();
+            if (component is Behaviour behaviour)
+            {
+                behaviour.enabled = enabled;
+            }
+            set?.Invoke(component);
+            go.SetActive(active);
+            return component;
+        }
+
+        // A behaviour whose frame loop is switched off: Awake runs, Start and Update don't.
+        public static T Off<T>(string name, Action<T> set = null, Transform parent = null) where T : Behaviour
+        {
+            return Make(name, set, parent, false);
+        }
+
+        // A component held on an inactive object: its fields and methods only.
+        public static T Inactive<T>(string name) where T : Component
+        {
+            return Make<T>(name, null, null, true, false);
+        }
+
+        public static T Part<T>(string name, Transform parent = null) where T : Component
+        {
+            return Make<T>(name, null, parent);
+        }
+
+        public static T[] Parts<T>(int count, string name, Transform parent = null) where T : Component
+        {
+            return Enumerable.Range(0, count).Select(i => Part<T>(name + " " + i, parent)).ToArray();
+        }
+
+        // Parts in a row, a unit apart.
+        public static T[] Row<T>(string name, int count, Transform parent = null) where T : Component
+        {
+            T[] row = Parts<T>(count, name, parent);
+            for (int i = 0; i < count; i++)
+            {
+                row[i].transform.localPosition = new Vector3(i, 0f, 0f);
+            }
+            return row;
+        }
+
+        public static Transform[] Points(int count)
+        {
+            return Parts<Transform>(count, "Point");
+        }
+
+        // A silent clip.
+        public static AudioClip Clip(string name = "Clip", int seconds = 1)
+        {
+            return AudioClip.Create(name, 44100 * seconds, 1, 44100, false);
+        }
+
+        // A source silent until played, with a clip of its own, so that a sound started shows in isPlaying for the
+        // clip's length.
+        public static AudioSource Sound(string name = "Sound", Transform parent = null, int seconds = 1)
+        {
+            return Make<AudioSource>(name, source =>
+            {
+                source.playOnAwake = false;
+                source.clip = Clip(name, seconds);
+            }, parent);
+        }
+
+        public static AudioSource[] Sounds(int count, string name = "Sound", Transform parent = null, int seconds = 1)
+        {
+            return Enumerable.Range(0, count).Select(i => Sound(name + " " + i, parent, seconds)).ToArray();
+        }
+
+        public static Sprite[] Sprites(int count)
+        {
+            return Enumerable.Range(0, count).Select(i => new Sprite()).ToArray();
+        }
+
+        public static string[] Strings(string prefix, int count)
+        {
+            return Enumerable.Range(0, count).Select(i => prefix + i).ToArray();
+        }
+
+        // The config file that ships in the game's data folder.
+        public static void ShipConfig(string dataPath)
+        {
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "Data", "Config_HTTR.json"), Path.Combine(dataPath, "Config_HTTR.json"), true);
+        }
+
+        // The scene's key manager with the menu scene's default keys; `set` changes them before its Awake keeps them.
+        public static Key_Manager DefaultKeys(string name = "Key_Manager", Action<Key_Manager> set = null)
+        {
+            return Make<Key_Manager>(name, keys =>
+            {
+                MenuScene.SetDefaultKeys(keys);
+                set?.Invoke(keys);
+            });
+        }
+
+        // The menu (closed: the game is on), the player and the key manager, pointing at each other as a level's
+        // scene points them.
+        public static void Connect(MenuScriptMain menu, PlayerController player, Key_Manager keys)
+        {
+            menu.Menu_On = false;
+            menu.Player_Controller = player;
+            menu.KeyManager = keys;
+            player.Menu_Script = menu;
+            player.KeyManager = keys;
+            keys.Menu_Script = menu;
+        }
+
+        // Taps a key, frame by frame.
+        public static void Press(KeyCode key, int times = 1)
+        {
+            for (int i = 0; i < times; i++)
+            {
+                EngineHost.Tap(key);
+            }
+        }
+
+        // Taps the keys in turn.
+        public static void Keys(params KeyCode[] keys)
+        {
+            foreach (KeyCode key in keys)
+            {
+                EngineHost.Tap(key);
+            }
+        }
+
+        // Holds a key down for some frames and lets go.
+        public static void Hold(KeyCode key, int frames)
+        {
+            EngineHost.KeyDown(key);
+            EngineHost.Step(frames);
+            EngineHost.KeyUp(key);
+            EngineHost.Step();
+        }
+
+        // Fails with the exceptions the engine logged.
+        public static void NoExceptions()
+        {
+            string[] thrown = EngineHost.Log.Where(e => e.Type == LogType.Exception).Select(e => e.Message + "\n" + e.StackTrace).ToArray();
+            Assert.True(thrown.Length == 0, string.Join("\n\n", thrown));
+        }
+    }
+}
