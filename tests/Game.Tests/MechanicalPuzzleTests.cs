@@ -1,6 +1,7 @@
 using UnityEngine;
 using Xunit;
 using static Game.Tests.MechanismRig;
+using static Game.Tests.Scene;
 
 namespace Game.Tests
 {
@@ -17,7 +18,7 @@ namespace Game.Tests
         // The tilting table in the hiding place, taken up through its TakeItem.
         Gravi_Puzzle Gravi()
         {
-            Base_Door_Script door = Inert<Base_Door_Script>("Taynik");
+            Base_Door_Script door = Inactive<Base_Door_Script>("Taynik");
             door.Constant_Force = door.gameObject.AddComponent<ConstantForce>();
             rig.Cut.Elements_Act[4] = door.gameObject;
             rig.Cut.Elements_Act[5].AddComponent<Animator>();
@@ -84,7 +85,7 @@ namespace Game.Tests
         public void GraviBallsInTheirHolesOpenTheSafeAndSave()
         {
             Gravi_Puzzle gravi = Gravi();
-            Press(KeyCode.W, 20);
+            Hold(KeyCode.W, 20);
             Assert.NotEqual(0f, gravi.Platforma.localEulerAngles.z);
 
             EngineHost.Enter(Collider(gravi.Sphere_1), Collider(gravi.Holes[0].transform));
@@ -194,7 +195,7 @@ namespace Game.Tests
         // The hologram's three zones and the zone-holding main script, lit by the drone flying through them.
         Puzzle_Holograma_Code Holograma(out Collider[] zones)
         {
-            RAN_Terminal terminal = Inert<RAN_Terminal>("RAN Terminal");
+            RAN_Terminal terminal = Inactive<RAN_Terminal>("RAN Terminal");
             terminal.EnterCodePage = Blank("Code Page");
             terminal.EnterCodePage.SetActive(false);
             rig.Cut.Elements_Act[7] = terminal.gameObject;
@@ -443,9 +444,9 @@ namespace Game.Tests
         // The medical corridor's three-dial lock, with the corridor scene its win plays.
         RAN_Medic_Puzzle Medic(out TakeItem[] dials)
         {
-            rig.Cut.Elements_Act[1] = Inert<Buratino_Controller>("Buratino").gameObject;
+            rig.Cut.Elements_Act[1] = Inactive<Buratino_Controller>("Buratino").gameObject;
             rig.Cut.Elements_Act[18].AddComponent<Animator>();
-            GameObject water = Inert<MirrorReflection_Water>("Water").gameObject;
+            GameObject water = Inactive<MirrorReflection_Water>("Water").gameObject;
             water.AddComponent<Mirror_Water_DistanceCull>();
             rig.Cut.Elements_Act[42] = water;
             for (int i = 38; i <= 40; i++)
@@ -486,7 +487,7 @@ namespace Game.Tests
         {
             DoController focus = dial.GetComponent<DoController>();
             focus.OnFunc(true);
-            Press(KeyCode.E, degrees);
+            Hold(KeyCode.E, degrees);
             focus.OffFunc();
         }
 
@@ -771,8 +772,8 @@ namespace Game.Tests
             EngineHost.StepSeconds(1.1f);
             Assert.True(machine.Control);
 
-            Press(KeyCode.D, 100);
-            Press(KeyCode.S, 75);
+            Hold(KeyCode.D, 100);
+            Hold(KeyCode.S, 75);
             EngineHost.Tap(KeyCode.E);
             Assert.False(machine.Control);
             Assert.False(machine.ZoneNull);

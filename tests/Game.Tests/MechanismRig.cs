@@ -3,7 +3,7 @@ using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
-using Xunit;
+using static Game.Tests.Scene;
 
 namespace Game.Tests
 {
@@ -19,28 +19,18 @@ namespace Game.Tests
         public readonly Inventar_Controller Inventory;
         public readonly CutScene_Controller Cut;
         readonly SceneLoaded Scene;
+        // The level's sounds and clips last ten seconds: a sound the game starts shows playing while a puzzle runs on.
+        const int SoundSeconds = 10;
 
         public MechanismRig()
         {
-            Make<InputManager>("InputManager");
-            Keys = Make<Key_Manager>("KeyManager", k =>
-            {
-                k.EnterKey = KeyCode.E; k.ReloadKey = KeyCode.R;
-                k.ForwMovKey = KeyCode.W; k.BackMovKey = KeyCode.S; k.LeftMovKey = KeyCode.A; k.RightMovKey = KeyCode.D;
-                k.JumpKey = KeyCode.Space; k.RunKey = KeyCode.LeftShift; k.BackKey = KeyCode.Escape; k.FlashlightKey = KeyCode.F;
-                k.UpKey = KeyCode.UpArrow; k.DownKey = KeyCode.DownArrow; k.LeftKey = KeyCode.LeftArrow; k.RightKey = KeyCode.RightArrow;
-                k.InventarKey = KeyCode.Tab; k.SitKey = KeyCode.C; k.Medic_Act_Key = KeyCode.Q; k.RightMouse = KeyCode.Mouse1;
-                k.DefaultKeyCode = new KeyCode[17];
-                k.DefaultKeyCode2 = new KeyCode[5];
-            });
-            Menu = Inert<MenuScriptMain>("Menu");
-            Menu.Menu_On = false;
-            Menu.KeyManager = Keys;
-            Menu.LoadScreen = Blank();
-            Menu.LoadScreen.SetActive(false);
-            Menu.SubtitlesInterface = Inert<Subtitles_Interface>("Subtitles");
+            Part<InputManager>("InputManager");
+            // With C to crouch.
+            Keys = DefaultKeys(set: keys => keys.SitKey = KeyCode.C);
+            Menu = Inactive<MenuScriptMain>("Menu");
+            Menu.LoadScreen = Hidden("LoadScreen");
+            Menu.SubtitlesInterface = Inactive<Subtitles_Interface>("Subtitles");
             Wire(Menu.SubtitlesInterface);
-            Keys.Menu_Script = Menu;
             Inventory = Off<Inventar_Controller>("Inventory", i =>
             {
                 i.ItemsAll = new bool[40];
@@ -49,9 +39,9 @@ namespace Game.Tests
                 i.Tasks_Main_State = new int[40];
                 i.HealAdd_Dinamic = Blank();
                 i.HealAdd_Anim = i.gameObject.AddComponent<Animator>();
-                i.LeftInventIcons = Enumerable.Range(0, 6).Select(n => Make<SpriteRenderer>("Invent Icon " + n)).ToArray();
+                i.LeftInventIcons = Parts<SpriteRenderer>(6, "Invent Icon");
             });
-            Scene = Inert<SceneLoaded>("Scene");
+            Scene = Inactive<SceneLoaded>("Scene");
             Scene.Menu_Script = Menu;
             Scene.Subtitles_InGame = Menu.SubtitlesInterface;
             Menu.Subtitles_InGame = Menu.SubtitlesInterface;
@@ -60,14 +50,12 @@ namespace Game.Tests
             {
                 c.Scene_Loaded = Scene;
                 c.Elements_Act = Blanks(70);
-                c.Music = Sounds(20);
-                c.Sound = Sounds(12);
+                c.Music = Sounds(20, seconds: SoundSeconds);
+                c.Sound = Sounds(12, seconds: SoundSeconds);
                 c.SkyBox = Enumerable.Range(0, 5).Select(i => new Material(Shader.Find("Skybox"))).ToArray();
             });
             Player = Off<PlayerController>("Player", p =>
             {
-                p.KeyManager = Keys;
-                p.Menu_Script = Menu;
                 p.InventarController = Inventory;
                 p.CutSceneController = Cut;
                 p.Audio_Listener = p.gameObject.AddComponent<AudioListener>();
@@ -82,7 +70,7 @@ namespace Game.Tests
                     t.Dorveno_Mind_Text = Make<Text>("Mind Text");
                     t.Partner_Text = Make<Text>("Partner Text");
                     t.Partner_Sound = Sound();
-                    t.Partner_Pos = new[] { Make<RectTransform>("Partner Pos 0"), Make<RectTransform>("Partner Pos 1") };
+                    t.Partner_Pos = Parts<RectTransform>(2, "Partner Pos");
                 });
                 p.MouseLook = Off<MouseLook_New>("MouseLook");
                 p.E_Button_Block = Blank();
@@ -98,14 +86,13 @@ namespace Game.Tests
                 p.QTERotationGUI_Center = Hidden("QTE GUI Center");
                 p.QTERotationGUI_LR = Hidden("QTE GUI LR");
                 p.QTERotationGUI_RotThree = Hidden("QTE GUI Rings");
-                p.Restart_Game_Menu = Blank();
-                p.Restart_Game_Menu.SetActive(false);
+                p.Restart_Game_Menu = Hidden("Restart_Game_Menu");
             });
-            Menu.Player_Controller = Player;
+            Connect(Menu, Player, Keys);
             Inventory.Player_Controller = Player;
             Player.QTERotationComp = Qte();
             Player.QTERotation = Player.QTERotationComp.gameObject;
-            Menu.Loader_Script = Inert<LoaderScript>("Loader");
+            Menu.Loader_Script = Inactive<LoaderScript>("Loader");
             Menu.Loader_Script.Player_Controller = Player;
             Saves();
         }
@@ -136,8 +123,7 @@ namespace Game.Tests
         // rest point, the dial turns to point at it, and the dial's lag behind the marker is the turning speed.
         QTE_Rotation Qte()
         {
-            GameObject root = Blank("QTE");
-            root.SetActive(false);
+            GameObject root = Hidden("QTE");
             Transform plane = Child(root.transform, "Plane", Vector3.zero);
             plane.localEulerAngles = new Vector3(90, 0, 0);
             QTE_Rotation qte = root.AddComponent<QTE_Rotation>();
@@ -158,8 +144,8 @@ namespace Game.Tests
             qte.GUI_Point = Make<RectTransform>("Point");
             qte.Shkala_LR_Center = Make<Image>("Progress LR");
             qte.GUI_Point_LR = Make<RectTransform>("Point LR");
-            qte.Ring = Enumerable.Range(0, 3).Select(n => Make<RectTransform>("Ring " + n)).ToArray();
-            qte.Ring_Ref = Enumerable.Range(0, 3).Select(n => Make<RectTransform>("Ring Ref " + n)).ToArray();
+            qte.Ring = Parts<RectTransform>(3, "Ring");
+            qte.Ring_Ref = Parts<RectTransform>(3, "Ring Ref");
             qte.RingPoint = Blanks(3);
             qte.RingPoint_ref = Blanks(3);
             qte.Point_Indicator = Blank("Indicator");
@@ -242,68 +228,6 @@ namespace Game.Tests
             item.GetComponent<DoController>().OnFunc(true);
         }
 
-        // A component on its own object, its fields set before its Awake, as the scene's inspector sets them.
-        public static T Make<T>(string name, Action<T> set = null) where T : Component
-        {
-            GameObject go = new GameObject(name);
-            go.SetActive(false);
-            T component = go.AddComponent<T>();
-            set?.Invoke(component);
-            go.SetActive(true);
-            return component;
-        }
-
-        // A component whose frame loop is switched off: Awake runs, Start and Update don't.
-        public static T Off<T>(string name, Action<T> set = null) where T : Behaviour
-        {
-            return Make<T>(name, c => { c.enabled = false; set?.Invoke(c); });
-        }
-
-        // A component held on an inactive object: its fields and methods only.
-        public static T Inert<T>(string name) where T : Component
-        {
-            GameObject go = new GameObject(name);
-            go.SetActive(false);
-            return go.AddComponent<T>();
-        }
-
-        public static GameObject Blank(string name = "Blank")
-        {
-            return new GameObject(name);
-        }
-
-        public static GameObject Hidden(string name)
-        {
-            GameObject go = Blank(name);
-            go.SetActive(false);
-            return go;
-        }
-
-        public static GameObject[] Blanks(int count)
-        {
-            return Enumerable.Range(0, count).Select(i => Blank("Blank " + i)).ToArray();
-        }
-
-        public static Transform[] Points(int count)
-        {
-            return Blanks(count).Select(g => g.transform).ToArray();
-        }
-
-        public static AudioSource Sound()
-        {
-            return Sounds(1)[0];
-        }
-
-        public static AudioSource[] Sounds(int count)
-        {
-            // Each silent until played, with a ten-second clip, so a sound started can be seen playing.
-            return Enumerable.Range(0, count).Select(i => Make<AudioSource>("Sound " + i, a =>
-            {
-                a.playOnAwake = false;
-                a.clip = Clip();
-            })).ToArray();
-        }
-
         // The player looks at the object, presses and lets go of the use key, and looks away.
         public static void Use(TakeItem item)
         {
@@ -313,17 +237,11 @@ namespace Game.Tests
             focus.OffFunc();
         }
 
-        public static AudioClip Clip()
-        {
-            return AudioClip.Create("Clip", 441000, 1, 44100, false);
-        }
-
         // A prefab: its component with every part filled in, kept out of the scene under an inactive holder as an
         // asset is (its instances come out active).
         public static T Prefab<T>(string name, int count, Action<T> set = null) where T : Component
         {
-            GameObject asset = Blank(name);
-            asset.transform.parent = Hidden("Assets").transform;
+            GameObject asset = Blank(name, parent: Hidden("Assets").transform);
             T component = asset.AddComponent<T>();
             Parts(component, count);
             set?.Invoke(component);
@@ -360,8 +278,7 @@ namespace Game.Tests
 
         static object Part(Transform parent, Type type, string name)
         {
-            GameObject go = Blank(name);
-            go.transform.parent = parent;
+            GameObject go = Blank(name, parent: parent);
             if (type == typeof(GameObject))
             {
                 return go;
@@ -370,7 +287,7 @@ namespace Game.Tests
             if (component is AudioSource sound)
             {
                 sound.playOnAwake = false;
-                sound.clip = Clip();
+                sound.clip = Clip(name, SoundSeconds);
             }
             return component;
         }
@@ -386,35 +303,21 @@ namespace Game.Tests
                 }
                 if (field.FieldType == typeof(AudioSource))
                 {
-                    field.SetValue(component, Sound());
+                    field.SetValue(component, Sound(field.Name, seconds: SoundSeconds));
                 }
                 if (field.FieldType == typeof(AudioClip))
                 {
-                    field.SetValue(component, Clip());
+                    field.SetValue(component, Clip(field.Name, SoundSeconds));
                 }
                 if (field.FieldType == typeof(AudioClip[]))
                 {
-                    field.SetValue(component, Enumerable.Range(0, 100).Select(i => Clip()).ToArray());
+                    field.SetValue(component, Enumerable.Range(0, 100).Select(i => Clip(field.Name, SoundSeconds)).ToArray());
                 }
                 if (field.FieldType == typeof(string[]))
                 {
-                    field.SetValue(component, Enumerable.Range(0, 100).Select(i => field.Name + " " + i).ToArray());
+                    field.SetValue(component, Strings(field.Name + " ", 100));
                 }
             }
-        }
-
-        public static void Press(KeyCode key, int frames)
-        {
-            EngineHost.KeyDown(key);
-            EngineHost.Step(frames);
-            EngineHost.KeyUp(key);
-            EngineHost.Step();
-        }
-
-        public static void NoExceptions()
-        {
-            string thrown = string.Concat(EngineHost.Log.Where(e => e.Type == LogType.Exception).Select(e => e.Message + "\n" + e.StackTrace));
-            Assert.True(thrown.Length == 0, thrown);
         }
     }
 }

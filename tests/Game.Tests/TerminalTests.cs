@@ -2,6 +2,7 @@ using Steamworks;
 using UnityEngine;
 using Xunit;
 using static Game.Tests.MechanismRig;
+using static Game.Tests.Scene;
 
 namespace Game.Tests
 {
