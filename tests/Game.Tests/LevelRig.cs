@@ -1,8 +1,8 @@
 using System;
-using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.Scene;
 
 namespace Game.Tests
 {
@@ -23,22 +23,9 @@ namespace Game.Tests
         public LevelRig(Action<MenuScriptMain> menu = null)
         {
             UnityEngine.Random.InitState(13);
-            Keys = Make<Key_Manager>("Key_Manager", k =>
-            {
-                k.EnterKey = KeyCode.E;
-                k.ForwMovKey = KeyCode.W;
-                k.BackMovKey = KeyCode.S;
-                k.LeftMovKey = KeyCode.A;
-                k.RightMovKey = KeyCode.D;
-                k.UpKey = KeyCode.UpArrow;
-                k.DownKey = KeyCode.DownArrow;
-                k.LeftMouse = KeyCode.Mouse0;
-                k.Photomode_Key = KeyCode.P;
-                k.DefaultKeyCode = new KeyCode[17];
-                k.DefaultKeyCode2 = new KeyCode[5];
-            });
+            Keys = DefaultKeys();
             CutScene = Make<CutScene_Controller>("CutScene_Controller");
-            Inventory = Make<Inventar_Controller>("Inventar", i =>
+            Inventory = Off<Inventar_Controller>("Inventar", i =>
             {
                 Blank(i, "HealAdd_Dinamic", "HealAdd_Anim", "HealAdd_Base_FromMenu", "HealGlow_Image", "HealText", "HealText_GUIAdd",
                     "PhonarGO", "Heal_Enemy_Shkala_Parent", "GUI_Dron", "Hand_Locomotion", "LeftInventIcons:6");
@@ -46,12 +33,11 @@ namespace Game.Tests
                 i.CanAction = true;
                 i.PhonarGO.SetActive(false);
                 i.Heal_Enemy_Shkala_Parent.SetActive(false);
-            }, false);
+            });
             Damage = Make<Damage_Controller>("Damage", d => d.InventarController = Inventory);
-            Player = Make<PlayerController>("PlayerPrefab", p =>
+            Player = Off<PlayerController>("PlayerPrefab", p =>
             {
                 p.controller = p.gameObject.AddComponent<CharacterController>();
-                p.KeyManager = Keys;
                 p.InventarController = Inventory;
                 p.DamageController = Damage;
                 p.CutSceneController = CutScene;
@@ -63,14 +49,14 @@ namespace Game.Tests
                     "SubtitlesInterface");
                 p.SubtitlesInterface.InGame_Inteface = new[] { "", "Exit" };
                 p.PlayerSelf_TR = p.transform;
-                p.MouseLook = Make<MouseLook_New>("MouseLook", m => { Blank(m, "CameraTR"); m.Player_Controller = p; }, p.transform, false);
-                p.Player_SoundController = Make<Player_Sound_Controller>("Sounds", s =>
+                p.MouseLook = Off<MouseLook_New>("MouseLook", m => { Blank(m, "CameraTR"); m.Player_Controller = p; }, p.transform);
+                p.Player_SoundController = Off<Player_Sound_Controller>("Sounds", s =>
                 {
                     Blank(s, "BodyHit", "BodyHitClip:3", "Voice_Damage", "Damage_ScreamClip:11", "Voice_Dead", "Detector_Bip_Sound",
                         "Off_Item_Sound", "Take_Item_Sound", "Take_Item_Base", "Walk_Loop");
                     s.Player_Controller = p;
-                }, p.transform, false);
-            }, false);
+                }, p.transform);
+            });
             Inventory.Player_Controller = Player;
             Damage.Player_Controller = Player;
 
@@ -78,9 +64,7 @@ namespace Game.Tests
             CutScene.Scene_Loaded = Scene;
             Menu = Make<MenuScriptMain>("Menu Main", m =>
             {
-                m.Player_Controller = Player;
-                m.KeyManager = Keys;
-                m.Menu_On = false;
+                Connect(m, Player, Keys);
                 m.Loader_Script = Make<LoaderScript>("Loader", l => l.Player_Controller = Player, m.transform);
                 if (menu != null)
                 {
@@ -88,8 +72,6 @@ namespace Game.Tests
                 }
             }, active: menu != null);
             Scene.Menu_Script = Menu;
-            Player.Menu_Script = Menu;
-            Keys.Menu_Script = Menu;
             Player.Vibro_Gamepad.Menu_Script = Menu;
             Player.Vibro_Gamepad.Player_Controller = Player;
         }
@@ -108,35 +90,6 @@ namespace Game.Tests
             usable.KeyManager = Keys;
             usable.Player_Controller = Player;
             usable.OnFunc(true);
-        }
-
-        // A component on a new object, wired before the object is switched on (so before its Awake). An object
-        // left off keeps its messages from running while its fields are read; a behaviour left disabled gets
-        // no Start or Update.
-        public static T Make<T>(string name, Action<T> wire = null, Transform parent = null, bool enabled = true, bool active = true) where T : Component
-        {
-            GameObject go = new GameObject(name);
-            go.SetActive(false);
-            if (parent != null)
-            {
-                go.transform.SetParent(parent, false);
-            }
-            T component = go.AddComponent<T>();
-            if (wire != null)
-            {
-                wire(component);
-            }
-            if (component is Behaviour behaviour)
-            {
-                behaviour.enabled = enabled;
-            }
-            go.SetActive(active);
-            return component;
-        }
-
-        public static T Make<T>(string name, Action<T> wire, bool enabled) where T : Component
-        {
-            return Make(name, wire, null, enabled);
         }
 
         // Blank placeholders for the named fields of a component, children of its object, by each field's type
@@ -197,15 +150,10 @@ namespace Game.Tests
             }
             if (type == typeof(AudioClip))
             {
-                return AudioClip.Create(name, 44100, 1, 44100, false);
+                return Clip(name);
             }
             return Activator.CreateInstance(type, true);
         }
 
-        public static void NoExceptions()
-        {
-            string[] thrown = EngineHost.Log.Where(e => e.Type == LogType.Exception).Select(e => e.Message + "\n" + e.StackTrace).ToArray();
-            Assert.True(thrown.Length == 0, string.Join("\n\n", thrown));
-        }
     }
 }

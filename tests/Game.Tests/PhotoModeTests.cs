@@ -3,6 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 using static Game.Tests.LevelRig;
+using static Game.Tests.Scene;
 
 namespace Game.Tests
 {

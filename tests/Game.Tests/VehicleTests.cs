@@ -1,6 +1,7 @@
 using UnityEngine;
 using Xunit;
 using static Game.Tests.LevelRig;
+using static Game.Tests.Scene;
 
 namespace Game.Tests
 {
@@ -12,7 +13,7 @@ namespace Game.Tests
         public VehicleTests()
         {
             level = new LevelRig();
-            car = Make<MSVehicleControllerFree>("Niva", null, false);
+            car = Off<MSVehicleControllerFree>("Niva");
         }
 
         // Something usable by the car (a door, a radio button, the toy car's remote): its TakeItem and the
@@ -141,7 +142,7 @@ namespace Game.Tests
         {
             Car_Toy_Controller toy = Make<Car_Toy_Controller>("Car_Toy", c =>
                 Blank(c, "CarMat", "CarScreenMat", "CarCamera", "CarRigid", "MotorSound", "Wheels:4"));
-            toy.MotorSound.clip = AudioClip.Create("Motor", 44100, 1, 44100, false);
+            toy.MotorSound.clip = Clip("Motor");
             level.Inventory.Hand_Locomotion.Stick_Cash = new Vector3[2];
             Blank(level.Player, "Hands_Kofta", "Hands_Kurtka", "Hands_Kofta_Nogty:0");
             TakeItem remote = CarPart("Car_Toy_Remote", t =>
