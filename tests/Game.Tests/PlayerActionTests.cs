@@ -1,18 +1,12 @@
 using UnityEngine;
 using Xunit;
+using static Game.Tests.Scene;
 
 namespace Game.Tests
 {
     // What the use key does on a ToolAction: the ladder, the lever, the bed, the campfire.
     public class PlayerActionTests : GameTest
     {
-        static void Use(PlayerRig rig, Component target)
-        {
-            rig.LookAt(target);
-            EngineHost.StepSeconds(0.4f);
-            EngineHost.Tap(KeyCode.E);
-        }
-
         [Fact]
         public void LadderIsClimbedToTheTop()
         {
@@ -25,7 +19,7 @@ namespace Game.Tests
             });
             float start = rig.Root.transform.position.y;
 
-            Use(rig, ladder);
+            rig.Use(ladder);
             Assert.True(ladder.StairsOn && rig.Inventar.PlayerBusy);
             EngineHost.KeyDown(KeyCode.W);
             EngineHost.StepSeconds(4.5f);
@@ -35,19 +29,17 @@ namespace Game.Tests
 
             Assert.False(ladder.StairsOn || rig.Inventar.PlayerBusy);
             Assert.True(rig.Player.CameraControl && rig.Body.enabled);
-            PlayerRig.NoExceptions();
+            NoExceptions();
         }
 
         [Fact]
         public void LeverGivesWayToTheToolWorkedByTheMouse()
         {
             PlayerRig rig = new PlayerRig().Activate();
-            rig.Inventar.ItemsAll[2] = true;
-            EngineHost.Tap(KeyCode.Alpha2);
-            EngineHost.StepSeconds(2f);
+            rig.TakeInHand(2);
             ToolAction lever = rig.Usable<ToolAction>("Lever", t => t.ToolRichag = true);
 
-            Use(rig, lever);
+            rig.Use(lever);
             EngineHost.StepSeconds(0.8f);
             Assert.True(lever.ToolRichagEnter);
             EngineHost.SetAxis("Mouse X", -10f);
@@ -57,7 +49,7 @@ namespace Game.Tests
 
             Assert.Equal(1, lever.On_State);
             Assert.False(rig.Inventar.PlayerBusy);
-            PlayerRig.NoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -66,11 +58,11 @@ namespace Game.Tests
             PlayerRig rig = new PlayerRig().Activate();
             ToolAction lever = rig.Usable<ToolAction>("Lever", t => t.ToolRichag = true);
 
-            Use(rig, lever);
+            rig.Use(lever);
             EngineHost.StepSeconds(1f);
 
             Assert.False(lever.ToolRichagEnter || rig.Inventar.PlayerBusy);
-            PlayerRig.NoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -79,7 +71,7 @@ namespace Game.Tests
             PlayerRig rig = new PlayerRig().Activate();
             ToolAction bed = rig.Usable<ToolAction>("Bed", t => t.Sleep = true);
 
-            Use(rig, bed);
+            rig.Use(bed);
             Assert.True(bed.SleepOn && rig.Inventar.PlayerBusy);
             EngineHost.SetAxis("Mouse X", 10f);
             EngineHost.StepSeconds(4f);
@@ -88,7 +80,7 @@ namespace Game.Tests
 
             Assert.True(bed.SleepDone && rig.Menu.CutSceneOn);
             Assert.True(rig.Player.ScreensFX_Anim.GetBool("BlackOn"));
-            PlayerRig.NoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -97,12 +89,12 @@ namespace Game.Tests
             PlayerRig rig = new PlayerRig().Activate();
             ToolAction bed = rig.Usable<ToolAction>("Bed", t => { t.Sleep = true; t.ExitPressE = true; });
 
-            Use(rig, bed);
+            rig.Use(bed);
             EngineHost.KeyDown(KeyCode.E);
             EngineHost.StepSeconds(1.5f);
 
             Assert.False(bed.SleepOn || bed.SleepDone || rig.Inventar.PlayerBusy);
-            PlayerRig.NoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -117,16 +109,16 @@ namespace Game.Tests
                 t.ActionGO[2].AddComponent<ParticleSystem>();
             });
 
-            Use(rig, fire);
+            rig.Use(fire);
             EngineHost.StepSeconds(2.5f);
             Assert.False(fire.Koster_On);
             rig.Inventar.ItemsAll[18] = true;
             rig.Inventar.Zashigalka_Level = 1f;
-            Use(rig, fire);
+            rig.Use(fire);
 
             Assert.True(fire.Koster_On && fire.ActionGO[0].activeSelf);
             Assert.True(fire.ActionGO[1].GetComponent<ParticleSystem>().isPlaying);
-            PlayerRig.NoExceptions();
+            NoExceptions();
         }
     }
 }

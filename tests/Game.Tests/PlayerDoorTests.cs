@@ -1,18 +1,12 @@
 using UnityEngine;
 using Xunit;
+using static Game.Tests.Scene;
 
 namespace Game.Tests
 {
     // Lockers hide the player; doors and hatches open and close on the use key, unless locked; the save records doors.
     public class PlayerDoorTests : GameTest
     {
-        static void Use(PlayerRig rig, Component target)
-        {
-            rig.LookAt(target);
-            EngineHost.StepSeconds(0.4f);
-            EngineHost.Tap(KeyCode.E);
-        }
-
         [Fact]
         public void LockerHidesThePlayerUntilUseIsHeld()
         {
@@ -23,7 +17,7 @@ namespace Game.Tests
                 d.PoseTarget1.localPosition = d.PoseTarget2.localPosition = new Vector3(0f, -1f, -1f);
             });
 
-            Use(rig, locker);
+            rig.Use(locker);
             EngineHost.StepSeconds(2.5f);
             Assert.True(rig.Inventar.InLocker && locker.Open && !rig.Body.enabled);
             EngineHost.KeyDown(KeyCode.E);
@@ -33,7 +27,7 @@ namespace Game.Tests
 
             Assert.False(rig.Inventar.InLocker || locker.Open);
             Assert.True(rig.Body.enabled && rig.Player.CameraControl);
-            PlayerRig.NoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -44,13 +38,13 @@ namespace Game.Tests
             Door_For_Lut hatch = rig.Usable<Door_For_Lut>("Hatch");
             rig.Scene.Doors = new[] { door };
 
-            Use(rig, door);
+            rig.Use(door);
             Assert.Equal(1, door.Open);
             Assert.Equal(-door.DoorSpeed, door.Constant_Force.relativeTorque);
             EngineHost.Tap(KeyCode.E);
             Assert.Equal(0, door.Open);
             EngineHost.Tap(KeyCode.E);
-            Use(rig, hatch);
+            rig.Use(hatch);
             Assert.Equal(1, hatch.Open);
             Assert.True(hatch.Anim.GetBool("Open"));
             rig.Menu.SaveController.SaveWorld(1, 2, 0);
@@ -58,7 +52,7 @@ namespace Game.Tests
 
             Assert.Equal(1, PlayerPrefs.GetInt("_Door_0_12"));
             Assert.Equal(0, PlayerPrefs.GetInt("_Door_CloseID_0_12", -1));
-            PlayerRig.NoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -68,13 +62,13 @@ namespace Game.Tests
             Base_Door_Script door = rig.Usable<Base_Door_Script>("Door", d => d.CloseID = 1);
             Door_For_Lut hatch = rig.Usable<Door_For_Lut>("Hatch", d => d.CloseID = 1);
 
-            Use(rig, door);
-            Use(rig, hatch);
+            rig.Use(door);
+            rig.Use(hatch);
 
             Assert.Equal(0, door.Open);
             Assert.Same(door.ItIsClose_Sound, door.Sound_OpenClose.clip);
             Assert.Equal(0, hatch.Open);
-            PlayerRig.NoExceptions();
+            NoExceptions();
         }
     }
 }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Game.Tests.Scene;
 
 namespace Game.Tests
 {
@@ -36,7 +37,7 @@ namespace Game.Tests
 
             Assert.True(rig.Menu.Gallery_State[3]);
             Assert.Equal(1, PlayerPrefs.GetInt("_Gallery_State_3"));
-            PlayerRig.NoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -56,7 +57,7 @@ namespace Game.Tests
             EngineHost.Tap(KeyCode.Alpha4);
             EngineHost.StepSeconds(1f);
             Assert.True(rig.Inventar.DronState);
-            PlayerRig.NoExceptions();
+            NoExceptions();
         }
     }
 }

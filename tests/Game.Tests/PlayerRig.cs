@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
+using static Game.Tests.Scene;
 
 namespace Game.Tests
 {
@@ -10,7 +11,7 @@ namespace Game.Tests
     // DoController, Key_Manager with default keys, MouseLook_New, GunController, the camera, hands, sounds, the drone prefab),
     // the level ("CutScene": CutScene_Controller, SceneLoaded) and what the player reads of the menu ("Menu Main", inactive).
     // The game's parts are wired by type, other empty fields get blank placeholders (Blank). Build, set, Activate(), then drive
-    // it through EngineHost; Place/Usable add level objects, LookAt puts one in the way of the look ray.
+    // it through EngineHost; Place/Usable add level objects, LookAt puts one in the way of the look ray, Use also presses E on it.
     public sealed class PlayerRig
     {
         public readonly GameObject Root = new GameObject("PlayerPrefab");
@@ -101,7 +102,7 @@ namespace Game.Tests
             Player.GUI_All_GO = Child("GUI_All");
             Player.GUI_All_GO.AddComponent<Canvas>();
             Player.GUI_All_GO.AddComponent<CanvasGroup>();
-            SetDefaultKeys(Keys);
+            MenuScene.SetDefaultKeys(Keys);
             foreach (Component part in Parts.Values)
             {
                 Blank.Fill(part, Parts);
@@ -148,9 +149,7 @@ namespace Game.Tests
 
         GameObject Child(string name)
         {
-            GameObject go = new GameObject(name);
-            go.transform.SetParent(Root.transform);
-            return go;
+            return Blank(name, parent: Root.transform);
         }
 
         // The drone the inventory launches, a prefab: kept under an inactive holder, so that its copies start active.
@@ -194,23 +193,6 @@ namespace Game.Tests
             T part = go.AddComponent<T>();
             Parts[typeof(T)] = part;
             return part;
-        }
-
-        // The keys a new game starts with (Key_Manager's DefaultKeyCode order).
-        static void SetDefaultKeys(Key_Manager keys)
-        {
-            keys.DefaultKeyCode = new[]
-            {
-                KeyCode.E, KeyCode.R, KeyCode.W, KeyCode.S, KeyCode.A, KeyCode.D, KeyCode.Space, KeyCode.LeftShift,
-                KeyCode.Escape, KeyCode.F, KeyCode.UpArrow, KeyCode.DownArrow, KeyCode.LeftArrow, KeyCode.RightArrow,
-                KeyCode.Tab, KeyCode.LeftControl, KeyCode.Q
-            };
-            keys.DefaultKeyCode2 = new[] { KeyCode.P, KeyCode.S, KeyCode.Alpha2, KeyCode.Alpha1, KeyCode.Mouse1 };
-            keys.DefaultKeysSet();
-            keys.LeftMouse = KeyCode.Mouse0;
-            keys.Mouse0 = KeyCode.Mouse0;
-            keys.Mouse1 = KeyCode.Mouse1;
-            keys.DefKeySave = false;
         }
 
         // A level object holding the given part, filled before `set` runs; after it, what `set` added and did not fill is
@@ -284,13 +266,20 @@ namespace Game.Tests
             EngineHost.RaysMeet(usable.GetComponent<Collider>());
         }
 
-        // Fails with the first exception the engine logged.
-        public static void NoExceptions()
+        // The player looks at the object and, once the look has settled on it, presses the use key.
+        public void Use(Component target)
         {
-            foreach (LogEntry entry in EngineHost.Log)
-            {
-                Xunit.Assert.True(entry.Type != LogType.Exception, entry.Message + "\n" + entry.StackTrace);
-            }
+            LookAt(target);
+            EngineHost.StepSeconds(0.4f);
+            EngineHost.Tap(KeyCode.E);
+        }
+
+        // Gives the player the inventory's item (2 the tool, 5 the gun ...) and takes it in hand with its number key.
+        public void TakeInHand(int item)
+        {
+            Inventar.ItemsAll[item] = true;
+            EngineHost.Tap(KeyCode.Alpha0 + item);
+            EngineHost.StepSeconds(2f);
         }
 
         public PlayerRig Activate()
@@ -447,7 +436,7 @@ namespace Game.Tests
             }
             if (type == typeof(AudioClip))
             {
-                return AudioClip.Create(name, 44100, 1, 44100, false);
+                return Clip(name);
             }
             if (type == typeof(Texture2D) || type == typeof(Texture))
             {

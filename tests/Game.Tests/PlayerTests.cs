@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Game.Tests.Scene;
 
 namespace Game.Tests
 {
@@ -30,7 +31,7 @@ namespace Game.Tests
             Assert.True(rig.Player.SitState);
             Assert.True(rig.Root.transform.eulerAngles.y > 1f);
             Assert.True(rig.Player.PlayerCamera_TR.localEulerAngles.x > 1f);
-            PlayerRig.NoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -42,9 +43,9 @@ namespace Game.Tests
             TakeItem key = rig.Usable<TakeItem>("Key", t => { t.Key = true; t.On_State = 1; });
             int bullets = rig.Inventar.GunBulletsAll;
 
-            Take(rig, ammo);
-            Take(rig, coin);
-            Take(rig, key);
+            rig.Use(ammo);
+            rig.Use(coin);
+            rig.Use(key);
 
             Assert.Equal(bullets + 6, rig.Inventar.GunBulletsAll);
             Assert.Equal(1, rig.Inventar.Coins);
@@ -52,7 +53,7 @@ namespace Game.Tests
             Assert.Equal(0, key.On_State);
             Assert.False(key.GetComponent<BoxCollider>().enabled);
             Assert.False(key.GetComponent<MeshRenderer>().enabled);
-            PlayerRig.NoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -63,21 +64,14 @@ namespace Game.Tests
             TakeItem first = rig.Usable<TakeItem>("Medkit", t => t.Medic_Shpritz = true);
             TakeItem second = rig.Usable<TakeItem>("Medkit", t => t.Medic_Shpritz = true);
 
-            Take(rig, first);
-            Take(rig, second);
+            rig.Use(first);
+            rig.Use(second);
 
             Assert.Equal(rig.Player.MedicShpric_Max, rig.Inventar.MedicPack);
             Assert.False(first.GetComponent<BoxCollider>().enabled);
             Assert.True(second.GetComponent<BoxCollider>().enabled);
             Assert.Same(rig.Inventar.IconNoMesto_Sprite, rig.Player.IconItem_Image.sprite);
-            PlayerRig.NoExceptions();
-        }
-
-        static void Take(PlayerRig rig, Component item)
-        {
-            rig.LookAt(item);
-            EngineHost.StepSeconds(0.4f);
-            EngineHost.Tap(KeyCode.E);
+            NoExceptions();
         }
 
         [Fact]
@@ -103,7 +97,7 @@ namespace Game.Tests
             EngineHost.StepSeconds(2.5f);
             EngineHost.Tap(KeyCode.Alpha5);
             Assert.True(inventar.GunState && !inventar.DetectorState);
-            PlayerRig.NoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -122,7 +116,7 @@ namespace Game.Tests
             Assert.True(without <= 50f);
             Assert.True(inventar.Heal > 90f);
             Assert.Equal(0, inventar.MedicPack);
-            PlayerRig.NoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -147,7 +141,7 @@ namespace Game.Tests
             Assert.False(rig.Damage.Dead);
             Assert.Equal(5f, rig.Root.transform.position.x, 3);
             Assert.True(rig.Player.CameraControl && rig.Body.enabled);
-            PlayerRig.NoExceptions();
+            NoExceptions();
         }
 
         static Collider Trigger(Component zone)
@@ -192,7 +186,7 @@ namespace Game.Tests
             Trigger_Dead hole = rig.Place<Trigger_Dead>("Hole", h => Trigger(h));
             EngineHost.Enter(rig.Body, hole.GetComponent<Collider>());
             Assert.True(rig.Damage.Dead);
-            PlayerRig.NoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -210,7 +204,7 @@ namespace Game.Tests
             EngineHost.StepSeconds(4f);
 
             Assert.True(rig.Damage.Dead);
-            PlayerRig.NoExceptions();
+            NoExceptions();
         }
     }
 }

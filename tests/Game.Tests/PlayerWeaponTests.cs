@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Game.Tests.Scene;
 
 namespace Game.Tests
 {
@@ -10,11 +11,9 @@ namespace Game.Tests
         static PlayerRig GunInHand(int bullets, int reserve)
         {
             PlayerRig rig = new PlayerRig().Activate();
-            rig.Inventar.ItemsAll[5] = true;
             rig.Inventar.GunBullets = bullets;
             rig.Inventar.GunBulletsAll = reserve;
-            EngineHost.Tap(KeyCode.Alpha5);
-            EngineHost.StepSeconds(2f);
+            rig.TakeInHand(5);
             return rig;
         }
 
@@ -42,7 +41,7 @@ namespace Game.Tests
             Assert.Equal(1, rig.Inventar.GunBullets);
             Assert.Equal(6, barrel.Life);
             Assert.True(rig.Player.Shoot_GunSound.isPlaying || rig.Player.Shoot_GunSound2.isPlaying);
-            PlayerRig.NoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -59,16 +58,14 @@ namespace Game.Tests
             Assert.True(rig.Player.HandsAnimator.GetBool("Gun_Holost"));
             Assert.Equal(10, barrel.Life);
             Assert.Equal(0, rig.Inventar.GunBullets);
-            PlayerRig.NoExceptions();
+            NoExceptions();
         }
 
         [Fact]
         public void ToolStrikeHurtsAnEnemyTwiceAsHardOnceUpgraded()
         {
             PlayerRig rig = new PlayerRig().Activate();
-            rig.Inventar.ItemsAll[2] = true;
-            EngineHost.Tap(KeyCode.Alpha2);
-            EngineHost.StepSeconds(2f);
+            rig.TakeInHand(2);
             NPC_Damage body = rig.Place<NPC_Damage>("Spider", n =>
             {
                 n.tag = "Metall_Enemy";
@@ -89,7 +86,7 @@ namespace Game.Tests
             Strike(rig);
 
             Assert.Equal(8.5f, body.SpiderEnemy.Life, 3);
-            PlayerRig.NoExceptions();
+            NoExceptions();
         }
 
         // A click swings the tool; the swing clip's event casts the strike.

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Game.Tests.Scene;
 
 namespace Game.Tests
 {
@@ -61,7 +62,7 @@ namespace Game.Tests
             Assert.Equal(1, rig.Inventar.MedicPack);
             Assert.Equal(0, rig.Inventar.Details_Base);
             Assert.Equal(0, rig.Inventar.Himoz_Craft);
-            PlayerRig.NoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -77,7 +78,7 @@ namespace Game.Tests
             Assert.Equal(0, rig.Inventar.MedicPack);
             Assert.Equal(1, rig.Inventar.Details_Base);
             Assert.Same(rig.Player.Player_SoundController.NeedDetail, rig.Player.Player_SoundController.Power_Fail.clip);
-            PlayerRig.NoExceptions();
+            NoExceptions();
         }
 
         // Owns the tool's upgrade part; picks it up on the bench and presses it on the tool's slot, each in turn on the ray.
@@ -137,7 +138,7 @@ namespace Game.Tests
             Assert.Equal(1, rig.Inventar.ToolUpgrade);
             Assert.False(rig.Inventar.ItemsAll[9]);
             Assert.Equal(1, rig.Inventar.Details_Base);
-            PlayerRig.NoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -149,7 +150,7 @@ namespace Game.Tests
             Assert.False(bench.PuzzleMode || bench.TakeDetail);
             Assert.Equal(0, rig.Inventar.ToolUpgrade);
             Assert.Equal(3, rig.Inventar.Details_Base);
-            PlayerRig.NoExceptions();
+            NoExceptions();
         }
     }
 }
