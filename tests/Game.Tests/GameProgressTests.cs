@@ -1,8 +1,9 @@
 using System;
 using System.IO;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
+using static Game.Tests.ProgressRig;
+using static Game.Tests.Scene;
 
 namespace Game.Tests
 {
@@ -12,69 +13,16 @@ namespace Game.Tests
     {
         ProgressRig rig;
 
-        // The menu on its first frames, with the progress saved, until it takes keys.
         void Start(int glava = 0, int level = 0, Action<MenuScriptMain> beforeStart = null)
         {
-            if (glava > 0)
-            {
-                PlayerPrefs.SetInt("Glava_ID", glava);
-                PlayerPrefs.SetInt("Level_ID", level);
-            }
-            rig = new ProgressRig(DataPath, beforeStart);
-            EngineHost.StepSeconds(1.5f);
-        }
-
-        static void Keys(params KeyCode[] keys)
-        {
-            foreach (KeyCode key in keys)
-            {
-                EngineHost.Tap(key);
-            }
-        }
-
-        // Steps until the scene is loaded and started (at most ten seconds).
-        static void LoadedScene(string name)
-        {
-            for (int i = 0; i < 500 && SceneManager.GetActiveScene().name != name; i++)
-            {
-                EngineHost.Step();
-            }
-            Assert.Equal(name, SceneManager.GetActiveScene().name);
-        }
-
-        // The new-game item, then the level it loads, played until the save is restored.
-        void Play(string scene)
-        {
-            Keys(KeyCode.E);
-            LoadedScene(scene);
-            EngineHost.StepSeconds(1f);
-        }
-
-        void Enter(Component zone)
-        {
-            EngineHost.Enter(rig.Player.controller, zone.GetComponent<Collider>());
-            EngineHost.StepSeconds(0.5f);
-        }
-
-        // Where on the ground: the character controller lifts the player off it as it starts.
-        static Vector2 Flat(Component thing)
-        {
-            return new Vector2(thing.transform.position.x, thing.transform.position.z);
-        }
-
-        static void NoExceptions()
-        {
-            foreach (LogEntry entry in EngineHost.Log)
-            {
-                Assert.True(entry.Type != LogType.Exception, entry.Message + "\n" + entry.StackTrace);
-            }
+            rig = ProgressRig.Start(DataPath, glava, level, beforeStart);
         }
 
         [Fact]
         public void NewGameLoadsChapterOneLevelOneAndKeepsTheMenu()
         {
             Start();
-            Play("Glava_1_1");
+            rig.Play("Glava_1_1");
 
             Assert.NotNull(GameObject.Find("Menu Main"));
             Assert.Equal(1, PlayerPrefs.GetInt("Glava_ID"));
@@ -86,7 +34,7 @@ namespace Game.Tests
         public void NewGameItemContinuesTheSavedLevelAndInGameOnlyClosesTheMenu()
         {
             Start(1, 3);
-            Play("Glava_1_3");
+            rig.Play("Glava_1_3");
             SceneLoaded level = rig.Current.Scene;
 
             Keys(KeyCode.Escape);
@@ -122,11 +70,11 @@ namespace Game.Tests
         public void LevelsEndZoneSavesAndOpensTheNextLevel()
         {
             Start(1, 2);
-            Play("Glava_1_2");
+            rig.Play("Glava_1_2");
             Save_Trigger end = rig.Current.Triggers[3];
             end.Open_Level = 1;
 
-            Enter(end);
+            rig.Enter(end);
             LoadedScene("Glava_1_3");
 
             Assert.Equal(3, PlayerPrefs.GetInt("Level_ID"));
@@ -166,7 +114,7 @@ namespace Game.Tests
                 level.Cut.Elements_Act[14].AddComponent<BoxCollider>();
                 level.Cut.Elements_Act[24].AddComponent<BoxCollider>();
             };
-            Play("Glava_3_2");
+            rig.Play("Glava_3_2");
 
             Assert.Equal(3, rig.Current.Scene.FactGlavaNumber);
             Assert.False(PlayerPrefs.HasKey("_Level_Metka"));
@@ -190,11 +138,11 @@ namespace Game.Tests
         public void CheckpointAheadSavesTheProgressThePlayerAndTheLevel()
         {
             Start(1, 2);
-            Play("Glava_1_2");
+            rig.Play("Glava_1_2");
             PlayTheLevel(7);
             rig.Current.Action.GetComponent<BoxCollider>().enabled = false;
 
-            Enter(rig.Current.Triggers[3]);
+            rig.Enter(rig.Current.Triggers[3]);
 
             Assert.Equal(3, PlayerPrefs.GetInt("Level_ID"));
             Assert.Equal(7, PlayerPrefs.GetInt("_Coins__13"));
@@ -216,13 +164,13 @@ namespace Game.Tests
             LoadedScene("Glava_1_2");
             EngineHost.StepSeconds(1f);
 
-            Enter(rig.Current.Triggers[1]);
-            Enter(rig.Current.Triggers[2]);
+            rig.Enter(rig.Current.Triggers[1]);
+            rig.Enter(rig.Current.Triggers[2]);
             Assert.False(PlayerPrefs.HasKey("_Coins__11"));
             Assert.False(PlayerPrefs.HasKey("_Coins__12"));
 
             // The next level's zone saves that level, but the furthest level stays 1/5.
-            Enter(rig.Current.Triggers[3]);
+            rig.Enter(rig.Current.Triggers[3]);
             Assert.True(PlayerPrefs.HasKey("_Coins__13"));
             Assert.Equal(5, PlayerPrefs.GetInt("Level_ID"));
             NoExceptions();
@@ -232,10 +180,10 @@ namespace Game.Tests
         public void ReloadingALevelRestoresWhatItsCheckpointSaved()
         {
             Start(1, 2);
-            Play("Glava_1_2");
+            rig.Play("Glava_1_2");
             PlayTheLevel(7);
             rig.Current.Action.GetComponent<BoxCollider>().enabled = false;
-            Enter(rig.Current.Triggers[3]);
+            rig.Enter(rig.Current.Triggers[3]);
             EngineHost.StepSeconds(4f);
 
             // Once the save icon is gone, the pause menu's load item, level 1/3.
@@ -265,13 +213,13 @@ namespace Game.Tests
                 level.Cut.Elements_Act[3].AddComponent<Animator>();
                 level.Cut.Elements_Act[19].AddComponent<BoxCollider>();
             };
-            Play("Glava_8_5");
+            rig.Play("Glava_8_5");
             ProgressRig.Level first = rig.Current;
             PlayTheLevel(9);
 
             // The restart point before the dam (action trigger 261) saves under the "_Rest" keys.
             first.Action.ID = 261;
-            Enter(first.Action);
+            rig.Enter(first.Action);
             Assert.Equal(9, PlayerPrefs.GetInt("_Coins__85_Rest"));
             Assert.Equal(1, PlayerPrefs.GetInt("_Door_0_85_Rest"));
             Assert.False(PlayerPrefs.HasKey("_Coins__85"));

@@ -1,7 +1,9 @@
 using System;
-using System.IO;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+using static Game.Tests.Scene;
 
 namespace Game.Tests
 {
@@ -22,7 +24,7 @@ namespace Game.Tests
 
         public ProgressRig(string dataPath, Action<MenuScriptMain> beforeStart = null)
         {
-            File.Copy(Path.Combine(AppContext.BaseDirectory, "Data", "Config_HTTR.json"), Path.Combine(dataPath, "Config_HTTR.json"), true);
+            ShipConfig(dataPath);
             GameObject prefab = PlayerPrefab();
             EngineHost.SceneContent += name =>
             {
@@ -43,6 +45,52 @@ namespace Game.Tests
         public PlayerController Player
         {
             get { return Menu.Player_Controller; }
+        }
+
+        // The menu with the progress saved at a chapter and level (none at chapter 0), on its first frames until it
+        // takes keys.
+        public static ProgressRig Start(string dataPath, int glava = 0, int level = 0, Action<MenuScriptMain> beforeStart = null)
+        {
+            if (glava > 0)
+            {
+                PlayerPrefs.SetInt("Glava_ID", glava);
+                PlayerPrefs.SetInt("Level_ID", level);
+            }
+            ProgressRig rig = new ProgressRig(dataPath, beforeStart);
+            EngineHost.StepSeconds(1.5f);
+            return rig;
+        }
+
+        // The new-game item, then the level it loads, played until the save is restored.
+        public Level Play(string scene)
+        {
+            EngineHost.Tap(KeyCode.E);
+            LoadedScene(scene);
+            EngineHost.StepSeconds(1f);
+            return Current;
+        }
+
+        // Steps until the scene is loaded and started (at most ten seconds).
+        public static void LoadedScene(string name)
+        {
+            for (int i = 0; i < 500 && SceneManager.GetActiveScene().name != name; i++)
+            {
+                EngineHost.Step();
+            }
+            Assert.Equal(name, SceneManager.GetActiveScene().name);
+        }
+
+        // The player walks into a zone.
+        public void Enter(Component zone, float seconds = 0.5f)
+        {
+            EngineHost.Enter(Player.controller, zone.GetComponent<Collider>());
+            EngineHost.StepSeconds(seconds);
+        }
+
+        // Where on the ground: the character controller lifts the player off it as it starts.
+        public static Vector2 Flat(Component thing)
+        {
+            return new Vector2(thing.transform.position.x, thing.transform.position.z);
         }
 
         static MenuScriptMain BuildMenu(GameObject prefab, Action<MenuScriptMain> beforeStart)
@@ -90,7 +138,7 @@ namespace Game.Tests
                 root.AddComponent<Player_Sound_Controller>(), root.AddComponent<SubText_Controller>(), root.AddComponent<Sound_Steps_Script>(),
                 player.QTERotation.AddComponent<QTE_Rotation>(), player.PostProcessControllerAnim_Comp,
                 camera.AddComponent<ContrastEnhance_VHS>(), camera.AddComponent<ContrastEnhance_CS>(), camera.AddComponent<Layer_Culling>(),
-                Off(camera.AddComponent<Pixelation_Glitch>()), root.AddComponent<FPS_Count_New>());
+                Disabled(camera.AddComponent<Pixelation_Glitch>()), root.AddComponent<FPS_Count_New>());
             // The save icon, the dialogue's answer prompt and the cutscene's skip prompt are off until a save, a dialogue or
             // a cutscene shows them.
             player.SaveIcon.gameObject.SetActive(false);
@@ -99,7 +147,7 @@ namespace Game.Tests
             return root;
         }
 
-        static Behaviour Off(Behaviour part)
+        static Behaviour Disabled(Behaviour part)
         {
             part.enabled = false;
             return part;
@@ -197,12 +245,7 @@ namespace Game.Tests
 
             static T Thing<T>(string name) where T : Component
             {
-                GameObject go = new GameObject(name);
-                go.SetActive(false);
-                T part = go.AddComponent<T>();
-                Wire(part);
-                go.SetActive(true);
-                return part;
+                return Make<T>(name, part => Wire(part));
             }
         }
     }

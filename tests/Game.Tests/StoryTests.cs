@@ -1,8 +1,9 @@
 using System;
 using UnityEngine;
 using UnityEngine.Playables;
-using UnityEngine.SceneManagement;
 using Xunit;
+using static Game.Tests.ProgressRig;
+using static Game.Tests.Scene;
 
 namespace Game.Tests
 {
@@ -16,20 +17,9 @@ namespace Game.Tests
         // The progress saved at the chapter and level, then the menu's new-game item, until the level has started.
         ProgressRig.Level Play(int glava, int level, Action<ProgressRig.Level> content = null)
         {
-            PlayerPrefs.SetInt("Glava_ID", glava);
-            PlayerPrefs.SetInt("Level_ID", level);
-            rig = new ProgressRig(DataPath);
+            rig = ProgressRig.Start(DataPath, glava, level);
             rig.OnLevel = content;
-            EngineHost.StepSeconds(1.5f);
-            EngineHost.Tap(KeyCode.E);
-            string name = "Glava_" + glava + "_" + level;
-            for (int i = 0; i < 500 && SceneManager.GetActiveScene().name != name; i++)
-            {
-                EngineHost.Step();
-            }
-            Assert.Equal(name, SceneManager.GetActiveScene().name);
-            EngineHost.StepSeconds(1f);
-            return rig.Current;
+            return rig.Play("Glava_" + glava + "_" + level);
         }
 
         // Chapter 6 level 2, the home, with what its start reaches.
@@ -63,26 +53,6 @@ namespace Game.Tests
             zone.PlayerPoseTarget = new GameObject("Pose").transform;
             zone.CameraTarget = new GameObject("Look").transform;
             return zone;
-        }
-
-        void Enter(Component zone, float seconds = 0.5f)
-        {
-            EngineHost.Enter(rig.Player.controller, zone.GetComponent<Collider>());
-            EngineHost.StepSeconds(seconds);
-        }
-
-        // Where on the ground: the character controller lifts the player off it.
-        static Vector2 Flat(Component thing)
-        {
-            return new Vector2(thing.transform.position.x, thing.transform.position.z);
-        }
-
-        static void NoExceptions()
-        {
-            foreach (LogEntry entry in EngineHost.Log)
-            {
-                Assert.True(entry.Type != LogType.Exception, entry.Message + "\n" + entry.StackTrace);
-            }
         }
 
         [Fact]
@@ -144,7 +114,7 @@ namespace Game.Tests
                 l.Triggers[1].Open_Level = 1;
             });
 
-            Enter(level.Triggers[4], 5.5f);
+            rig.Enter(level.Triggers[4], 5.5f);
             Assert.False(level.Triggers[4].GetComponent<Collider>().enabled);
             Assert.Equal(PlayState.Playing, level.Cut.director[2].state);
             Assert.True(rig.Menu.CutSceneOn);
@@ -176,7 +146,7 @@ namespace Game.Tests
             Assert.False(thing.activeSelf);
             Assert.True(trigger.GetComponent<Collider>().enabled);
 
-            Enter(trigger);
+            rig.Enter(trigger);
             Assert.True(thing.activeSelf);
             Assert.False(trigger.GetComponent<Collider>().enabled);
             NoExceptions();
@@ -189,7 +159,7 @@ namespace Game.Tests
             ProgressRig.Level level = Home(l => Add<Sound_FadeLevel>(l.Cut.Music[12].gameObject));
             level.Action.ID = 112;
 
-            Enter(level.Action, 1.5f);
+            rig.Enter(level.Action, 1.5f);
 
             Assert.Equal(PlayState.Playing, level.Cut.director[1].state);
             Assert.Equal(1, level.Cut.Cut_ID);
@@ -208,12 +178,12 @@ namespace Game.Tests
             // As SceneReady copies it from the menu.
             level.Cut.DifID = 2;
 
-            Enter(level.Action);
+            rig.Enter(level.Action);
             Assert.True(level.Action.GetComponent<Collider>().enabled);
             Assert.False(PlayerPrefs.HasKey("_Coins__62_Rest"));
 
             level.Cut.DifID = 1;
-            Enter(level.Action);
+            rig.Enter(level.Action);
             Assert.True(PlayerPrefs.HasKey("_Coins__62_Rest"));
             Assert.True(rig.Menu.RestartMode_BabkaFlash);
             Assert.False(level.Action.GetComponent<Collider>().enabled);
@@ -235,7 +205,7 @@ namespace Game.Tests
                 zone = Story(l.Triggers[3], 6, l.Cut);
             });
 
-            Enter(zone, 1f);
+            rig.Enter(zone, 1f);
             Assert.False(zone.GetComponent<Collider>().enabled);
             Assert.Equal(PlayState.Playing, level.Cut.director[0].state);
             Assert.Same(zone.CameraTarget, rig.Player.CameraTarget);
