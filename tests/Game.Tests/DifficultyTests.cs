@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Game.Tests.Scene;
 
 namespace Game.Tests
 {
@@ -11,42 +12,25 @@ namespace Game.Tests
         readonly CutScene_Controller cut;
         readonly DifficultController difficult;
 
-        static GameObject Inactive(string name)
-        {
-            GameObject go = new GameObject(name);
-            go.SetActive(false);
-            return go;
-        }
-
-        static GameObject[] Objects(string name, int count)
-        {
-            GameObject[] objects = new GameObject[count];
-            for (int i = 0; i < count; i++)
-            {
-                objects[i] = Inactive(name + " " + i);
-            }
-            return objects;
-        }
-
         public DifficultyTests()
         {
-            menu = Inactive("Menu Main").AddComponent<MenuScriptMain>();
-            cut = new GameObject("CutSceneController").AddComponent<CutScene_Controller>();
-            cut.Scene_Loaded = Inactive("SceneLoaded").AddComponent<SceneLoaded>();
+            menu = Inactive<MenuScriptMain>("Menu Main");
+            cut = Part<CutScene_Controller>("CutSceneController");
+            cut.Scene_Loaded = Inactive<SceneLoaded>("SceneLoaded");
             cut.Scene_Loaded.Menu_Script = menu;
-            difficult = new GameObject("DifficultController").AddComponent<DifficultController>();
+            difficult = Part<DifficultController>("DifficultController");
             cut.Scene_Loaded.Difficult_Controller = difficult;
             difficult.CutScene_ContComp = cut;
-            difficult._GameObject = Objects("Slot", 5);
-            difficult._Lut_Easy = Objects("Easy pickup", 1);
-            difficult._Lut_Hard = Objects("Hard pickup", 1);
+            difficult._GameObject = Blanks(5, "Slot", false);
+            difficult._Lut_Easy = Blanks(1, "Easy pickup", false);
+            difficult._Lut_Hard = Blanks(1, "Hard pickup", false);
         }
 
         [Fact]
         public void TheForestHuntTakesTheHardValuesAndHidesEveryPickup()
         {
             difficult.ForestField = true;
-            cut.Elements_Act = new[] { Inactive("Spider") };
+            cut.Elements_Act = new[] { Hidden("Spider") };
             Buratino_Controller spider = cut.Elements_Act[0].AddComponent<Buratino_Controller>();
             menu.DifID = 2;
 
@@ -68,7 +52,7 @@ namespace Game.Tests
         {
             difficult.Fabric = true;
             Melody_Puzzle puzzle = difficult._GameObject[0].AddComponent<Melody_Puzzle>();
-            cut.Elements_Act = Objects("Element", 45);
+            cut.Elements_Act = Blanks(45, "Element", false);
             TakeItem uzi = cut.Elements_Act[44].AddComponent<TakeItem>();
 
             // The level's SceneLoaded sets the difficulty as the level loads.
@@ -84,7 +68,7 @@ namespace Game.Tests
         public void EasyScalesDownTheGrandmothersHearingAndSight()
         {
             difficult.Babka_Flashback = true;
-            difficult.BabkaController = Inactive("Babka").AddComponent<Buratino_Controller>();
+            difficult.BabkaController = Inactive<Buratino_Controller>("Babka");
 
             difficult.SetDifficult(0);
 

@@ -1,7 +1,7 @@
-using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.Scene;
 
 namespace Game.Tests
 {
@@ -13,7 +13,7 @@ namespace Game.Tests
         // saved the settings, the game saved the progress, and the game starts again.
         MenuScriptMain StartMenu(params (string Key, int Value)[] progress)
         {
-            File.Copy(Path.Combine(AppContext.BaseDirectory, "Data", "Config_HTTR.json"), Path.Combine(DataPath, "Config_HTTR.json"), true);
+            ShipConfig(DataPath);
             MenuScriptMain menu = MenuScene.Build();
             EngineHost.StepSeconds(1.4f);
             if (progress.Length > 0)
@@ -32,23 +32,12 @@ namespace Game.Tests
         // From the main menu down to the extras, in, down to the page and in.
         static void OpenExtras(int page)
         {
-            for (int i = 0; i < 5; i++)
-            {
-                EngineHost.Tap(KeyCode.DownArrow);
-            }
-            EngineHost.Tap(KeyCode.E);
+            Press(KeyCode.DownArrow, 5);
+            Press(KeyCode.E);
             EngineHost.StepSeconds(0.2f);
-            for (int i = 0; i < page; i++)
-            {
-                EngineHost.Tap(KeyCode.DownArrow);
-            }
-            EngineHost.Tap(KeyCode.E);
+            Press(KeyCode.DownArrow, page);
+            Press(KeyCode.E);
             EngineHost.StepSeconds(0.2f);
-        }
-
-        static void AssertNoException()
-        {
-            Assert.DoesNotContain(EngineHost.Log, e => e.Type == LogType.Exception);
         }
 
         // Chapter 4, level 1 unlocks the first model only.
@@ -72,7 +61,7 @@ namespace Game.Tests
             Assert.True(model.activeSelf);
             Assert.StartsWith("Robot", model.name);
             Assert.Same(menu.Rotation_Models.ModelRoot, model.transform.parent);
-            AssertNoException();
+            NoExceptions();
         }
 
         [Fact]
@@ -90,7 +79,7 @@ namespace Game.Tests
             Assert.Equal(6, menu.Menu_ID);
             Assert.False(menu.ModelsScene.activeSelf);
             Assert.True(loaded[0] == null);
-            AssertNoException();
+            NoExceptions();
         }
 
         // Picture 1 is in Resources; picture 1 is unlocked when asked.
@@ -118,7 +107,7 @@ namespace Game.Tests
             Assert.Same(picture, menu.Gallery_Image_Main.sprite);
             Assert.Equal(0f, OverlayAlpha(menu, 1));
             Assert.Equal(1f, OverlayAlpha(menu, 2));
-            AssertNoException();
+            NoExceptions();
         }
 
         [Fact]
@@ -148,7 +137,7 @@ namespace Game.Tests
             Assert.True(menu.Audio_Source_Music_Cassete.isPlaying);
             Assert.Same(menu.Audio_Clip_Music[0], menu.Audio_Source_Music_Cassete.clip);
             Assert.Equal(Color.white, menu.Audio_List[0].GetComponent<TextMesh>().color);
-            AssertNoException();
+            NoExceptions();
         }
 
         [Fact]
@@ -189,7 +178,7 @@ namespace Game.Tests
             Assert.Equal(new[] { true, false, true, false, false, false, false, false }, tracks.TrackState);
             Assert.Equal(39 * 1152 / 44100f, tracks.PlayerTrack[2].length, 3);
             Assert.Null(tracks.PlayerTrack[1]);
-            AssertNoException();
+            NoExceptions();
         }
 
         [Fact]
@@ -200,7 +189,7 @@ namespace Game.Tests
             Assert.False(tracks.PlayersTrack);
             Assert.False(tracks.Menu_Script.User_Tracks_Mode);
             Assert.All(tracks.TrackState, Assert.False);
-            AssertNoException();
+            NoExceptions();
         }
     }
 }

@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using static Game.Tests.Scene;
 
 namespace Game.Tests
 {
@@ -12,21 +13,8 @@ namespace Game.Tests
         PlayerController player;
         Key_Manager keys;
 
-        static T Part<T>(string name) where T : Component
-        {
-            return new GameObject(name).AddComponent<T>();
-        }
-
-        // Built switched off, so that its Awake and OnEnable see the fields a scene gives it.
-        static T Inactive<T>(string name) where T : Component
-        {
-            GameObject go = new GameObject(name);
-            go.SetActive(false);
-            return go.AddComponent<T>();
-        }
-
         // The menu and the player stay inactive: these jobs only read their fields, and their own messages belong
-        // to other jobs. The game is on (menu closed), with the keyboard's Enter on E.
+        // to other jobs. The game is on (menu closed), with the default keys (Enter on E).
         void BuildMenuAndKeys(bool newInputMode, int gamepadID)
         {
             menu = Inactive<MenuScriptMain>("Menu");
@@ -36,20 +24,9 @@ namespace Game.Tests
             buttons.XBOX_ButtonImageFin = new Sprite[7];
             buttons.PS_ButtonImageFin = new Sprite[7];
             player.Buttons_Controller = buttons;
-            player.Menu_Script = menu;
-            menu.Player_Controller = player;
-            menu.Menu_On = false;
             menu.GamepadID = gamepadID;
-
-            keys = Inactive<Key_Manager>("Key_Manager");
-            keys.DefaultKeyCode = new KeyCode[17];
-            keys.DefaultKeyCode2 = new KeyCode[5];
-            keys.EnterKey = KeyCode.E;
-            keys.Menu_Script = menu;
-            keys.New_Input_Mode = newInputMode;
-            keys.gameObject.SetActive(true);
-            menu.KeyManager = keys;
-            player.KeyManager = keys;
+            keys = DefaultKeys(set: k => k.New_Input_Mode = newInputMode);
+            Connect(menu, player, keys);
         }
 
         // A scene's InputManager, whose actions MenuScriptMain.InputSystem_Set enables once the config is read.
@@ -63,30 +40,21 @@ namespace Game.Tests
         // A keypad lock whose code is 1-2-3; the highlight starts on cell 0.
         Code_Puzzle BuildCodePuzzle()
         {
-            Code_Puzzle puzzle = Inactive<Code_Puzzle>("Code_Puzzle");
-            puzzle.KeyManager = keys;
-            puzzle.Glow = new GameObject("Glow").transform;
-            puzzle.CodeList = new Transform[9];
-            for (int i = 0; i < 9; i++)
+            return Make<Code_Puzzle>("Code_Puzzle", puzzle =>
             {
-                puzzle.CodeList[i] = new GameObject("Cell" + i).transform;
-            }
-            puzzle.CodeList_Sprite = new Sprite[9];
-            puzzle.Code = new SpriteRenderer[3];
-            puzzle.CodeText = new TextMesh[3];
-            for (int i = 0; i < 3; i++)
-            {
-                puzzle.Code[i] = Part<SpriteRenderer>("Code" + i);
-                puzzle.CodeText[i] = Part<TextMesh>("CodeText" + i);
-            }
-            puzzle.CodeRef = new[] { 1, 2, 3 };
-            puzzle.CodeFact = new int[3];
-            puzzle.Sound_Select = Part<AudioSource>("Sound_Select");
-            puzzle.Sound_Enter = Part<AudioSource>("Sound_Enter");
-            puzzle.Sound_Done = Part<AudioSource>("Sound_Done");
-            puzzle.Sound_Fail = Part<AudioSource>("Sound_Fail");
-            puzzle.gameObject.SetActive(true);
-            return puzzle;
+                puzzle.KeyManager = keys;
+                puzzle.Glow = Blank("Glow").transform;
+                puzzle.CodeList = Points(9);
+                puzzle.CodeList_Sprite = new Sprite[9];
+                puzzle.Code = Parts<SpriteRenderer>(3, "Code");
+                puzzle.CodeText = Parts<TextMesh>(3, "CodeText");
+                puzzle.CodeRef = new[] { 1, 2, 3 };
+                puzzle.CodeFact = new int[3];
+                puzzle.Sound_Select = Part<AudioSource>("Sound_Select");
+                puzzle.Sound_Enter = Part<AudioSource>("Sound_Enter");
+                puzzle.Sound_Done = Part<AudioSource>("Sound_Done");
+                puzzle.Sound_Fail = Part<AudioSource>("Sound_Fail");
+            });
         }
 
         Vibro_Gamepad_Manager BuildVibro(bool newInputMode, int gamepadID, int vibrID)
@@ -107,11 +75,6 @@ namespace Game.Tests
             EngineHost.Step(frames);
             EngineHost.SetGamepadButton(button, false);
             EngineHost.Step();
-        }
-
-        static void AssertNoExceptions()
-        {
-            Assert.DoesNotContain(EngineHost.Log, e => e.Type == LogType.Exception);
         }
 
         static void AssertMotors(float low, float high, Vector2 motors)
@@ -139,7 +102,7 @@ namespace Game.Tests
             Assert.Equal(2, puzzle.Code_ID);
             Assert.Equal("1", puzzle.CodeText[0].text);
             Assert.Equal("1", puzzle.CodeText[1].text);
-            AssertNoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -160,7 +123,7 @@ namespace Game.Tests
             Assert.Equal(1, puzzle.GlowID);
             Assert.Equal(1, puzzle.Code_ID);
             Assert.Equal("1", puzzle.CodeText[0].text);
-            AssertNoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -174,7 +137,7 @@ namespace Game.Tests
 
             EngineHost.StepSeconds(0.25f);
             AssertMotors(0f, 0f, EngineHost.XInputVibration(PlayerIndex.One));
-            AssertNoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -192,7 +155,7 @@ namespace Game.Tests
             AssertMotors(0f, 0f, EngineHost.GamepadMotorSpeeds);
             EngineHost.StepSeconds(1f);
             Assert.Equal(Color.black, EngineHost.DualSenseLightBarColor);
-            AssertNoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -227,7 +190,7 @@ namespace Game.Tests
             Assert.Same(first, Assert.Single(Object.FindObjectsOfType<InputManager>()));
             Assert.Same(first, InputManager.Instance);
             Assert.Equal(1, puzzle.Code_ID);
-            AssertNoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -244,7 +207,7 @@ namespace Game.Tests
             Assert.Equal(2, keys.GamepadID);
             Assert.Equal(2, buttons.GamepadID);
             Assert.Same(buttons.PS_ButtonImageFin, buttons.ButtonImageFin);
-            AssertNoExceptions();
+            NoExceptions();
         }
     }
 }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Game.Tests.Scene;
 using static UnityEngine.KeyCode;
 
 namespace Game.Tests
@@ -39,7 +40,7 @@ namespace Game.Tests
             EngineHost.StepSeconds(0.5f);
             Assert.Equal(DownArrow, menu.KeyManager.DownKey);
             Assert.Equal((int)DownArrow, PlayerPrefs.GetInt("Key_DownKey"));
-            AssertNoException();
+            NoExceptions();
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.Scene;
 using static UnityEngine.KeyCode;
 
 namespace Game.Tests
@@ -24,7 +25,7 @@ namespace Game.Tests
             Assert.Equal("Rus MenuAnyKeys 20", Text(menu.Settings_1_2_List[1].GetChild(0)));
             Assert.Equal("Rus UI_Comment 25", menu.SubtitlesInterface.SubtitlesName_Text[1]);
             Assert.Equal("Rus Partner1 0", menu.Subtitles_InGame.Partner_Text[0]);
-            AssertNoException();
+            NoExceptions();
         }
 
         [Fact]
@@ -57,7 +58,7 @@ namespace Game.Tests
             EngineHost.StepSeconds(0.5f);
 
             Assert.Equal("Eng DLC1_Partner 0", menu.Subtitles_InGame.Partner_Text[0]);
-            AssertNoException();
+            NoExceptions();
         }
     }
 }

@@ -1,7 +1,6 @@
-using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.Scene;
 
 namespace Game.Tests
 {
@@ -10,7 +9,7 @@ namespace Game.Tests
         // The menu as the Player starts it, with the config file that ships in the data folder.
         MenuScriptMain StartMenu()
         {
-            File.Copy(Path.Combine(AppContext.BaseDirectory, "Data", "Config_HTTR.json"), Path.Combine(DataPath, "Config_HTTR.json"));
+            ShipConfig(DataPath);
             MenuScriptMain menu = MenuScene.Build();
             EngineHost.Step();
             return menu;
@@ -30,7 +29,7 @@ namespace Game.Tests
             Assert.Equal(new[] { 0, 0, 0, 0 }, menu.Glava_ID_DLC);
             Assert.False(menu.MenuMain_List[7].gameObject.activeSelf);
             Assert.Contains(EngineHost.Log, e => e.Message == "============== Config READ ==============");
-            Assert.DoesNotContain(EngineHost.Log, e => e.Type == LogType.Exception);
+            NoExceptions();
         }
 
         [Fact]
@@ -38,10 +37,7 @@ namespace Game.Tests
         {
             MenuScriptMain menu = StartMenu();
             EngineHost.StepSeconds(1.4f);
-            for (int i = 0; i < 4; i++)
-            {
-                EngineHost.Tap(KeyCode.DownArrow);
-            }
+            Press(KeyCode.DownArrow, 4);
             Assert.Equal(5, menu.MenuMain_ID);
 
             EngineHost.Tap(KeyCode.E);

@@ -3,6 +3,7 @@ using System.IO;
 using UnityEngine;
 using UnityEngine.PostProcessing;
 using Xunit;
+using static Game.Tests.Scene;
 using static UnityEngine.KeyCode;
 
 namespace Game.Tests
@@ -34,14 +35,6 @@ namespace Game.Tests
             return StartMenu();
         }
 
-        protected static void Keys(params KeyCode[] keys)
-        {
-            foreach (KeyCode key in keys)
-            {
-                EngineHost.Tap(key);
-            }
-        }
-
         // From the main menu's first row into the settings, on page 1 + pages.
         protected static void OpenSettings(int pages)
         {
@@ -55,11 +48,6 @@ namespace Game.Tests
         protected static string Text(Transform item)
         {
             return item.GetComponent<TextMesh>().text;
-        }
-
-        protected static void AssertNoException()
-        {
-            Assert.DoesNotContain(EngineHost.Log, e => e.Type == LogType.Exception);
         }
     }
 
@@ -92,7 +80,7 @@ namespace Game.Tests
             Assert.Equal(0, menu.SubID);
             Assert.Equal(1.1f, menu.MSensFloat);
             Assert.Equal(0.88f, AudioListener.volume);
-            AssertNoException();
+            NoExceptions();
         }
 
         [Fact]

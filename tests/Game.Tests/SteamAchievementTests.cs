@@ -2,6 +2,7 @@ using System.Linq;
 using Steamworks;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.Scene;
 
 namespace Game.Tests
 {
@@ -36,11 +37,6 @@ namespace Game.Tests
             return mail;
         }
 
-        static void AssertNoExceptions()
-        {
-            Assert.DoesNotContain(EngineHost.Log, entry => entry.Type == LogType.Exception);
-        }
-
         [Fact]
         public void AchievementAwarded_IsSetAndStoredOnce()
         {
@@ -55,7 +51,7 @@ namespace Game.Tests
             Assert.True(SteamStandIn.IsAchievementStored("ACH_32"));
             Assert.Equal(1, SteamStandIn.StoredStat("ACH_32"));
             Assert.Equal(1, SteamStandIn.StoreStatsCalls);
-            AssertNoExceptions();
+            NoExceptions();
         }
 
         [Fact]
@@ -68,7 +64,7 @@ namespace Game.Tests
             Assert.Equal(1, SteamStandIn.StoredStat("Mails"));
             Assert.Equal(1, SteamStandIn.StoreStatsCalls);
             Assert.False(mail.activeSelf);
-            AssertNoExceptions();
+            NoExceptions();
         }
 
         // Steam holds the totals: a new run loads them and counts on from there (mails, and games played).
@@ -86,7 +82,7 @@ namespace Game.Tests
 
             Assert.Equal(2, SteamStandIn.StoredStat("Mails"));
             Assert.Equal(2, SteamStandIn.StoredStat("NumGames"));
-            AssertNoExceptions();
+            NoExceptions();
         }
     }
 }

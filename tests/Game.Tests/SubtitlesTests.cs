@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.Playables;
 using Xunit;
+using static Game.Tests.Scene;
 using static UnityEngine.KeyCode;
 
 namespace Game.Tests
@@ -15,19 +16,11 @@ namespace Game.Tests
         readonly Inventar_Controller inventar;
         readonly Key_Manager keys;
 
-        static T Part<T>(string name, bool active = true) where T : Component
-        {
-            GameObject go = new GameObject(name);
-            go.SetActive(active);
-            return go.AddComponent<T>();
-        }
-
         public SubtitlesTests()
         {
-            menu = Part<MenuScriptMain>("Menu Main", false);
+            menu = Inactive<MenuScriptMain>("Menu Main");
             menu.SubID = 1;
-            menu.LoadScreen = new GameObject("LoadScreen");
-            menu.LoadScreen.SetActive(false);
+            menu.LoadScreen = Hidden("LoadScreen");
             menu.BlackScreen_Global = Part<Animator>("BlackScreen_Global");
             menu.SubtitlesInterface = Part<Subtitles_Interface>("Subtitles_Interface");
             menu.SubtitlesInterface.SubtitlesName_Text = new[] { "Dorveno", "Dorveno: " };
@@ -37,21 +30,20 @@ namespace Game.Tests
             menu.Subtitles_InGame.Partner_Audio = new AudioClip[80];
             menu.Subtitles_InGame.Partner_Text[12] = "Partner line 12";
 
-            PlayerController player = Part<PlayerController>("Player", false);
+            PlayerController player = Inactive<PlayerController>("Player");
             player.Menu_Script = menu;
-            player.Restart_Game_Menu = new GameObject("Restart_Game_Menu");
-            player.Restart_Game_Menu.SetActive(false);
-            player.Player_SoundController = Part<Player_Sound_Controller>("Player_Sound", false);
+            player.Restart_Game_Menu = Hidden("Restart_Game_Menu");
+            player.Player_SoundController = Inactive<Player_Sound_Controller>("Player_Sound");
             player.Player_SoundController.RadioBip = Part<AudioSource>("RadioBip");
-            player.Buttons_Controller = Part<ButtonsController>("Buttons", false);
+            player.Buttons_Controller = Inactive<ButtonsController>("Buttons");
             player.Buttons_Controller.ButtonImageFin = new Sprite[2];
-            inventar = Part<Inventar_Controller>("Inventar", false);
+            inventar = Inactive<Inventar_Controller>("Inventar");
             inventar.Dialog = new int[4];
             player.InventarController = inventar;
-            menu.Loader_Script = Part<LoaderScript>("Loader", false);
+            menu.Loader_Script = Inactive<LoaderScript>("Loader");
             menu.Loader_Script.Player_Controller = player;
 
-            sub = Part<SubText_Controller>("SubText", false);
+            sub = Inactive<SubText_Controller>("SubText");
             sub.Partner_Pos = new RectTransform[2];
             sub.Dorveno_Text = new UnityEngine.UI.Text[3];
             sub.DorvenoVariants = new RectTransform[3];
@@ -62,18 +54,14 @@ namespace Game.Tests
             player.SubTextController = sub;
             sub.gameObject.SetActive(true);
 
-            keys = Part<Key_Manager>("1_Key_Manager_0", false);
-            keys.DefaultKeyCode = new KeyCode[17];
-            keys.DefaultKeyCode2 = new KeyCode[5];
-            keys.UpKey = UpArrow;
-            keys.DownKey = DownArrow;
-            keys.gameObject.SetActive(true);
+            // Named as Action_Script finds it.
+            keys = DefaultKeys("1_Key_Manager_0");
             menu.KeyManager = keys;
-            Action_Script arrows = Part<Action_Script>("Subtitles_Arrows", false);
+            Action_Script arrows = Inactive<Action_Script>("Subtitles_Arrows");
             arrows.ComponentScript = new MonoBehaviour[] { sub };
             arrows.gameObject.SetActive(true);
 
-            SceneLoaded scene = Part<SceneLoaded>("SceneLoaded", false);
+            SceneLoaded scene = Inactive<SceneLoaded>("SceneLoaded");
             scene.Menu_Script = menu;
             scene.Subtitles_InGame = menu.Subtitles_InGame;
             cut = Part<CutScene_Controller>("CutSceneController");
@@ -91,7 +79,7 @@ namespace Game.Tests
 
             EngineHost.StepSeconds(0.3f);
             Assert.Equal("", sub.Partner_Text.text);
-            Assert.DoesNotContain(EngineHost.Log, e => e.Type == LogType.Exception);
+            NoExceptions();
         }
 
         // Dialog_Family asks dialogue 1, whose winning answer is the second (one row down).
@@ -111,7 +99,7 @@ namespace Game.Tests
 
             Assert.Equal("Dorveno: Answer " + rowsDown, sub.Dorveno_Text[0].text);
             Assert.Equal(recorded, inventar.Dialog[1]);
-            Assert.DoesNotContain(EngineHost.Log, e => e.Type == LogType.Exception);
+            NoExceptions();
         }
 
         [Fact]
@@ -141,7 +129,7 @@ namespace Game.Tests
             Assert.True(choice.Win);
             Assert.True(choice.Dorveno_TakeBattery_Or_Not);
             Assert.Equal(PlayState.Playing, cut.director[4].state);
-            Assert.DoesNotContain(EngineHost.Log, e => e.Type == LogType.Exception);
+            NoExceptions();
         }
     }
 }
