@@ -1,6 +1,5 @@
 using UnityEngine;
 using Xunit;
-using static Game.Tests.PuzzleRig;
 using static Game.Tests.Scene;
 
 namespace Game.Tests
@@ -44,7 +43,7 @@ namespace Game.Tests
             game.KeyManager = rig.Keys;
             game.CutScene_ContComp = rig.CutScene;
             ewm.Pepelac_Set();
-            OpenConsoleGame(1);
+            PuzzleRig.OpenConsoleGame(1);
         }
 
         float Height()

@@ -1,7 +1,6 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
-using static Game.Tests.PuzzleRig;
 using static Game.Tests.Scene;
 
 namespace Game.Tests
@@ -21,7 +20,7 @@ namespace Game.Tests
         {
             foreach (int digit in digits)
             {
-                Walk(ref row, ref col, digit);
+                PuzzleRig.Walk(ref row, ref col, digit);
                 Press(KeyCode.E);
             }
         }
@@ -370,6 +369,12 @@ namespace Game.Tests
             Press(KeyCode.S);
             Press(KeyCode.E);
             Press(KeyCode.E);
+            Digits(digits);
+        }
+
+        // Each digit goes up from 0 with W, D moves to the next one, Enter checks the code.
+        static void Digits(params int[] digits)
+        {
             foreach (int digit in digits)
             {
                 Press(KeyCode.W, digit);
@@ -516,18 +521,6 @@ namespace Game.Tests
             Decode(terminal.Puzzle.GetComponent<Alian_Isolation>());
             EngineHost.StepSeconds(23.5f);
             Assert.True(terminal.CodeField.activeSelf);
-        }
-
-        // Each digit goes up from 0 with W, D moves to the next one, Enter checks the code.
-        static void Digits(params int[] digits)
-        {
-            foreach (int digit in digits)
-            {
-                Press(KeyCode.W, digit);
-                Press(KeyCode.D);
-            }
-            Press(KeyCode.E);
-            EngineHost.StepSeconds(0.2f);
         }
 
         // An accepted access code opens the database menu eight seconds later; Enter shows the commands, the

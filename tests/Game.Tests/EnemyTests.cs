@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.AI;
 using Xunit;
-using static Game.Tests.LevelRig;
 using static Game.Tests.Scene;
 
 namespace Game.Tests

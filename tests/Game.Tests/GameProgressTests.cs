@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
-using static Game.Tests.ProgressRig;
 using static Game.Tests.Scene;
 
 namespace Game.Tests

@@ -1,7 +1,5 @@
 using System;
-using System.Reflection;
 using UnityEngine;
-using Xunit;
 using static Game.Tests.Scene;
 
 namespace Game.Tests
@@ -91,69 +89,5 @@ namespace Game.Tests
             usable.Player_Controller = Player;
             usable.OnFunc(true);
         }
-
-        // Blank placeholders for the named fields of a component, children of its object, by each field's type
-        // (one of the game's behaviours is left disabled): "Name:3" makes an array of three.
-        public static void Blank(Component target, params string[] fields)
-        {
-            foreach (string spec in fields)
-            {
-                string[] parts = spec.Split(':');
-                FieldInfo field = target.GetType().GetField(parts[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                Assert.True(field != null, target.GetType().Name + " has no field " + parts[0]);
-                Type type = field.FieldType;
-                if (type.IsArray)
-                {
-                    Array array = Array.CreateInstance(type.GetElementType(), int.Parse(parts[1]));
-                    for (int i = 0; i < array.Length; i++)
-                    {
-                        array.SetValue(Placeholder(type.GetElementType(), parts[0] + i, target.transform), i);
-                    }
-                    field.SetValue(target, array);
-                }
-                else
-                {
-                    field.SetValue(target, Placeholder(type, parts[0], target.transform));
-                }
-            }
-        }
-
-        static object Placeholder(Type type, string name, Transform parent)
-        {
-            GameObject go = new GameObject(name);
-            go.transform.SetParent(parent, false);
-            if (type.Assembly == typeof(PlayerController).Assembly)
-            {
-                // One of the game's own behaviours: there for its fields and methods, its messages kept off.
-                go.SetActive(false);
-                Behaviour behaviour = (Behaviour)go.AddComponent(type);
-                behaviour.enabled = false;
-                go.SetActive(true);
-                return behaviour;
-            }
-            if (type == typeof(GameObject))
-            {
-                return go;
-            }
-            if (type == typeof(Transform))
-            {
-                return go.transform;
-            }
-            if (typeof(Component).IsAssignableFrom(type))
-            {
-                return go.AddComponent(type);
-            }
-            UnityEngine.Object.DestroyImmediate(go);
-            if (type == typeof(Material))
-            {
-                return new Material(Shader.Find("Standard"));
-            }
-            if (type == typeof(AudioClip))
-            {
-                return Clip(name);
-            }
-            return Activator.CreateInstance(type, true);
-        }
-
     }
 }

@@ -1,8 +1,6 @@
 using System;
 using System.Reflection;
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using Xunit;
 using static Game.Tests.Scene;
 
 namespace Game.Tests
@@ -70,27 +68,11 @@ namespace Game.Tests
             return Current;
         }
 
-        // Steps until the scene is loaded and started (at most ten seconds).
-        public static void LoadedScene(string name)
-        {
-            for (int i = 0; i < 500 && SceneManager.GetActiveScene().name != name; i++)
-            {
-                EngineHost.Step();
-            }
-            Assert.Equal(name, SceneManager.GetActiveScene().name);
-        }
-
         // The player walks into a zone.
         public void Enter(Component zone, float seconds = 0.5f)
         {
             EngineHost.Enter(Player.controller, zone.GetComponent<Collider>());
             EngineHost.StepSeconds(seconds);
-        }
-
-        // Where on the ground: the character controller lifts the player off it as it starts.
-        public static Vector2 Flat(Component thing)
-        {
-            return new Vector2(thing.transform.position.x, thing.transform.position.z);
         }
 
         static MenuScriptMain BuildMenu(GameObject prefab, Action<MenuScriptMain> beforeStart)

@@ -1,14 +1,17 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace Game.Tests
 {
     // What the tests' scenes are made of where a level holds art and children: blank objects and parts, silent sounds
     // and clips, sprites and text lines; the key manager with the scene's default keys, and the menu, player and keys
-    // pointing at each other; the player's key presses; and the check that the engine logged no exception.
+    // pointing at each other; a scene's load, the player's key presses; and the check that the engine logged no
+    // exception.
     public static class Scene
     {
         // A blank object, at its parent's place.
@@ -28,6 +31,69 @@ namespace Game.Tests
         public static GameObject[] Blanks(int count, string name = "Blank", bool active = true, Transform parent = null)
         {
             return Enumerable.Range(0, count).Select(i => Blank(name + " " + i, active, parent)).ToArray();
+        }
+
+        // Blank placeholders for the named fields of a component, children of its object, by each field's type
+        // (one of the game's behaviours is left disabled): "Name:3" makes an array of three.
+        public static void Blank(Component target, params string[] fields)
+        {
+            foreach (string spec in fields)
+            {
+                string[] parts = spec.Split(':');
+                FieldInfo field = target.GetType().GetField(parts[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                Assert.True(field != null, target.GetType().Name + " has no field " + parts[0]);
+                Type type = field.FieldType;
+                if (type.IsArray)
+                {
+                    Array array = Array.CreateInstance(type.GetElementType(), int.Parse(parts[1]));
+                    for (int i = 0; i < array.Length; i++)
+                    {
+                        array.SetValue(Placeholder(type.GetElementType(), parts[0] + i, target.transform), i);
+                    }
+                    field.SetValue(target, array);
+                }
+                else
+                {
+                    field.SetValue(target, Placeholder(type, parts[0], target.transform));
+                }
+            }
+        }
+
+        static object Placeholder(Type type, string name, Transform parent)
+        {
+            GameObject go = new GameObject(name);
+            go.transform.SetParent(parent, false);
+            if (type.Assembly == typeof(PlayerController).Assembly)
+            {
+                // One of the game's own behaviours: there for its fields and methods, its messages kept off.
+                go.SetActive(false);
+                Behaviour behaviour = (Behaviour)go.AddComponent(type);
+                behaviour.enabled = false;
+                go.SetActive(true);
+                return behaviour;
+            }
+            if (type == typeof(GameObject))
+            {
+                return go;
+            }
+            if (type == typeof(Transform))
+            {
+                return go.transform;
+            }
+            if (typeof(Component).IsAssignableFrom(type))
+            {
+                return go.AddComponent(type);
+            }
+            UnityEngine.Object.DestroyImmediate(go);
+            if (type == typeof(Material))
+            {
+                return new Material(Shader.Find("Standard"));
+            }
+            if (type == typeof(AudioClip))
+            {
+                return Clip(name);
+            }
+            return Activator.CreateInstance(type, true);
         }
 
         // A component on an object of its own, its fields set before its Awake, as the scene's inspector sets them.
@@ -142,6 +208,22 @@ namespace Game.Tests
             player.Menu_Script = menu;
             player.KeyManager = keys;
             keys.Menu_Script = menu;
+        }
+
+        // Steps until the scene is loaded and started (at most ten seconds).
+        public static void LoadedScene(string name)
+        {
+            for (int i = 0; i < 500 && SceneManager.GetActiveScene().name != name; i++)
+            {
+                EngineHost.Step();
+            }
+            Assert.Equal(name, SceneManager.GetActiveScene().name);
+        }
+
+        // Where on the ground: a character controller lifts its body off it as it starts.
+        public static Vector2 Flat(Component thing)
+        {
+            return new Vector2(thing.transform.position.x, thing.transform.position.z);
         }
 
         // Taps a key, frame by frame.

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.Playables;
 using Xunit;
-using static Game.Tests.ProgressRig;
 using static Game.Tests.Scene;
 
 namespace Game.Tests

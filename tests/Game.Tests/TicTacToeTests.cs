@@ -1,7 +1,6 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
-using static Game.Tests.PuzzleRig;
 using static Game.Tests.Scene;
 
 namespace Game.Tests
@@ -33,7 +32,7 @@ namespace Game.Tests
             cabinet.KeyManager = rig.Keys;
             cabinet.CutScene_ContComp = rig.CutScene;
             ewm.KrestikNolik_Set();
-            OpenConsoleGame(0);
+            PuzzleRig.OpenConsoleGame(0);
         }
 
         // The tic-tac-toe prefab: nine cells in rows, the cursor, the result icons and the score boards.
@@ -72,7 +71,7 @@ namespace Game.Tests
         {
             foreach (int cell in cells)
             {
-                Walk(ref row, ref col, cell);
+                PuzzleRig.Walk(ref row, ref col, cell);
                 Press(KeyCode.E);
                 EngineHost.StepSeconds(0.6f);
             }
@@ -126,7 +125,7 @@ namespace Game.Tests
             for (int i = 0; i < cells.Length; i++)
             {
                 EngineHost.StepSeconds(i == 0 ? 0f : 0.7f);
-                Walk(ref row, ref col, cells[i]);
+                PuzzleRig.Walk(ref row, ref col, cells[i]);
                 Press(KeyCode.E);
                 EngineHost.StepSeconds(2.5f);
             }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Xunit;
-using static Game.Tests.LevelRig;
 using static Game.Tests.Scene;
 
 namespace Game.Tests
