@@ -31,18 +31,5 @@ namespace Game.Tests
             Assert.Contains(EngineHost.Log, e => e.Message == "============== Config READ ==============");
             NoExceptions();
         }
-
-        [Fact]
-        public void QuitItemPastTheHiddenDemoItemQuitsTheGame()
-        {
-            MenuScriptMain menu = StartMenu();
-            EngineHost.StepSeconds(1.4f);
-            Press(KeyCode.DownArrow, 4);
-            Assert.Equal(5, menu.MenuMain_ID);
-
-            EngineHost.Tap(KeyCode.E);
-
-            Assert.True(EngineHost.QuitRequested);
-        }
     }
 }

@@ -10,7 +10,7 @@ namespace Game.Tests
     // The player prefab mid-level: "PlayerPrefab" (PlayerController, CharacterController, Damage_Controller, Inventar_Controller,
     // DoController, Key_Manager with default keys, MouseLook_New, GunController, the camera, hands, sounds, the drone prefab),
     // the level ("CutScene": CutScene_Controller, SceneLoaded) and what the player reads of the menu ("Menu Main", inactive).
-    // The game's parts are wired by type, other empty fields get blank placeholders (Blank). Build, set, Activate(), then drive
+    // The game's parts are wired by type, other empty fields get blank placeholders (Placeholders). Build, set, Activate(), then drive
     // it through EngineHost; Place/Usable add level objects, LookAt puts one in the way of the look ray, Use also presses E on it.
     public sealed class PlayerRig
     {
@@ -39,7 +39,7 @@ namespace Game.Tests
             Body = Root.AddComponent<CharacterController>();
             Damage = Part<Damage_Controller>(Root);
             Inventar = Part<Inventar_Controller>(Root);
-            Blank.Fill(Root.AddComponent<DoController>());
+            Placeholders.Fill(Root.AddComponent<DoController>());
             Keys = Part<Key_Manager>(Root);
             Look = Part<MouseLook_New>(Root);
             Gun = Part<GunController>(Root);
@@ -105,7 +105,7 @@ namespace Game.Tests
             MenuScene.SetDefaultKeys(Keys);
             foreach (Component part in Parts.Values)
             {
-                Blank.Fill(part, Parts);
+                Placeholders.Fill(part, Parts);
             }
             With<Text>(Inventar.TaskBlock, Player.Verstak_Descript, Player.Verstak_Descript_Detail, Player.Verstak_Descript_Himoz);
             With<Image>(Player.BloodScreen, Player.Mouse_L_Or_R);
@@ -176,7 +176,7 @@ namespace Game.Tests
         {
             foreach (GameObject go in gos)
             {
-                Blank.Fill(go.AddComponent<T>(), Parts);
+                Placeholders.Fill(go.AddComponent<T>(), Parts);
             }
         }
 
@@ -184,7 +184,7 @@ namespace Game.Tests
         {
             foreach (Component part in parts)
             {
-                Blank.Fill(part.gameObject.AddComponent<T>(), Parts);
+                Placeholders.Fill(part.gameObject.AddComponent<T>(), Parts);
             }
         }
 
@@ -211,7 +211,7 @@ namespace Game.Tests
             {
                 if (filled.Contains(own))
                 {
-                    Blank.Wire(own, Wiring(own));
+                    Placeholders.Wire(own, Wiring(own));
                 }
                 else
                 {
@@ -225,7 +225,7 @@ namespace Game.Tests
         // Fills a level component: its fields point at its object's own components, then at the player's parts and the level.
         public void Fill(Component component)
         {
-            Blank.Fill(component, Wiring(component));
+            Placeholders.Fill(component, Wiring(component));
             filled.Add(component);
         }
 
@@ -297,7 +297,7 @@ namespace Game.Tests
     // filled); new [Serializable] objects; the given parts for the game's component types; and a blank placeholder for an
     // engine object: a child object, switched off as things the code shows and hides start, or a component on an active
     // child (a sound gets a 1 s clip, played when the code says).
-    public static class Blank
+    public static class Placeholders
     {
         public const int ArrayLength = 128;
 
