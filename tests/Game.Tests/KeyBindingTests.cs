@@ -15,10 +15,7 @@ namespace Game.Tests
         {
             menu = StartMenu();
             OpenSettings(3);
-            for (int i = 0; i < row; i++)
-            {
-                Keys(DownArrow);
-            }
+            Press(DownArrow, row);
             Keys(E);
             EngineHost.StepSeconds(0.3f);
         }

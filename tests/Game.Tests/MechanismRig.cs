@@ -237,12 +237,10 @@ namespace Game.Tests
             focus.OffFunc();
         }
 
-        // A prefab: its component with every part filled in, kept out of the scene under an inactive holder as an
-        // asset is (its instances come out active).
+        // A prefab (an asset): its component with every part filled in.
         public static T Prefab<T>(string name, int count, Action<T> set = null) where T : Component
         {
-            GameObject asset = Blank(name, parent: Hidden("Assets").transform);
-            T component = asset.AddComponent<T>();
+            T component = Asset(name).AddComponent<T>();
             Parts(component, count);
             set?.Invoke(component);
             return component;

@@ -91,10 +91,7 @@ namespace Game.Tests
             Assert.True(level.Player.Photomode_Mode);
             Assert.True(Time.timeScale < 0.001f);
 
-            for (int i = 0; i < 7; i++)
-            {
-                EngineHost.Tap(KeyCode.D);
-            }
+            Press(KeyCode.D, 7);
             Assert.Equal(7, photo.ID);
             // The camera row: the forward key raises the camera, the mouse turns it.
             EngineHost.KeyDown(KeyCode.W);

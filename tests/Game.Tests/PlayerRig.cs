@@ -152,13 +152,10 @@ namespace Game.Tests
             return Blank(name, parent: Root.transform);
         }
 
-        // The drone the inventory launches, a prefab: kept under an inactive holder, so that its copies start active.
+        // The drone the inventory launches, a prefab.
         GameObject Drone()
         {
-            GameObject assets = new GameObject("Assets");
-            assets.SetActive(false);
-            GameObject drone = new GameObject("Drone");
-            drone.transform.SetParent(assets.transform);
+            GameObject drone = Asset("Drone");
             Type[] parts = { typeof(DronController), typeof(TakeItem), typeof(ItemController), typeof(DoController), typeof(Dron_Fog) };
             foreach (Type type in parts)
             {

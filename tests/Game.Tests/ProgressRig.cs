@@ -87,14 +87,11 @@ namespace Game.Tests
             return menu;
         }
 
-        // The prefab is an asset: it lies under an inactive holder kept across loads, so only its clones run.
+        // The prefab is an asset, its holder kept across loads.
         static GameObject PlayerPrefab()
         {
-            GameObject assets = new GameObject("Assets");
-            assets.SetActive(false);
-            UnityEngine.Object.DontDestroyOnLoad(assets);
-            GameObject root = new GameObject("PlayerPrefab");
-            root.transform.SetParent(assets.transform, false);
+            GameObject root = Asset("PlayerPrefab");
+            UnityEngine.Object.DontDestroyOnLoad(root.transform.parent.gameObject);
             root.tag = "PlayerTag";
             GameObject camera = new GameObject("PlayerCamera");
             camera.transform.SetParent(root.transform, false);

@@ -28,6 +28,13 @@ namespace Game.Tests
             return Blank(name, false, parent);
         }
 
+        // A prefab: kept out of the scene under an inactive holder as an asset is, so that only its copies run (they
+        // come out active).
+        public static GameObject Asset(string name)
+        {
+            return Blank(name, parent: Hidden("Assets").transform);
+        }
+
         public static GameObject[] Blanks(int count, string name = "Blank", bool active = true, Transform parent = null)
         {
             return Enumerable.Range(0, count).Select(i => Blank(name + " " + i, active, parent)).ToArray();

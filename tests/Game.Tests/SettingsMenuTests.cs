@@ -39,10 +39,7 @@ namespace Game.Tests
         protected static void OpenSettings(int pages)
         {
             Keys(DownArrow, DownArrow, DownArrow, E);
-            for (int i = 0; i < pages; i++)
-            {
-                Keys(RightArrow);
-            }
+            Press(RightArrow, pages);
         }
 
         protected static string Text(Transform item)

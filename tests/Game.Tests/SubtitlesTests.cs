@@ -91,10 +91,7 @@ namespace Game.Tests
             cut.Dialog_Family();
             EngineHost.StepSeconds(1.1f);
             Assert.Equal("Answer 1", sub.Dorveno_Text[1].text);
-            for (int i = 0; i < rowsDown; i++)
-            {
-                EngineHost.Tap(DownArrow);
-            }
+            Press(DownArrow, rowsDown);
             EngineHost.StepSeconds(9f);
 
             Assert.Equal("Dorveno: Answer " + rowsDown, sub.Dorveno_Text[0].text);

@@ -86,11 +86,8 @@ namespace Game.Tests
         // Moves down the list (the back move key) and chooses with the use key, letting each screen come up.
         static void Choose(int down)
         {
-            for (int i = 0; i < down; i++)
-            {
-                EngineHost.Tap(KeyCode.S);
-            }
-            EngineHost.Tap(KeyCode.E);
+            Press(KeyCode.S, down);
+            Press(KeyCode.E);
             EngineHost.StepSeconds(0.2f);
         }
 
