@@ -44,10 +44,10 @@ namespace Game.Tests
             Transform t = keypad.transform;
             keypad.ToolAction_Comp = locker;
             keypad.Glow = Blank("Glow", parent: t).transform;
-            keypad.CodeList = Row<Transform>("Key", 9, t);
+            keypad.CodeList = Row<Transform>(9, "Key", t);
             keypad.CodeList_Sprite = Sprites(9);
-            keypad.Code = Row<SpriteRenderer>("Slot", 3, t);
-            keypad.CodeText = Row<TextMesh>("SlotText", 3, t);
+            keypad.Code = Row<SpriteRenderer>(3, "Slot", t);
+            keypad.CodeText = Row<TextMesh>(3, "SlotText", t);
             keypad.CodeRef = new int[3];
             keypad.CodeFact = new int[3];
             keypad.Sound_Select = Sound("Select", t);
@@ -57,7 +57,7 @@ namespace Game.Tests
 
             rig.CutScene.CodePuzzle = keypad;
             rig.CutScene.CollectorCode = new int[3];
-            rig.CutScene.CodeText = Row<TextMesh>("CollectorDigit", 3);
+            rig.CutScene.CodeText = Row<TextMesh>(3, "CollectorDigit");
             Random.InitState(5);
             rig.CutScene.GenerateCollectorCode();
 
@@ -201,7 +201,7 @@ namespace Game.Tests
             prefab.PointsText = Part<TextMesh>("PointsText", screen.transform);
             prefab.ScreenCam = Part<Camera>("ScreenCam", screen.transform);
             prefab.PointsTR = Blank("Points", parent: screen.transform).transform;
-            prefab.Points_List = Row<Transform>("Point", 4, prefab.PointsTR).Select((p, i) => { p.localPosition = new Vector3(1 + 2 * i, 0f, 0f); return p; }).ToArray();
+            prefab.Points_List = Parts<Transform>(4, "Point", prefab.PointsTR).Select((p, i) => { p.localPosition = new Vector3(1 + 2 * i, 0f, 0f); return p; }).ToArray();
             prefab.Circle_TR = Blank("Circle", parent: screen.transform).transform;
             prefab.GlowLight = Hidden("GlowLight", screen.transform);
             prefab.WinGlow = Hidden("WinGlow", screen.transform);
@@ -269,10 +269,10 @@ namespace Game.Tests
             Alian_Isolation game = go.AddComponent<Alian_Isolation>();
             Transform t = go.transform;
             game.KeyImage = Sprites(15);
-            game.Key_Ref_Root = Row<SpriteRenderer>("Ref", 4, t);
+            game.Key_Ref_Root = Row<SpriteRenderer>(4, "Ref", t);
             game.RefBlock = Blank("RefBlock", parent: t);
             game.RefBordBlock = Blank("RefBordBlock", parent: t);
-            game.Key_Ref_Bord = Row<SpriteRenderer>("Bord", 8, game.RefBordBlock.transform);
+            game.Key_Ref_Bord = Row<SpriteRenderer>(8, "Bord", game.RefBordBlock.transform);
             game.GlowSelect = Blank("GlowSelect", parent: t).transform;
             game.WhiteScreen = Hidden("WhiteScreen", t).transform;
             game.ShkalaBlock = Blank("ShkalaBlock", parent: t).transform;
@@ -320,15 +320,15 @@ namespace Game.Tests
             Transform t = translator.transform;
             translator.CanControl = true;
             translator.Glow1 = Blank("Glow1", parent: t).transform;
-            translator.Menu1_List = Row<Transform>("Main", 2, t);
-            translator.Menu2_List = Row<Transform>("Call", 2, t);
-            translator.Menu3_List = Row<Transform>("CallDetail", 4, t);
+            translator.Menu1_List = Row<Transform>(2, "Main", t);
+            translator.Menu2_List = Row<Transform>(2, "Call", t);
+            translator.Menu3_List = Row<Transform>(4, "CallDetail", t);
             translator.Menu_Block = Blanks(7, "MenuBlock", false, t);
             translator.Menu_Block[0].SetActive(true);
             translator.errorText = Part<TextMesh>("Error", t);
             translator.CodeBlock = Hidden("CodeBlock", t);
             translator.GlowCode = Blank("GlowCode", parent: t).transform;
-            translator.CodeID_List = Row<Transform>("Digit", 4, t);
+            translator.CodeID_List = Row<Transform>(4, "Digit", t);
             translator.Code = new int[4];
             translator.CodeText = Part<TextMesh>("CodeText", t);
             translator.ButtonEnter = Hidden("ButtonEnter", t);
@@ -338,8 +338,8 @@ namespace Game.Tests
             translator.PuzzlePrefab = DecodePrefab();
             translator.PuzzleCenter = Blank("PuzzleCenter", parent: t).transform;
             translator.Text_Localization = new string[23];
-            translator.Text_TextMesh = Row<TextMesh>("Text", 3, t);
-            translator.Text_TextMesh_Messages = Row<TextMesh>("Message", 2, t);
+            translator.Text_TextMesh = Row<TextMesh>(3, "Text", t);
+            translator.Text_TextMesh_Messages = Row<TextMesh>(2, "Message", t);
             translator.Col = new[] { Color.red };
             translator.BackButton = new[] { Blank("BackKey", parent: t), Hidden("BackPad", t) };
             translator.BackButton[0].AddComponent<TextMesh>();
@@ -475,18 +475,18 @@ namespace Game.Tests
                 typeof(RAN_Terminal).GetField(page).SetValue(terminal, Hidden(page, t));
             }
             terminal.Text_Localization = new string[27];
-            terminal.Text_List = Row<TextMesh>("Text", 26, t);
+            terminal.Text_List = Row<TextMesh>(26, "Text", t);
             terminal.PuzzlePrefab = DecodePrefab();
             terminal.PuzzleCenter = Blank("PuzzleCenter", parent: t).transform;
             terminal.GlowCode = Blank("GlowCode", parent: t).transform;
-            terminal.CodeID_List = Row<Transform>("Digit", 9, t);
+            terminal.CodeID_List = Row<Transform>(9, "Digit", t);
             terminal.Code = new int[9];
             terminal.CodeRef = new[] { 2, 7, 1, 8, 2, 8, 1, 8, 2 };
             terminal.CodeText = Part<TextMesh>("CodeText", t);
             terminal.Exemp_Glow = Blank("Exemp_Glow", parent: t).transform;
-            terminal.Exemp_List = Row<Transform>("Command", 4, t);
+            terminal.Exemp_List = Row<Transform>(4, "Command", t);
             terminal.Glow_ExempCode = Blank("Glow_ExempCode", parent: t).transform;
-            terminal.CodeID_Exemp_List = Row<Transform>("RecordDigit", 5, t);
+            terminal.CodeID_Exemp_List = Row<Transform>(5, "RecordDigit", t);
             terminal.Code_Exemp = new int[5];
             terminal.Code_ExempRef = new[] { 3, 1, 4, 1, 5 };
             terminal.Code_ExempText = Part<TextMesh>("Code_ExempText", t);

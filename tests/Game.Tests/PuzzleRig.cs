@@ -6,7 +6,7 @@ namespace Game.Tests
 {
     // What the puzzles reach of a level, as the scene holds it: the menu (closed), the player, its controllers and
     // the story director sit on an inactive object, since the puzzles only read and set their fields; the key
-    // manager runs with its default keys. Helpers build the placeholders the puzzles' fields point at.
+    // manager runs with its default keys. Aim and Console hand the player's use and the handheld console to a puzzle.
     sealed class PuzzleRig
     {
         public readonly MenuScriptMain Menu;
@@ -102,17 +102,17 @@ namespace Game.Tests
             ewm.Menu_Block = Blank("Menu_Block", parent: t);
             ewm.Menu2_Block = Blank("Menu2_Block", parent: t);
             ewm.Menu1_Glow = Blank("Menu1_Glow", parent: t).transform;
-            ewm.Menu1_List = Row<Transform>("Menu1_", 5, t);
+            ewm.Menu1_List = Row<Transform>(5, "Menu1", t);
             ewm.BackText = Part<TextMesh>("BackText", t);
             ewm.ActText = Part<TextMesh>("ActText", t);
             ewm.SelectText = Part<TextMesh>("SelectText", t);
             ewm.Messages_Block = Blank("Messages_Block", parent: t);
             ewm.Messages_Block_List = Blank("Messages_Block_List", parent: t);
             ewm.Messages_Block_Text = Blank("Messages_Block_Text", parent: t);
-            ewm.Messages_List = Row<Transform>("Message", 3, t);
+            ewm.Messages_List = Row<Transform>(3, "Message", t);
             ewm.Games_Block = Hidden("Games_Block", t);
             ewm.Games_List_Glow = Blank("Games_List_Glow", parent: t).transform;
-            ewm.Games_List = Row<Transform>("Game", 2, t);
+            ewm.Games_List = Row<Transform>(2, "Game", t);
             ewm.Cameras_Screen = Hidden("Cameras_Screen", t);
             ewm.KrestikNolik_Pose = Blank("KrestikNolik_Pose", parent: t).transform;
             ewm.Game_Pepelac_Pose = Blank("Game_Pepelac_Pose", parent: t).transform;
@@ -142,6 +142,5 @@ namespace Game.Tests
             for (; col < cell % 3; col++) Press(KeyCode.D);
             for (; col > cell % 3; col--) Press(KeyCode.A);
         }
-
     }
 }

@@ -68,8 +68,7 @@ namespace Game.Tests
 
         static object Placeholder(Type type, string name, Transform parent)
         {
-            GameObject go = new GameObject(name);
-            go.transform.SetParent(parent, false);
+            GameObject go = Blank(name, parent: parent);
             if (type.Assembly == typeof(PlayerController).Assembly)
             {
                 // One of the game's own behaviours: there for its fields and methods, its messages kept off.
@@ -128,7 +127,7 @@ namespace Game.Tests
         // A component held on an inactive object: its fields and methods only.
         public static T Inactive<T>(string name) where T : Component
         {
-            return Make<T>(name, null, null, true, false);
+            return Make<T>(name, active: false);
         }
 
         public static T Part<T>(string name, Transform parent = null) where T : Component
@@ -142,7 +141,7 @@ namespace Game.Tests
         }
 
         // Parts in a row, a unit apart.
-        public static T[] Row<T>(string name, int count, Transform parent = null) where T : Component
+        public static T[] Row<T>(int count, string name, Transform parent = null) where T : Component
         {
             T[] row = Parts<T>(count, name, parent);
             for (int i = 0; i < count; i++)
@@ -247,7 +246,7 @@ namespace Game.Tests
         {
             foreach (KeyCode key in keys)
             {
-                EngineHost.Tap(key);
+                Press(key);
             }
         }
 

@@ -41,7 +41,7 @@ namespace Game.Tests
             GameObject go = Hidden("KrestikNolik");
             Krestik_Nolik_New game = go.AddComponent<Krestik_Nolik_New>();
             Transform t = go.transform;
-            game.cellRenderers = Row<SpriteRenderer>("Cell", 9, t);
+            game.cellRenderers = Row<SpriteRenderer>(9, "Cell", t);
             for (int i = 0; i < 9; i++)
             {
                 game.cellRenderers[i].transform.localPosition = new Vector3(i % 3, -(i / 3), 0f);
