@@ -32,12 +32,8 @@ namespace Game.Tests
         // From the main menu down to the extras, in, down to the page and in.
         static void OpenExtras(int page)
         {
-            Press(KeyCode.DownArrow, 5);
-            Press(KeyCode.E);
-            EngineHost.StepSeconds(0.2f);
-            Press(KeyCode.DownArrow, page);
-            Press(KeyCode.E);
-            EngineHost.StepSeconds(0.2f);
+            Choose(KeyCode.DownArrow, 5);
+            Choose(KeyCode.DownArrow, page);
         }
 
         // Chapter 4, level 1 unlocks the first model only.

@@ -15,9 +15,7 @@ namespace Game.Tests
         {
             menu = StartMenu();
             OpenSettings(3);
-            Press(DownArrow, row);
-            Keys(E);
-            EngineHost.StepSeconds(0.3f);
+            Choose(DownArrow, row, 0.3f);
         }
 
         [Fact]

@@ -126,12 +126,8 @@ namespace Game.Tests
         public static void OpenConsoleGame(int game)
         {
             EngineHost.Step();
-            Press(KeyCode.S, 3);
-            Press(KeyCode.E);
-            EngineHost.StepSeconds(0.2f);
-            Press(KeyCode.S, game);
-            Press(KeyCode.E);
-            EngineHost.StepSeconds(0.3f);
+            Choose(KeyCode.S, 3);
+            Choose(KeyCode.S, game, 0.3f);
         }
 
         // Walks a 3x3 grid's highlight (row-major, cell 0 top left) to a cell with the move keys.

@@ -250,6 +250,14 @@ namespace Game.Tests
             }
         }
 
+        // Moves down a list with the given key and chooses with the use key (E), letting the next screen come up.
+        public static void Choose(KeyCode down, int rows, float seconds = 0.2f)
+        {
+            Press(down, rows);
+            Press(KeyCode.E);
+            EngineHost.StepSeconds(seconds);
+        }
+
         // Holds a key down for some frames and lets go.
         public static void Hold(KeyCode key, int frames)
         {

@@ -83,14 +83,6 @@ namespace Game.Tests
             return text;
         }
 
-        // Moves down the list (the back move key) and chooses with the use key, letting each screen come up.
-        static void Choose(int down)
-        {
-            Press(KeyCode.S, down);
-            Press(KeyCode.E);
-            EngineHost.StepSeconds(0.2f);
-        }
-
         static void Back()
         {
             EngineHost.Tap(KeyCode.Space);
@@ -101,21 +93,21 @@ namespace Game.Tests
         public void HandheldShowsAMessageAndPlaysASong()
         {
             EWM_Controller ewm = Handheld().EWM_Contr;
-            Choose(1);
+            Choose(KeyCode.S, 1);
             Assert.Equal(1, ewm.MenuAll_ID);
-            Choose(0);
+            Choose(KeyCode.S, 0);
             Assert.Equal(2, ewm.MenuAll_ID);
             Assert.Equal("Subtitles_EWM 34", ewm.TextMessage.text);
 
             Back();
             Back();
             Assert.Equal(0, ewm.MenuAll_ID);
-            Choose(1);
+            Choose(KeyCode.S, 1);
             Assert.Equal(3, ewm.MenuAll_ID);
-            Choose(0);
+            Choose(KeyCode.S, 0);
             Assert.True(ewm.EWM_Music.isPlaying);
             Assert.Equal("Audio_List 0 - Song 0", ewm.AudioPlay_Text.text);
-            Choose(0);
+            Choose(KeyCode.S, 0);
             Assert.False(ewm.EWM_Music.isPlaying);
             NoExceptions();
         }
@@ -125,11 +117,11 @@ namespace Game.Tests
         {
             rig.Achievements();
             EWM_Controller ewm = Handheld().EWM_Contr;
-            Choose(4);
+            Choose(KeyCode.S, 4);
             Assert.Equal(5, ewm.MenuAll_ID);
             for (int view = 0; view < 6; view++)
             {
-                Choose(view == 0 ? 0 : 1);
+                Choose(KeyCode.S, view == 0 ? 0 : 1);
                 EngineHost.StepSeconds(0.6f);
                 Assert.True(ewm.Cameras_Screen.activeSelf);
                 Assert.Equal("" + (view % 3 + 1), ewm.CameraNumber.text);
@@ -147,9 +139,9 @@ namespace Game.Tests
         {
             TakeItem item = Handheld();
             EWM_Controller ewm = item.EWM_Contr;
-            Choose(3);
+            Choose(KeyCode.S, 3);
             Assert.Equal(4, ewm.MenuAll_ID);
-            Choose(0);
+            Choose(KeyCode.S, 0);
             Assert.Equal(0, ewm.Games_ID);
             Assert.True(ewm.KrestikNolik_GO.activeSelf);
 
@@ -164,7 +156,7 @@ namespace Game.Tests
         {
             EWM_Controller ewm = Handheld().EWM_Contr;
             rig.Menu.Menu_On = true;
-            Choose(1);
+            Choose(KeyCode.S, 1);
 
             Assert.Equal(0, ewm.MenuAll_ID);
             NoExceptions();
