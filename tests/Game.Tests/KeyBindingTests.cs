@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Game.Tests.Scene;
 using static UnityEngine.KeyCode;
 
 namespace Game.Tests
@@ -14,12 +15,7 @@ namespace Game.Tests
         {
             menu = StartMenu();
             OpenSettings(3);
-            for (int i = 0; i < row; i++)
-            {
-                Keys(DownArrow);
-            }
-            Keys(E);
-            EngineHost.StepSeconds(0.3f);
+            Choose(DownArrow, row, 0.3f);
         }
 
         [Fact]
@@ -39,7 +35,7 @@ namespace Game.Tests
             EngineHost.StepSeconds(0.5f);
             Assert.Equal(DownArrow, menu.KeyManager.DownKey);
             Assert.Equal((int)DownArrow, PlayerPrefs.GetInt("Key_DownKey"));
-            AssertNoException();
+            NoExceptions();
         }
 
         [Fact]

@@ -3,14 +3,15 @@ using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
+using static Game.Tests.Scene;
 
 namespace Game.Tests
 {
     // The player prefab mid-level: "PlayerPrefab" (PlayerController, CharacterController, Damage_Controller, Inventar_Controller,
     // DoController, Key_Manager with default keys, MouseLook_New, GunController, the camera, hands, sounds, the drone prefab),
     // the level ("CutScene": CutScene_Controller, SceneLoaded) and what the player reads of the menu ("Menu Main", inactive).
-    // The game's parts are wired by type, other empty fields get blank placeholders (Blank). Build, set, Activate(), then drive
-    // it through EngineHost; Place/Usable add level objects, LookAt puts one in the way of the look ray.
+    // The game's parts are wired by type, other empty fields get blank placeholders (Placeholders). Build, set, Activate(), then drive
+    // it through EngineHost; Place/Usable add level objects, LookAt puts one in the way of the look ray, Use also presses E on it.
     public sealed class PlayerRig
     {
         public readonly GameObject Root = new GameObject("PlayerPrefab");
@@ -38,7 +39,7 @@ namespace Game.Tests
             Body = Root.AddComponent<CharacterController>();
             Damage = Part<Damage_Controller>(Root);
             Inventar = Part<Inventar_Controller>(Root);
-            Blank.Fill(Root.AddComponent<DoController>());
+            Placeholders.Fill(Root.AddComponent<DoController>());
             Keys = Part<Key_Manager>(Root);
             Look = Part<MouseLook_New>(Root);
             Gun = Part<GunController>(Root);
@@ -101,10 +102,10 @@ namespace Game.Tests
             Player.GUI_All_GO = Child("GUI_All");
             Player.GUI_All_GO.AddComponent<Canvas>();
             Player.GUI_All_GO.AddComponent<CanvasGroup>();
-            SetDefaultKeys(Keys);
+            MenuScene.SetDefaultKeys(Keys);
             foreach (Component part in Parts.Values)
             {
-                Blank.Fill(part, Parts);
+                Placeholders.Fill(part, Parts);
             }
             With<Text>(Inventar.TaskBlock, Player.Verstak_Descript, Player.Verstak_Descript_Detail, Player.Verstak_Descript_Himoz);
             With<Image>(Player.BloodScreen, Player.Mouse_L_Or_R);
@@ -148,18 +149,13 @@ namespace Game.Tests
 
         GameObject Child(string name)
         {
-            GameObject go = new GameObject(name);
-            go.transform.SetParent(Root.transform);
-            return go;
+            return Blank(name, parent: Root.transform);
         }
 
-        // The drone the inventory launches, a prefab: kept under an inactive holder, so that its copies start active.
+        // The drone the inventory launches, a prefab.
         GameObject Drone()
         {
-            GameObject assets = new GameObject("Assets");
-            assets.SetActive(false);
-            GameObject drone = new GameObject("Drone");
-            drone.transform.SetParent(assets.transform);
+            GameObject drone = Asset("Drone");
             Type[] parts = { typeof(DronController), typeof(TakeItem), typeof(ItemController), typeof(DoController), typeof(Dron_Fog) };
             foreach (Type type in parts)
             {
@@ -177,7 +173,7 @@ namespace Game.Tests
         {
             foreach (GameObject go in gos)
             {
-                Blank.Fill(go.AddComponent<T>(), Parts);
+                Placeholders.Fill(go.AddComponent<T>(), Parts);
             }
         }
 
@@ -185,7 +181,7 @@ namespace Game.Tests
         {
             foreach (Component part in parts)
             {
-                Blank.Fill(part.gameObject.AddComponent<T>(), Parts);
+                Placeholders.Fill(part.gameObject.AddComponent<T>(), Parts);
             }
         }
 
@@ -194,23 +190,6 @@ namespace Game.Tests
             T part = go.AddComponent<T>();
             Parts[typeof(T)] = part;
             return part;
-        }
-
-        // The keys a new game starts with (Key_Manager's DefaultKeyCode order).
-        static void SetDefaultKeys(Key_Manager keys)
-        {
-            keys.DefaultKeyCode = new[]
-            {
-                KeyCode.E, KeyCode.R, KeyCode.W, KeyCode.S, KeyCode.A, KeyCode.D, KeyCode.Space, KeyCode.LeftShift,
-                KeyCode.Escape, KeyCode.F, KeyCode.UpArrow, KeyCode.DownArrow, KeyCode.LeftArrow, KeyCode.RightArrow,
-                KeyCode.Tab, KeyCode.LeftControl, KeyCode.Q
-            };
-            keys.DefaultKeyCode2 = new[] { KeyCode.P, KeyCode.S, KeyCode.Alpha2, KeyCode.Alpha1, KeyCode.Mouse1 };
-            keys.DefaultKeysSet();
-            keys.LeftMouse = KeyCode.Mouse0;
-            keys.Mouse0 = KeyCode.Mouse0;
-            keys.Mouse1 = KeyCode.Mouse1;
-            keys.DefKeySave = false;
         }
 
         // A level object holding the given part, filled before `set` runs; after it, what `set` added and did not fill is
@@ -229,7 +208,7 @@ namespace Game.Tests
             {
                 if (filled.Contains(own))
                 {
-                    Blank.Wire(own, Wiring(own));
+                    Placeholders.Wire(own, Wiring(own));
                 }
                 else
                 {
@@ -243,7 +222,7 @@ namespace Game.Tests
         // Fills a level component: its fields point at its object's own components, then at the player's parts and the level.
         public void Fill(Component component)
         {
-            Blank.Fill(component, Wiring(component));
+            Placeholders.Fill(component, Wiring(component));
             filled.Add(component);
         }
 
@@ -284,13 +263,20 @@ namespace Game.Tests
             EngineHost.RaysMeet(usable.GetComponent<Collider>());
         }
 
-        // Fails with the first exception the engine logged.
-        public static void NoExceptions()
+        // The player looks at the object and, once the look has settled on it, presses the use key.
+        public void Use(Component target)
         {
-            foreach (LogEntry entry in EngineHost.Log)
-            {
-                Xunit.Assert.True(entry.Type != LogType.Exception, entry.Message + "\n" + entry.StackTrace);
-            }
+            LookAt(target);
+            EngineHost.StepSeconds(0.4f);
+            EngineHost.Tap(KeyCode.E);
+        }
+
+        // Gives the player the inventory's item (2 the tool, 5 the gun ...) and takes it in hand with its number key.
+        public void TakeInHand(int item)
+        {
+            Inventar.ItemsAll[item] = true;
+            EngineHost.Tap(KeyCode.Alpha0 + item);
+            EngineHost.StepSeconds(2f);
         }
 
         public PlayerRig Activate()
@@ -308,7 +294,7 @@ namespace Game.Tests
     // filled); new [Serializable] objects; the given parts for the game's component types; and a blank placeholder for an
     // engine object: a child object, switched off as things the code shows and hides start, or a component on an active
     // child (a sound gets a 1 s clip, played when the code says).
-    public static class Blank
+    public static class Placeholders
     {
         public const int ArrayLength = 128;
 
@@ -447,7 +433,7 @@ namespace Game.Tests
             }
             if (type == typeof(AudioClip))
             {
-                return AudioClip.Create(name, 44100, 1, 44100, false);
+                return Clip(name);
             }
             if (type == typeof(Texture2D) || type == typeof(Texture))
             {
