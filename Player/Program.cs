@@ -28,7 +28,7 @@ static class Program
         reader.IsBackground = true;
         reader.Start();
 
-        MenuScene.Build();
+        AddModelPlaceholders(MenuScene.Build());
         // The menu scene holds the menu each time it loads (deleting the saves loads it again); other scenes are empty.
         EngineHost.SceneContent += name =>
         {
@@ -79,5 +79,16 @@ static class Program
         // Closing the program quits the game as closing its window would (OnApplicationQuit, PlayerPrefs saved).
         Application.Quit();
         return 0;
+    }
+
+    // The models museum loads its models from Resources by name; the art is not here, so each is a blank placeholder.
+    static void AddModelPlaceholders(MenuScriptMain menu)
+    {
+        foreach (GameObject model in menu.Rotation_Models.Model_PrefabList)
+        {
+            GameObject placeholder = new GameObject(model.name);
+            UnityEngine.Object.DontDestroyOnLoad(placeholder);
+            EngineHost.AddResource("Models_For_MenuMusey/" + model.name, placeholder);
+        }
     }
 }
