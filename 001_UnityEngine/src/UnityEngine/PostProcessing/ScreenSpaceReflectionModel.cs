@@ -8,24 +8,6 @@ namespace UnityEngine.PostProcessing
     [Serializable]
     public class ScreenSpaceReflectionModel : PostProcessingModel
     {
-        [Serializable]
-        public struct Settings
-        {
-            public static Settings defaultSettings
-            {
-                get { return new Settings(); }
-            }
-        }
-
-        [SerializeField]
-        Settings m_Settings = Settings.defaultSettings;
-
-        public Settings settings
-        {
-            get { return m_Settings; }
-            set { m_Settings = value; }
-        }
-
         /// <summary>
         /// The menu's quality id (1 or 2); the effect works at that level from then on.
         /// </summary>
@@ -36,9 +18,9 @@ namespace UnityEngine.PostProcessing
             quality = Quality_ID;
         }
 
+        // The game sets no settings of this effect, so there is nothing to reset.
         public override void Reset()
         {
-            m_Settings = Settings.defaultSettings;
         }
     }
 }

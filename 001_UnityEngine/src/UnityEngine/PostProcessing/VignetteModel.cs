@@ -3,32 +3,14 @@ using System;
 namespace UnityEngine.PostProcessing
 {
     /// <summary>
-    /// Only switched on and off by the game (the menu's vignette); its settings are left as the profile holds them.
+    /// Only switched on and off by the game (the menu's vignette); it has no settings the game reads.
     /// </summary>
     [Serializable]
     public class VignetteModel : PostProcessingModel
     {
-        [Serializable]
-        public struct Settings
-        {
-            public static Settings defaultSettings
-            {
-                get { return new Settings(); }
-            }
-        }
-
-        [SerializeField]
-        Settings m_Settings = Settings.defaultSettings;
-
-        public Settings settings
-        {
-            get { return m_Settings; }
-            set { m_Settings = value; }
-        }
-
+        // The game sets no settings of this effect, so there is nothing to reset.
         public override void Reset()
         {
-            m_Settings = Settings.defaultSettings;
         }
     }
 }
