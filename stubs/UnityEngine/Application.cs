@@ -25,7 +25,11 @@ namespace UnityEngine
 
         public static string persistentDataPath
         {
-            get { return Folder("UNITY_PERSISTENT_DATA_PATH", Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Game")); }
+            get
+            {
+                string local = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create);
+                return Directory.CreateDirectory(Folder("UNITY_PERSISTENT_DATA_PATH", Path.Combine(local, "Game"))).FullName.Replace('\\', '/');
+            }
         }
 
         public static string streamingAssetsPath
