@@ -21,6 +21,8 @@ public static class MenuScene
         Key_Manager keys = Part<Key_Manager>(root, "Key_Manager");
         InputManager input = Part<InputManager>(root, "InputManager");
         Localization localization = Part<Localization>(root, "Localization");
+        // The backup's restore starts before the save controller reads the progress, so the menu shows what it restored.
+        Part<SavePrefs_Load>(root, "SavePrefs_Load");
         Save_Controller save = Part<Save_Controller>(root, "Save_Controller");
         DLC_Loader dlc = Part<DLC_Loader>(root, "DLC_Loader");
         Vibro_Gamepad_Manager vibro = Part<Vibro_Gamepad_Manager>(root, "Vibro_Gamepad_Manager");
@@ -91,6 +93,9 @@ public static class MenuScene
         menuShader.Menu_Script = menu;
         menuShader.MenuSounds = new AudioSource[3];
         models.KeyManager = keys;
+        // The museum's tilt, in degrees above the model's level.
+        models.Y_Limit_1 = 5f;
+        models.Y_Limit_2 = 60f;
         models.Menu_Script = menu;
         demo.Menu_Script = menu;
         photo.Menu_Script = menu;
@@ -109,6 +114,9 @@ public static class MenuScene
         menu.LoadScreen = Blank(menu.transform, "LoadScreen", false);
         menu.SaveIconMenu = Blank(menu.transform, "SaveIconMenu", false);
 
+        // Items that can be chosen are white; greyed ones (no saves to load or delete) are grey.
+        menu.ColorText_On = Color.white;
+        menu.ColorText_Off = Color.grey;
         SizeMenu(menu);
         SizeTexts(subtitles);
         buttons.PC_ButtonImageFin = new Sprite[16];
@@ -140,14 +148,14 @@ public static class MenuScene
         return menu;
     }
 
-    static T Part<T>(Transform parent, string name) where T : Component
+    internal static T Part<T>(Transform parent, string name) where T : Component
     {
         GameObject go = new GameObject(name);
         go.transform.SetParent(parent, false);
         return go.AddComponent<T>();
     }
 
-    static GameObject Blank(Transform parent, string name, bool active)
+    internal static GameObject Blank(Transform parent, string name, bool active)
     {
         GameObject go = new GameObject(name);
         go.transform.SetParent(parent, false);

@@ -32,6 +32,7 @@ namespace Game.Tests
         public void ALanguageWithoutItsFileLogsAnErrorAndKeepsTheTexts()
         {
             MenuScriptMain menu = StartMenu();
+            File.Delete(Path.Combine(DataPath, "Resources", "Local_Ger.xml"));
             OpenSettings(1);
             Keys(DownArrow, RightArrow);
             EngineHost.StepSeconds(0.5f);

@@ -19,6 +19,23 @@ namespace UnityEngine.Events
     }
 
     [Serializable]
+    public class UnityEvent : UnityEventBase
+    {
+        public void AddListener(UnityAction call)
+        {
+            listeners.Add(call);
+        }
+
+        public void Invoke()
+        {
+            foreach (Delegate call in Calls())
+            {
+                ((UnityAction)call)();
+            }
+        }
+    }
+
+    [Serializable]
     public abstract class UnityEvent<T0> : UnityEventBase
     {
         public void Invoke(T0 arg0)
