@@ -1226,6 +1226,7 @@ public class Krestik_Nolik : MonoBehaviour
         // sit under RamkaParent and persist across rounds.
         Destroy(DestroyableParent);
         Win = false;
+        Pause = false;
         WinGUI.SetActive(false);
         for (int y = 0; y < Pole_List_Vert.Length; y++)
         {

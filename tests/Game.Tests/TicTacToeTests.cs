@@ -204,5 +204,23 @@ namespace Game.Tests
             Assert.Equal(".O..X....", OldBoard());
             Assert.Equal(1, old.Hod_Player);
         }
+
+        // The draw ends on the player's fifth move; the next round is the player's to open.
+        [Fact]
+        public void OldCabinetTakesThePlayersMoveAfterADraw()
+        {
+            Random.InitState(8);
+            BuildOldCabinet();
+            PlayOld(Cells("4,0,6,5,7"));
+            Assert.True(old.TextNichyaGO.gameObject.activeSelf);
+
+            EngineHost.StepSeconds(1f);
+            row = col = 0;
+            PlayOld(4);
+
+            Assert.Equal('X', OldBoard()[4]);
+            Assert.Equal(1, old.Hod_Player);
+            NoExceptions();
+        }
     }
 }
