@@ -281,12 +281,20 @@ public class Vibro_Gamepad_Manager : MonoBehaviour {
     public void Dual_ColorYellow_Energy() {
         if (Menu_Script.KeyManager.New_Input_Mode) {
             dualSense = DualSenseGamepadHID.FindCurrent();
+            if (dualSense != null) {
+                dualSense.SetLightBarColor(Color.yellow);
+                StartCoroutine(Dual_Color_Null_AfterEnrgy());
+            }
         }
     }
 
     public void Dual_ColorRed_Damage() {
         if (Menu_Script.KeyManager.New_Input_Mode) {
             dualSense = DualSenseGamepadHID.FindCurrent();
+            if (dualSense != null) {
+                dualSense.SetLightBarColor(Color.red);
+                StartCoroutine(Dual_Color_Null_AfterDamage());
+            }
         }
     }
 

@@ -158,6 +158,21 @@ namespace Game.Tests
             NoExceptions();
         }
 
+        // The cue the inventory gives each time a device draws on the charge.
+        [Fact]
+        public void EnergyCueTurnsTheDualSenseLightYellowAndFadesIt()
+        {
+            Vibro_Gamepad_Manager vibro = BuildVibro(true, 2, 1);
+            EngineHost.ConnectGamepad(true);
+
+            vibro.Dual_ColorYellow_Energy();
+            Assert.Equal(Color.yellow, EngineHost.DualSenseLightBarColor);
+
+            EngineHost.StepSeconds(1f);
+            Assert.Equal(Color.black, EngineHost.DualSenseLightBarColor);
+            NoExceptions();
+        }
+
         [Fact]
         public void VibrationSwitchedOffInTheSettingsSendsNothing()
         {
