@@ -342,6 +342,7 @@ public partial class TakeItem : MonoBehaviour
 			Car_Component.SendMessage("InterInCar_Sound_Cut");
 		}
 		Car_Component.SendMessage("InterInCarReady");
+		Car_Component.GetComponent<MSVehicleControllerFree>().Car_Radio.RadioTracksUpdate(Player_Controller.Menu_Script);
 		Do_Controller.Player_Controller.CameraAnimator.SetTrigger("EnterInCar");
 		Do_Controller.Player_Controller.HardFov = true;
 		Car_Component.SendMessage("InterInCar_Sound");

@@ -148,20 +148,6 @@ namespace Game.Tests
             Assert.Same(menu.Audio_Clip_Music[0], menu.Audio_Source_Music_Cassete.clip);
         }
 
-        // Silent MPEG-1 Layer III frames: 128 kbit/s, 44100 Hz, mono, 417 bytes each; zeroed side info and main data.
-        static byte[] SilentMp3(int frames)
-        {
-            byte[] bytes = new byte[frames * 417];
-            for (int i = 0; i < bytes.Length; i += 417)
-            {
-                bytes[i] = 0xFF;
-                bytes[i + 1] = 0xFB;
-                bytes[i + 2] = 0x90;
-                bytes[i + 3] = 0xC0;
-            }
-            return bytes;
-        }
-
         [Fact]
         public void PlayersOwnTracksLoadFromTheDataFolder()
         {

@@ -178,6 +178,20 @@ namespace Game.Tests
             return Enumerable.Range(0, count).Select(i => Sound(name + " " + i, parent, seconds)).ToArray();
         }
 
+        // Silent MPEG-1 Layer III frames: 128 kbit/s, 44100 Hz, mono, 417 bytes each; zeroed side info and main data.
+        public static byte[] SilentMp3(int frames)
+        {
+            byte[] bytes = new byte[frames * 417];
+            for (int i = 0; i < bytes.Length; i += 417)
+            {
+                bytes[i] = 0xFF;
+                bytes[i + 1] = 0xFB;
+                bytes[i + 2] = 0x90;
+                bytes[i + 3] = 0xC0;
+            }
+            return bytes;
+        }
+
         public static Sprite[] Sprites(int count)
         {
             return Enumerable.Range(0, count).Select(i => new Sprite()).ToArray();

@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using Xunit;
 using static Game.Tests.Scene;
@@ -35,10 +36,10 @@ namespace Game.Tests
             EngineHost.Tap(KeyCode.E);
         }
 
-        [Fact]
-        public void EnteringTheCarHandsTheControlsToTheVehicle()
+        // The driver's door, with the seat and the key it reads.
+        TakeItem Door()
         {
-            TakeItem door = CarPart("Door_Driver", d =>
+            return CarPart("Door_Driver", d =>
             {
                 d.NivaCar = true;
                 d.NivaCar_CompOn = true;
@@ -48,6 +49,14 @@ namespace Game.Tests
                 d.SpeedCar.text = "0";
                 d.Car_DoorRaycast = Make<CarDoorRaycast>("DoorRay", r => Blank(r, "RayTR"), d.transform);
             });
+        }
+
+        [Fact]
+        public void EnteringTheCarHandsTheControlsToTheVehicle()
+        {
+            // The car's radio, which getting in hands the menu's track list.
+            Radio(true);
+            TakeItem door = Door();
 
             Use(door);
             EngineHost.StepSeconds(2.2f);
@@ -108,6 +117,31 @@ namespace Game.Tests
             Assert.False(radio.RadioOn);
             Assert.False(radio.AudioComp.isPlaying);
             Assert.Equal(0, radio.Track_ID);
+            NoExceptions();
+        }
+
+        // The player's own tracks, Track_0.mp3 and Track_1.mp3 in the data folder, loaded by the menu's PlayersCarTrack
+        // at its start.
+        [Fact]
+        public void CarRadioPlaysThePlayersOwnTrackOnceThePlayerGetsIn()
+        {
+            File.WriteAllBytes(Path.Combine(DataPath, "Track_0.mp3"), SilentMp3(39));
+            File.WriteAllBytes(Path.Combine(DataPath, "Track_1.mp3"), SilentMp3(39));
+            PlayersCarTrack tracks = level.Menu.PlayersCarTrack_Comp = Make<PlayersCarTrack>("PlayersCarTrack", t =>
+            {
+                t.Menu_Script = level.Menu;
+                t.PlayerTrack = new AudioClip[2];
+            });
+            CarRadio radio = Radio(true, true);
+            EngineHost.StepSeconds(0.1f);
+
+            Use(Door());
+            EngineHost.StepSeconds(2.2f);
+            Use(RadioButton("Radio_Power", b => b.Niva_Radio = true));
+
+            Assert.NotNull(tracks.PlayerTrack[0]);
+            Assert.Same(tracks.PlayerTrack[0], radio.AudioComp.clip);
+            Assert.True(radio.AudioComp.isPlaying);
             NoExceptions();
         }
 
