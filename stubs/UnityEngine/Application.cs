@@ -23,12 +23,21 @@ namespace UnityEngine
             get { return Folder("UNITY_DATA_PATH", Path.Combine(AppContext.BaseDirectory, "Data")); }
         }
 
+        static string persistentFolderMade;
+
+        // PlayerPrefs reads this on every call, so the folder is made only when the path is new.
         public static string persistentDataPath
         {
             get
             {
-                string local = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create);
-                return Directory.CreateDirectory(Folder("UNITY_PERSISTENT_DATA_PATH", Path.Combine(local, "Game"))).FullName.Replace('\\', '/');
+                string local = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.DoNotVerify);
+                string path = Path.GetFullPath(Folder("UNITY_PERSISTENT_DATA_PATH", Path.Combine(local, "Game")));
+                if (path != persistentFolderMade)
+                {
+                    Directory.CreateDirectory(path);
+                    persistentFolderMade = path;
+                }
+                return path;
             }
         }
 
