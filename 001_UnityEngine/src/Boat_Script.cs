@@ -874,8 +874,8 @@ public class Boat_Script : MonoBehaviour
     }
     public void Right_Move(float _RotatePowerGamepad)
     {
-        // Here the difficulty multiplier applies only with AddTechenie. Left_Move applies it
-        // always and uses 1.1 at DifID 2, so the two turning directions can differ in strength.
+        // Here the difficulty multiplier applies only with AddTechenie. Left_Move does the same
+        // but uses 1.1 at DifID 2, so the two turning directions can differ in strength there.
         RotatePower = 1f;
         // Сорва направо
         if (AddTechenie)
@@ -929,6 +929,10 @@ public class Boat_Script : MonoBehaviour
         if (DifID == 2)
         {
             RotatePower = 1.1f;
+        }
+        if (!AddTechenie)
+        {
+            RotatePower = 1f;
         }
         // Uses the same bias as Right_Move, and the negative torque sign turns the boat the other
         // way.
