@@ -150,6 +150,7 @@ public class Buratino_Controller : MonoBehaviour
     public Enemy_Ragdoll EnemyRagdoll;
     public PlayerController Player_Controller;
     public int DeadState;
+    private bool Dead_Started;
     public int DeadState_Special;
     public bool StartDead;
     public Bot_Freeze BotFreeze;
@@ -1138,7 +1139,7 @@ public class Buratino_Controller : MonoBehaviour
       // A confirmed sight inside range switches to chase. It counts only when the snow blind is
       // faded to 0.4 alpha or lower, or is inactive. This path is skipped when Flashlight_LookFast
       // is set, because that mode is handled in UpdateFX.
-      if (!this.Flashlight_LookFast && ((bool) (UnityEngine.Object) this.Target && this.CanMovie && this.LookRaycast && this.LookTarget_Distantion && (double) this.Snow_Alpha <= 0.400000005960464 || (bool) (UnityEngine.Object) this.Target && this.CanMovie && this.LookRaycast && this.LookTarget_Distantion && !this.Snow.activeSelf))
+      if (!this.Flashlight_LookFast && ((bool) (UnityEngine.Object) this.Target && this.CanMovie && this.LookRaycast && this.LookTarget_Distantion && (double) this.Snow_Alpha <= 0.400000005960464 || (bool) (UnityEngine.Object) this.Target && this.CanMovie && this.LookRaycast && this.LookTarget_Distantion && (!(bool) (UnityEngine.Object) this.Snow || !this.Snow.activeSelf)))
       {
         this.Detect_Alert();
         this.RandomTarget = false;
@@ -1794,7 +1795,7 @@ public class Buratino_Controller : MonoBehaviour
         this.LookTargetTR = this.hit_LookRaycast.collider.transform;
         // A hit counts as the player if it is the target root, the camera object or an
         // DorvenoForDrone collider. It never counts while the snow blind is active.
-        if (((UnityEngine.Object) this.LookTargetTR == (UnityEngine.Object) this.Target || this.LookTargetTR.gameObject.name == "PlayerCamera" || this.hit_LookRaycast.collider.CompareTag("DorvenoForDrone") && (bool) (UnityEngine.Object) this.Player_Controller) && !this.Snow.activeSelf)
+        if (((UnityEngine.Object) this.LookTargetTR == (UnityEngine.Object) this.Target || this.LookTargetTR.gameObject.name == "PlayerCamera" || this.hit_LookRaycast.collider.CompareTag("DorvenoForDrone") && (bool) (UnityEngine.Object) this.Player_Controller) && (!(bool) (UnityEngine.Object) this.Snow || !this.Snow.activeSelf))
         {
             this.LookRaycast_Locker = true;
             this.LookRaycast_Locker_Timer = 1f;
@@ -2152,8 +2153,9 @@ public class Buratino_Controller : MonoBehaviour
     private IEnumerator Dead()
     {
       Buratino_Controller buratinoController = this;
-      if (buratinoController.DeadState == 0)
+      if (buratinoController.DeadState == 0 && !buratinoController.Dead_Started)
       {
+        buratinoController.Dead_Started = true;
         if ((bool) (UnityEngine.Object) buratinoController.LookSound)
           buratinoController.LookSound.gameObject.SetActive(false);
         buratinoController.LifeShkala_Off();
@@ -3569,7 +3571,7 @@ public class Buratino_Controller : MonoBehaviour
     {
       Vector3 position = this.transform.position;
       Quaternion rotation = this.transform.rotation;
-      UnityEngine.Object.Destroy((UnityEngine.Object) this.gameObject.GetComponent<NavMeshAgent>());
+      UnityEngine.Object.DestroyImmediate((UnityEngine.Object) this.gameObject.GetComponent<NavMeshAgent>());
       this.gameObject.AddComponent<NavMeshAgent>();
       this.navAgent = this.gameObject.GetComponent<NavMeshAgent>();
       this.navAgent.agentTypeID = 3;
