@@ -136,6 +136,7 @@ public class Car_Toy_Controller : MonoBehaviour
 
         CarScreenMat.SetTexture("_MainTex", rt);
         CarCamera.gameObject.SetActive(true);
+        CarCamera.enabled = true;
     }
 
     void Update()
