@@ -29,8 +29,8 @@ public class Code_Puzzle : MonoBehaviour
         // instance
         if (InputManager.Instance != null)
         {
-            // If no InputManager exists, controlsNew stays null. Reading the Use action in Update
-            // would then throw when New_Input_Mode is on.
+            // If no InputManager exists, controlsNew stays null. Update then skips reading the
+            // new input actions.
             controlsNew = InputManager.Instance.controlsNew;
         }
     }
@@ -149,7 +149,7 @@ public class Code_Puzzle : MonoBehaviour
             {
                 EnterFunc();
             }
-            if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One)) || (KeyManager.New_Input_Mode && controlsNew.PlayerActions.PlayerUse.IsPressed()))
+            if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One)) || (KeyManager.New_Input_Mode && controlsNew != null && controlsNew.PlayerActions.PlayerUse.IsPressed()))
             {
                 if (!UseButtonState)
                 {
