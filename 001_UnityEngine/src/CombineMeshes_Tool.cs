@@ -22,9 +22,9 @@ public class CombineMeshes_Tool : MonoBehaviour
 
             CombineInstance ci = new CombineInstance();
             ci.mesh = mf.sharedMesh;
-            // World-space matrices are used, so the combined vertices sit in world coordinates on
-            // this object.
-            ci.transform = mf.transform.localToWorldMatrix;
+            // Matrices relative to this object are used, so the combined vertices sit in this
+            // object's local coordinates.
+            ci.transform = transform.worldToLocalMatrix * mf.transform.localToWorldMatrix;
             combine.Add(ci);
 
             // Hiding the sources prevents each piece from drawing twice, once alone and once in
