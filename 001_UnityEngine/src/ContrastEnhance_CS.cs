@@ -42,6 +42,9 @@ using UnityEngine;
 
         private Texture2D rgbChannelTex;
 
+        private RenderTexture globalScreen;
+        private RenderTexture globalScreen16;
+
         public bool updateTexturesOnStartup;
 
         [Header(" Размытие тумана на расстоянии_______________________________________________________")]
@@ -66,6 +69,14 @@ using UnityEngine;
 
 
             
+        }
+
+        void OnDestroy()
+        {
+            if (globalScreen != null) RenderTexture.ReleaseTemporary(globalScreen);
+            if (globalScreen16 != null) RenderTexture.ReleaseTemporary(globalScreen16);
+            globalScreen = null;
+            globalScreen16 = null;
         }
         // Use this for initialization
         void Start()
@@ -162,7 +173,7 @@ using UnityEngine;
 
                 separableBlurMaterial.SetVector("offsets", new Vector4(blurSpread_Global16 * 1.0f / (float)thirdPassRenderTextur.width, 0.0f, 0.0f, 0.0f));
 
-                // Holds the twice-blurred sixteenth and is released at the end of the method.
+                // Holds the twice-blurred sixteenth and is published at the end of the method.
                 thirdPassRenderTextur = RenderTexture.GetTemporary(width / 16, height / 16, 0);
 
                 Graphics.Blit(firstPassRenderTexture_1, thirdPassRenderTextur, separableBlurMaterial);
@@ -171,10 +182,7 @@ using UnityEngine;
                 RenderTexture.ReleaseTemporary(firstPassRenderTexture_1);
 
 
-                // Shaders read these globally, and they are only updated while
-                // TranslateCashTexture is on.
-                Shader.SetGlobalTexture("_GlobalScreen_Texture", secondPassRenderTexture);
-                Shader.SetGlobalTexture("_GlobalScreen_Texture_16Down", thirdPassRenderTextur);
+
 
 
 
@@ -256,10 +264,24 @@ using UnityEngine;
             
 
 
-            RenderTexture.ReleaseTemporary(secondPassRenderTexture);
-            // The sixteenth was allocated whether or not TranslateCashTexture is on, so it is
-            // always released here.
-            RenderTexture.ReleaseTemporary(thirdPassRenderTextur);
+            if (TranslateCashTexture)
+            {
+                // Shaders read these globally, and they are only updated while
+                // TranslateCashTexture is on. They are kept until the next frame replaces them.
+                if (globalScreen != null) RenderTexture.ReleaseTemporary(globalScreen);
+                if (globalScreen16 != null) RenderTexture.ReleaseTemporary(globalScreen16);
+                globalScreen = secondPassRenderTexture;
+                globalScreen16 = thirdPassRenderTextur;
+                Shader.SetGlobalTexture("_GlobalScreen_Texture", globalScreen);
+                Shader.SetGlobalTexture("_GlobalScreen_Texture_16Down", globalScreen16);
+            }
+            else
+            {
+                RenderTexture.ReleaseTemporary(secondPassRenderTexture);
+                // The sixteenth was allocated whether or not TranslateCashTexture is on, so it is
+                // released here when not published.
+                RenderTexture.ReleaseTemporary(thirdPassRenderTextur);
+            }
         }
 
 
