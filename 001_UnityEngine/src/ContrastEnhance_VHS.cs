@@ -105,10 +105,10 @@ public class ContrastEnhance_VHS : MonoBehaviour
 		contrastCompositeMaterial.SetFloat("_AddVHS_Level", AddVHS_Level);
 
 		//VHS Effect
-		if (GlitchVideo)
+		if (GlitchVideo && _player != null)
 		{
-			// Needs _player from OnEnable; GlitchVideo without a VideoPlayer on this object leaves
-			// it null.
+			// _player comes from OnEnable; without a VideoPlayer on this object it stays null and
+			// the else branch turns the VHS layer off.
 			contrastCompositeMaterial.SetTexture("_VHSTex", _player.texture);
 			contrastCompositeMaterial.SetFloat("VHS_Intens", 1.0f);
 			contrastCompositeMaterial.SetFloat("_timeUnscaled", Time.unscaledTime);
