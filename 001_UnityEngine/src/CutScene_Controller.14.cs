@@ -554,6 +554,7 @@ public partial class CutScene_Controller : MonoBehaviour
 
                 SpawnController.Bot_List_Simple[1].SetActive(false);
                 SpawnController.Bot_List_Simple[2].SetActive(false);
+                SpawnController.Bot_List_Simple[3].SetActive(false);
 
                 yield return new WaitForSeconds(0.1f);
 
