@@ -244,13 +244,14 @@ public partial class CutScene_Controller : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets the flag to 1 and then plays; the flag is cleared inside Partner_Sound_Play only when
-    /// CanWriteText passes, so a blocked call leaves it set for the next line.
+    /// Sets the flag to 1 and then plays; the flag is cleared again after the call, so a blocked
+    /// call does not leave it set for the next line.
     /// </summary>
     public void Partner_UinversalVoice(int ID)
     {
         Partner_UniversalPhrase = 1;
         Partner_Sound_Play(ID);
+        Partner_UniversalPhrase = 0;
     }
 
     public void Dorveno_Sound_Play_Baze_FromSignal(int ID)
