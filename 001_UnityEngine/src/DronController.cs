@@ -630,7 +630,7 @@ public class DronController : MonoBehaviour{
 	/// player and within 17 m of the listener, the listener hears it at the drone's position.
 	/// </summary>
 	public void SpiderOtvlekanie(){
-		SpiderOtvlekanie_Timer+=Time.deltaTime*3;
+		SpiderOtvlekanie_Timer+=0.1f*3;
 		if(SpiderOtvlekanie_Timer>=1){
 			if(Vector3.Distance(gameObject.transform.position,Player_Controller.gameObject.transform.position)>=5){
 				if(Vector3.Distance(gameObject.transform.position,Player_Controller.CutSceneController.BuratinoController_Spider.gameObject.transform.position)<=17){
