@@ -40,9 +40,9 @@ public class Farkop_Trigger : MonoBehaviour
             FarkopContur.SetActive(true);
         }
 
-        // Any object tagged "Subject" that carries a Cepochka_Interactive attaches here; the name
-        // check above only drives the outline.
-        if (other.gameObject.tag == "Subject" && other.gameObject.GetComponent<Cepochka_Interactive>())
+        // Any object tagged "Subject" that carries a Cepochka_Interactive attaches here while no
+        // chain is attached yet; the name check above only drives the outline.
+        if (other.gameObject.tag == "Subject" && other.gameObject.GetComponent<Cepochka_Interactive>() && CepochkaDone == false)
         {
             Player_Controller =
                 other.gameObject.GetComponent<Cepochka_Interactive>().Player_Controller;
