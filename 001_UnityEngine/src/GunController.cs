@@ -414,7 +414,8 @@ public class GunController:MonoBehaviour
                 TargetGO.CompareTag("RiverWater") || TargetGO.CompareTag("People_Body") ||
                 TargetGO.CompareTag("Otskok_Surface_Metall") || TargetGO.CompareTag("VentMetall") ||
                 TargetGO.CompareTag("Wood_Surface") || TargetGO.CompareTag("Wood_Surface_Otskok") || TargetGO.CompareTag("Partner_Dron_Tag") ||
-                TargetGO.CompareTag("SoftSurface") || TargetGO.CompareTag("WoodHard"))
+                TargetGO.CompareTag("SoftSurface") || TargetGO.CompareTag("WoodHard") ||
+                TargetGO.CompareTag("Subject_No_Bullet"))
             {
                 if (TargetGO.CompareTag("Metall_Surface") || TargetGO.CompareTag("Metall_Enemy") ||
                     TargetGO.CompareTag("Otskok_Surface_Metall") ||
