@@ -1987,9 +1987,9 @@ public class Inventar_Controller : MonoBehaviour {
       }
       if (ScrollID == 2)
       {
-         // ScrollID 2 calls Right, which takes the detector, and 3 calls Down, which launches the
-         // drone, while CheckScrollID maps the drone to 2 and the detector to 3.
-         if (ItemsAll[3]){Right();}
+         // ScrollID 2 calls Down, which launches the drone, and 3 calls Right, which takes the
+         // detector, matching CheckScrollID, which maps the drone to 2 and the detector to 3.
+         if (ItemsAll[3]){Down();}
          else
          {
             ScrollID++;
@@ -1997,7 +1997,7 @@ public class Inventar_Controller : MonoBehaviour {
       }
       if (ScrollID == 3)
       {
-         if (ItemsAll[4]){Down();}
+         if (ItemsAll[4]){Right();}
          else
          {
             ScrollID++;
@@ -2735,7 +2735,10 @@ public class Inventar_Controller : MonoBehaviour {
                // resets the timer.
                if (Input.GetKey(Player_Controller.KeyManager.LeftKey) || Input.GetAxis(Player_Controller.KeyManager.LeftRight) <= -SensAxis)
                {
-                  SwitchGunFunc();
+                  if (MenuID == 0 && !Inventar_ItemTakePause && (GunState || UziState))
+                  {
+                     SwitchGunFunc();
+                  }
                }
             }
             else if ((!Player_Controller.KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LX, PlayerIndex.One) <= -SensAxis) ||
