@@ -31,6 +31,7 @@ public class JsonManager : MonoBehaviour
 
         // The path must be set before any load or save, because both read filePath.
         filePath = Application.persistentDataPath + "/gamedata.json";
+        if (!File.Exists(filePath)) SaveData(new GameData());
 
         UpdatePlayerScore(_playerScore);
 
