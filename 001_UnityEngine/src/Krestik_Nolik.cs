@@ -501,8 +501,9 @@ public class Krestik_Nolik : MonoBehaviour
             bool TestW = false;
             if (!Win)
             {
-              // If the chosen cell is taken, up to 15 random cells are tried. If all 15 are taken
-              // too, TestW stays false, no mark is placed, and the win check still runs.
+              // If the chosen cell is taken, up to 15 random cells are tried, then the first free
+              // cell in order. If none is free, TestW stays false, no mark is placed, and the win
+              // check still runs.
               for (int a = 0; a < 15; a++)
               {
                 if (!Win && !TestW)
@@ -515,6 +516,18 @@ public class Krestik_Nolik : MonoBehaviour
                   {
                     Id_Vert = Random.Range(0, Pole_List_Vert_TR.Length);
                     Id_Hor = Random.Range(0, Pole_List_Vert_TR.Length);
+                  }
+                }
+              }
+              for (int v = 0; v < Pole_List_Vert.Length && !TestW; v++)
+              {
+                for (int h = 0; h < Pole_List_Vert.Length && !TestW; h++)
+                {
+                  if (Pole_List_Vert[v].Pole_List_Hor[h] == 0)
+                  {
+                    Id_Vert = v;
+                    Id_Hor = h;
+                    TestW = true;
                   }
                 }
               }
