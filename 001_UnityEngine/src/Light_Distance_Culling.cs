@@ -372,9 +372,11 @@ public class Light_Distance_Culling : MonoBehaviour
                 }
             }
         }
-        // Runs even when CameraTR is null, and then the distance call inside throws once any
-        // portal exists.
-        Check_OcclusionPortal();
+        // Runs only once a camera has been found.
+        if (CameraTR)
+        {
+            Check_OcclusionPortal();
+        }
     }
     /// <summary>
     /// A portal opens within its own Portal_Distance entry; Portal_Distance must be at least as
