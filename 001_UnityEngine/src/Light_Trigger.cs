@@ -110,17 +110,24 @@ public class Light_Trigger : MonoBehaviour
 
             InTrigger = false;
 
-            // Cleared before the check below, so that check always passes here; another zone's
-            // stay sets the flag again on its next step.
+            // Cleared here; another zone's stay sets the flag again on its next step, before the
+            // deferred check below runs.
             Player_Controller.InLight_Trigger = false;
 
             if (TimerOff == 0)
             {
-                if (!Player_Controller.InLight_Trigger)
-                {
-                    Player_Controller.Light_Forward = 0;
-                }
+                StartCoroutine(Light_Off_After_Step());
             }
+        }
+    }
+
+    private System.Collections.IEnumerator Light_Off_After_Step()
+    {
+        yield return new WaitForFixedUpdate();
+        yield return new WaitForFixedUpdate();
+        if (!InTrigger && !Player_Controller.InLight_Trigger)
+        {
+            Player_Controller.Light_Forward = 0;
         }
     }
 }
