@@ -162,7 +162,7 @@ public class Man_Procedural_Anim : MonoBehaviour
             }
             if (Talk && Talk_Dedushka == false)
             {
-                Chelust.localEulerAngles += ChelustRotationCash;
+                Chelust.localEulerAngles = ChelustRotationCash;
                 // Rot_R and Rot_L shift by the same amount in opposite x directions.
                 Rot_R.localPosition = new Vector3(Rot_R.localPosition.x - Rot_PowerCash, Rot_R.localPosition.y, Rot_R.localPosition.z);
                 Rot_L.localPosition = new Vector3(Rot_L.localPosition.x + Rot_PowerCash, Rot_L.localPosition.y, Rot_L.localPosition.z);
@@ -170,7 +170,7 @@ public class Man_Procedural_Anim : MonoBehaviour
 
             if (Talk && Talk_Dedushka && Chelust_Ded)
             {
-                Chelust_Ded.localEulerAngles += ChelustRotationCash;
+                Chelust_Ded.localEulerAngles = ChelustRotationCash;
                 
                 if (Rot_Ugly)
                 {
@@ -251,6 +251,10 @@ public class Man_Procedural_Anim : MonoBehaviour
                     if (ChelustPower != 0)
                     {
                         ChelustPower = 0;
+                        if (Only_Material)
+                        {
+                            Robot_Material_Set(ChelustPower);
+                        }
                     }
                 }
             }
