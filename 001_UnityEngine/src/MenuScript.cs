@@ -336,7 +336,7 @@ if (KeySet_0 && KeySetCan == true && Input.anyKeyDown)
 
        // Confirms a previewed resolution. A label still in ColorText_Off has been previewed but
        // not applied.
-       if (Settings_ID == 0 && Setting[Settings_ID].GetComponent<Text>().color != ColorText_On)
+       if (Settings_ID == 1 && Settings_CategoryID == 0 && Setting[Settings_ID].GetComponent<Text>().color != ColorText_On)
          {
           ResolSet();
          }
@@ -898,9 +898,10 @@ if (KeySet_0 && KeySetCan == true && Input.anyKeyDown)
      // An unconfirmed preview is shown in ColorText_Off. In that case the label goes back to the
      // applied Res_Fact size and ResID goes back to its value on entry.
      Res_String = Res_Fact[0] + " X " + Res_Fact[1];
-    if (Res_String != Setting[Settings_ID].GetComponent<Text>().text && Setting[Settings_ID].GetComponent<Text>().color == ColorText_Off)
+    if (Res_String != Setting[1].GetComponent<Text>().text && Setting[1].GetComponent<Text>().color == ColorText_Off)
     {
-     Setting[Settings_ID].GetComponent<Text>().text = Res_Fact[0] + " X " + Res_Fact[1];
+     Setting[1].GetComponent<Text>().text = Res_Fact[0] + " X " + Res_Fact[1];
+     Setting[1].GetComponent<Text>().color = ColorText_On;
      ResID = ResID_Cash;
     }
     BackButton.SetActive(false);
