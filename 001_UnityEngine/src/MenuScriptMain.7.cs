@@ -325,6 +325,9 @@ public partial class MenuScriptMain : MonoBehaviour
         else
         {
             Debug.Log("DLC bundle '" + expectedBundleName + "' не найден");
+            LoadScreen.SetActive(false);
+            Cursor.visible = true;
+            ButtonControl = true;
         }
     }
 
