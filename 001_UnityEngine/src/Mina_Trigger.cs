@@ -23,9 +23,13 @@ public class Mina_Trigger : MonoBehaviour
 				InventarController = CutScene_ContComp.Scene_Loaded.Menu_Script.Loader_Script.Player_Controller.InventarController;
 			}
 			if (InventarController == null) {
-				// Assumes the entering object has a PlayerController; a drone with no cutscene
-				// controller would fail here.
-				InventarController = other.gameObject.GetComponent<PlayerController>().InventarController;
+				// Uses the entering object's PlayerController; a drone has none, so the player
+				// its DronController holds is used.
+				PlayerController playerCont = other.gameObject.GetComponent<PlayerController>();
+				if (playerCont == null) {
+					playerCont = other.gameObject.GetComponent<DronController>().Player_Controller;
+				}
+				InventarController = playerCont.InventarController;
 			}
 			DamageProp.InventarController = InventarController;
             DamageProp.TriggerExplode();
