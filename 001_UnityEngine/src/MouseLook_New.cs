@@ -55,8 +55,8 @@ public class MouseLook_New : MonoBehaviour
     public float yRot, xRot;
 
    
-    public float UpPredel = 100;
-    public float DownPredel = -80;
+    public float UpPredel = -80;
+    public float DownPredel = 75;
     private float yRotFin, xRotFin;
     public float GamepadX, GamepadY;
 
