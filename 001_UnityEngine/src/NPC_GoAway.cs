@@ -23,7 +23,7 @@ public class NPC_GoAway : MonoBehaviour
     {
         // Skips enemies already in Hard_Target_Mode, so the stay check does not restart the timer
         // every physics step.
-        if (TriggerStay && (other.CompareTag("EnemyRigid") && other.gameObject.GetComponent<NPC_Connector>() && (_GoAway_On && !other.gameObject.GetComponent<NPC_Connector>().BuratinoController.Hard_Target_Mode)))
+        if (TriggerStay && (other.CompareTag("EnemyRigid") && other.gameObject.GetComponent<NPC_Connector>() && other.gameObject.GetComponent<NPC_Connector>().BuratinoController != null && (_GoAway_On && !other.gameObject.GetComponent<NPC_Connector>().BuratinoController.Hard_Target_Mode)))
         {
             other.gameObject.GetComponent<NPC_Connector>().BuratinoController.Hard_Target = Hard_Target;
             StartCoroutine(GoAwayTimer(other.gameObject.GetComponent<NPC_Connector>().BuratinoController));
@@ -50,7 +50,7 @@ public class NPC_GoAway : MonoBehaviour
         
         
         
-        if (other.CompareTag("EnemyRigid") && other.gameObject.GetComponent<NPC_Connector>() && _GoAway_On)
+        if (other.CompareTag("EnemyRigid") && other.gameObject.GetComponent<NPC_Connector>() && other.gameObject.GetComponent<NPC_Connector>().BuratinoController != null && _GoAway_On)
         {
             other.gameObject.GetComponent<NPC_Connector>().BuratinoController.Hard_Target = Hard_Target;
             StartCoroutine(GoAwayTimer(other.gameObject.GetComponent<NPC_Connector>().BuratinoController));
