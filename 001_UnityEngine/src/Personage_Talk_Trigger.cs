@@ -84,6 +84,7 @@ public class Personage_Talk_Trigger : MonoBehaviour
         Loop_ID = 0;
         yield return new WaitForSeconds(2);
         Fact_Phrase = Phrase_Start;
+        Fact_Phrase_ID = 0;
         Sliper_Dorveno_Dialog();
 
         gameObject.GetComponent<BoxCollider>().enabled = false;
