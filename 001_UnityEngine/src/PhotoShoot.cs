@@ -86,6 +86,7 @@ public class PhotoShoot : MonoBehaviour
 		// кодируем в нужный формат
 
 		byte[] bytes = screenShot.EncodeToJPG(quality);
+		Destroy(screenShot);
 
 
 		// сохраняем в папку Photos
@@ -94,9 +95,9 @@ public class PhotoShoot : MonoBehaviour
 		if (!Directory.Exists(folder))
 			Directory.CreateDirectory(folder);
 
-		// Names only go down to the second. A second shot in the same second overwrites the first
-		// file.
-		string fileName = $"photo_{DateTime.Now:yyyy-MM-dd_HH-mm-ss}.jpg";
+		// Names go down to the millisecond, so shots in the same second get separate
+		// files.
+		string fileName = $"photo_{DateTime.Now:yyyy-MM-dd_HH-mm-ss-fff}.jpg";
 		string fullPath = System.IO.Path.Combine(folder, fileName);
 		File.WriteAllBytes(fullPath, bytes);
 
