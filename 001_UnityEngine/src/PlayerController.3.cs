@@ -12,13 +12,13 @@ public partial class PlayerController : MonoBehaviour
 
     public void MagnetGOFunc()
     {
-        // A previous grab is released before the new Rigidbody is taken, but only when it is the
-        // same body as the new target. Otherwise the old object stays parented to the holder.
-        if (PhysicGO_RB && PhysicGO_RB == DoControllerGO.gameObject.GetComponent<Rigidbody>()) //Если до этого был захват предмета и он не null, то обнулить его
+        // A previous grab is released before the new Rigidbody is taken.
+        if (PhysicGO_RB) //Если до этого был захват предмета и он не null, то обнулить его
         {
             PhysicGO_RB.gameObject.transform.parent = null; //Удаление родителя объекта - релиз
             PhysicGO_RB.angularDrag = AngularDrag; //Перевод угол драга из кеша в норму
             PhysicGO_RB.useGravity = true;
+            PhysicGO_RB.isKinematic = false;
         }
         //Действия при наведении на физ объект
 
@@ -216,10 +216,10 @@ public partial class PlayerController : MonoBehaviour
             }
         }
 
-        // This is always true right after the assignment above. It turns gravity off but keeps the
-        // body dynamic so the magnet sphere can pull it. For a heavy prop it also undoes the
+        // For a light prop this is always true right after the assignment above. It turns gravity
+        // off but keeps the body dynamic so the magnet sphere can pull it. A heavy prop keeps the
         // gravity set just above.
-        if (PhysicGO_RB && (PhysicGO_RB == DoControllerGO.gameObject.GetComponent<Rigidbody>()))
+        if (!TankEsh && PhysicGO_RB && (PhysicGO_RB == DoControllerGO.gameObject.GetComponent<Rigidbody>()))
         {
             PhysicGO_RB.useGravity = false;
             PhysicGO_RB.isKinematic = false;
@@ -1036,8 +1036,8 @@ public partial class PlayerController : MonoBehaviour
         #region
         HandsMaterial.SetFloat("_Blood", (100f - InventarController.Heal) / 100f);
 
-        // Menu_Script is used without a null check here, unlike in other methods.
-        if (InCar || InBoat || Menu_Script.CutSceneOn)
+        // Menu_Script is checked for null here, as in other methods.
+        if (InCar || InBoat || (Menu_Script && Menu_Script.CutSceneOn))
         {
             PlayerTrail_Off();
         }
@@ -1048,7 +1048,7 @@ public partial class PlayerController : MonoBehaviour
         }
 
 
-        if (Menu_Script.CutSceneOn)
+        if (Menu_Script && Menu_Script.CutSceneOn)
         {
             if (InventarController.HungryIcon.activeSelf)
             {
