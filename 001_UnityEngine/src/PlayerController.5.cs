@@ -1354,7 +1354,10 @@ public partial class PlayerController : MonoBehaviour
             // deltaTime is capped at 0.03, so a long frame can't shrink the estimated speed. A
             // rise of 0.3 in a 0.05 s frame gives 0.3/0.03 = 10.
             float deltaTime = Mathf.Min(Time.deltaTime, 0.03f); // Ограничиваем снизу
-            Speed_ForJump_First = (transform.position.y - lastY) / deltaTime;
+            if (deltaTime > 0f)
+            {
+                Speed_ForJump_First = (transform.position.y - lastY) / deltaTime;
+            }
             // Плавная интерполяция, чтобы избежать резких изменений
             Speed_ForJump = Mathf.Lerp(Speed_ForJump, Speed_ForJump_First, Time.deltaTime * 3);
             // Speed values within ±0.01 snap to 0 to end the lerp's tail.
