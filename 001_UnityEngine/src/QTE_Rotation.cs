@@ -764,9 +764,8 @@ public class QTE_Rotation : MonoBehaviour
 
 	private IEnumerator GlowEnter_Corut()
 	{
-		// Only the base DoneLimit is checked here, not the widened DoneLimit_Fin, so the indicator
-		// can show a hit that is then rejected.
-		if (Ring_Ref [RotThree_ID].localEulerAngles.z >= Ring [RotThree_ID].localEulerAngles.z - DoneLimit && Ring_Ref [RotThree_ID].localEulerAngles.z <= Ring [RotThree_ID].localEulerAngles.z + DoneLimit)
+		// The widened DoneLimit_Fin is checked here, the same tolerance the indicator uses.
+		if (Ring_Ref [RotThree_ID].localEulerAngles.z >= Ring [RotThree_ID].localEulerAngles.z - DoneLimit_Fin && Ring_Ref [RotThree_ID].localEulerAngles.z <= Ring [RotThree_ID].localEulerAngles.z + DoneLimit_Fin)
 		{
 			RingThree_Done ();
 		}
