@@ -242,10 +242,10 @@ public class RAN_Terminal : MonoBehaviour
                     }
                     
                     // The gamepad use button is read as a held state, so UseButtonState turns it
-                    // into a single press. This line dereferences controlsNew without the null
-                    // check used for move above.
+                    // into a single press. This line uses the same null check on controlsNew as
+                    // move above.
                     bool enterPressed = (!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One)) || 
-                                      (KeyManager.New_Input_Mode && controlsNew.PlayerActions.PlayerUse.IsPressed());
+                                      (KeyManager.New_Input_Mode && controlsNew != null && controlsNew.PlayerActions.PlayerUse.IsPressed());
                     
                     if (enterPressed)
                     {
