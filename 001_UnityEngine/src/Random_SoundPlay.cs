@@ -34,24 +34,24 @@ public class Random_SoundPlay : MonoBehaviour
 	{
 		if (this.Random_Mode)
 		{
-			// The upper bound is exclusive, so the last clip is never chosen here; one reroll
+			// The upper bound is exclusive, so any clip can be chosen here; one reroll
 			// makes an immediate repeat less likely but still possible.
-			this.ID = UnityEngine.Random.Range(0, this.Audio_Clip.Length - 1);
+			this.ID = UnityEngine.Random.Range(0, this.Audio_Clip.Length);
 			if (this.ID == this.ID_Cash)
 			{
-				this.ID = UnityEngine.Random.Range(0, this.Audio_Clip.Length - 1);
+				this.ID = UnityEngine.Random.Range(0, this.Audio_Clip.Length);
 			}
 		}
 		else
 		{
 			this.ID++;
-			// The index wraps before reaching the last entry, so the final clip or source is also
-			// skipped in sequence mode.
-			if (this.ChangeClip && this.ID >= this.Audio_Clip.Length - 1)
+			// The index wraps after the last entry, so the final clip or source is also
+			// played in sequence mode.
+			if (this.ChangeClip && this.ID >= this.Audio_Clip.Length)
 			{
 				this.ID = 0;
 			}
-			if (this.ChangeSource && this.ID >= this.Audio_Source.Length - 1)
+			if (this.ChangeSource && this.ID >= this.Audio_Source.Length)
 			{
 				this.ID = 0;
 			}
