@@ -394,7 +394,7 @@ public class Save_Controller : MonoBehaviour
     /// </summary>
     public void SaveGame_DLC()
     {
-        // Only DLC 1 and 2 are written here, while startup also reads "DLC_3". The cloud call
+        // DLC 1, 2 and 3 are written here, matching the keys startup reads. The cloud call
         // still sends the main chapter and level, not DLC progress.
         if (Menu_Script.FactGlavaNumber_DLC == 1)
         {
@@ -403,6 +403,10 @@ public class Save_Controller : MonoBehaviour
         if (Menu_Script.FactGlavaNumber_DLC == 2)
         {
             PlayerPrefs.SetInt("DLC_2", Menu_Script.FactLevelNumber_DLC);
+        }
+        if (Menu_Script.FactGlavaNumber_DLC == 3)
+        {
+            PlayerPrefs.SetInt("DLC_3", Menu_Script.FactLevelNumber_DLC);
         }
         
         Debug.Log(" Save Game DLC  :  - " + Menu_Script.FactGlavaNumber_DLC + "_" + Menu_Script.FactLevelNumber_DLC+ " !!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!");
