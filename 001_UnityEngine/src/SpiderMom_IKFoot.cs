@@ -11,6 +11,7 @@ public class SpiderMom_IKFoot : MonoBehaviour
         Spider_FootTarget[0].parent = null;
         Spider_FootTarget[1].parent = null;
         Spider_FootTarget[2].parent = null;
+        for (int i = 3; i < Spider_FootTarget.Length; i++) Spider_FootTarget[i].parent = null;
     }
     void Update()
     {
