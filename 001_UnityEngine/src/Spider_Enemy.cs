@@ -2018,6 +2018,10 @@ public class Spider_Enemy : MonoBehaviour
 	/// </summary>
 	public void Damage_From_Explode(float Dist, float Radius)
 	{
+		if (DeadState == 1)
+		{
+			return;
+		}
 		Life = 0f;
 		DeadState = 1;
 		StartCoroutine(Dead());
