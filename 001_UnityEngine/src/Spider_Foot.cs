@@ -21,6 +21,14 @@ public class Spider_Foot : MonoBehaviour
 		}
 	}
 
+	private void OnDisable()
+	{
+		// Deactivating the object stops a step still in its pre-step wait, so the wait flags are
+		// cleared here or feet 0 and 3 would never step again once it is back.
+		this.Foot_Wait[0] = false;
+		this.Foot_Wait[3] = false;
+	}
+
 	// Token: 0x06003F72 RID: 16242 RVA: 0x00125F18 File Offset: 0x00124318
 	private void Update()
 	{
@@ -216,7 +224,13 @@ public class Spider_Foot : MonoBehaviour
 	{
 		// Feet 0 and 3 wait 0.7 of the interval first, so diagonal pairs step out of phase with
 		// feet 1 and 2.
+		if (this.Foot_Wait[0])
+		{
+			yield break;
+		}
+		this.Foot_Wait[0] = true;
 		yield return this.Lerp_Interval_Cash_07;
+		this.Foot_Wait[0] = false;
 		this.Foot_Up[0] = 0f;
 		this.Foot_Lerp[0] = true;
 		base.StartCoroutine(this.Foot_Up_Corut(0));
@@ -264,7 +278,13 @@ public class Spider_Foot : MonoBehaviour
 	// Token: 0x06003F7A RID: 16250 RVA: 0x00126610 File Offset: 0x00124A10
 	private IEnumerator Puse_Foot3()
 	{
+		if (this.Foot_Wait[3])
+		{
+			yield break;
+		}
+		this.Foot_Wait[3] = true;
 		yield return this.Lerp_Interval_Cash_07;
+		this.Foot_Wait[3] = false;
 		this.Foot_Up[3] = 0f;
 		this.Foot_Lerp[3] = true;
 		base.StartCoroutine(this.Foot_Up_Corut(3));
@@ -336,6 +356,8 @@ public class Spider_Foot : MonoBehaviour
 
 	// Token: 0x04003E36 RID: 15926
 	public bool[] Foot_Pause;
+
+	private bool[] Foot_Wait = new bool[4];
 
 	// Token: 0x04003E37 RID: 15927
 	public Transform[] RaycastRay;
