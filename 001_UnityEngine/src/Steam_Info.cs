@@ -28,6 +28,8 @@ public class Steam_Info : MonoBehaviour {
 
     private CallResult<NumberOfCurrentPlayers_t> m_NumberOfCurrentPlayers;
     private CallResult<GlobalStatsReceived_t> OnGlobalStatsReceivedCallResult;
+    private Callback<UserStatsReceived_t> m_UserStatsReceived;
+    private CallResult<GlobalAchievementPercentagesReady_t> m_GlobalAchievementPercentagesReady;
 
     
 
@@ -43,12 +45,15 @@ public class Steam_Info : MonoBehaviour {
                   m_NumberOfCurrentPlayers = CallResult<NumberOfCurrentPlayers_t>.Create(OnNumberOfCurrentPlayers);
 
 
+                m_UserStatsReceived = Callback<UserStatsReceived_t>.Create(OnUserStatsReceived);
                 // Делаем запрос в Steam на получение статистики нашей игры
                 SteamUserStats.RequestCurrentStats();
 
                 SteamUserStats.RequestGlobalStats(Stats);
-                // GetStat, GetAchievement and GetGlobalStat read values Steam already holds
-                // locally. The returned bool is ignored, so the out fields are set even when a
+                m_GlobalAchievementPercentagesReady = CallResult<GlobalAchievementPercentagesReady_t>.Create(OnGlobalAchievementPercentagesReady);
+                m_GlobalAchievementPercentagesReady.Set(SteamUserStats.RequestGlobalAchievementPercentages());
+                // GetStat, GetAchievement and GetGlobalStat succeed only once Steam has received
+                // the data; each is read again in its callback. The returned bool is ignored, so the out fields are set even when a
                 // read fails.
                 SteamUserStats.GetStat("Deads", out m_Deads);
 
@@ -83,7 +88,7 @@ public class Steam_Info : MonoBehaviour {
 
         void Update()
     {
-         if (Input.GetKeyDown(KeyCode.R))
+         if (Input.GetKeyDown(KeyCode.R) && m_NumberOfCurrentPlayers != null)
         {
             SteamAPICall_t handle = SteamUserStats.GetNumberOfCurrentPlayers();
             m_NumberOfCurrentPlayers.Set(handle);
@@ -110,6 +115,17 @@ public class Steam_Info : MonoBehaviour {
 
     }
 
+    void OnUserStatsReceived(UserStatsReceived_t pCallback)
+    {
+        SteamUserStats.GetStat("Deads", out m_Deads);
+        SteamUserStats.GetAchievement("ACH_1", out m_nTotalNumWins);
+    }
+
+    void OnGlobalAchievementPercentagesReady(GlobalAchievementPercentagesReady_t pCallback, bool bIOFailure)
+    {
+        SteamUserStats.GetAchievementAchievedPercent("ACH_1", out Percent_Ach1);
+    }
+
 
 
 
@@ -126,6 +142,7 @@ public class Steam_Info : MonoBehaviour {
        // Reads NumGames again once global stats have arrived, overwriting the text set in
        // OnEnable.
        bool _LoadRes =  SteamUserStats.GetGlobalStat("NumGames", out TestVar);
+       SteamUserStats.GetGlobalStat("Deads", out Stats2);
           NumberOfGamers = "GetGlobalStat : " + _LoadRes + " -- " + TestVar;
 
 

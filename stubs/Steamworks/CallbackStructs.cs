@@ -40,4 +40,11 @@ namespace Steamworks
         public byte m_bSuccess;
         public int m_cPlayers;
     }
+
+    // Answer (call result) to SteamUserStats.RequestGlobalAchievementPercentages.
+    public struct GlobalAchievementPercentagesReady_t
+    {
+        public ulong m_nGameID;
+        public EResult m_eResult;
+    }
 }

@@ -29,9 +29,10 @@ namespace Steamworks
         static readonly List<ISteamAnswerTarget> targets = new List<ISteamAnswerTarget>();
         static ulong lastCall;
 
-        // Set once the answer to RequestCurrentStats (or RequestGlobalStats) has arrived, as the real service requires.
+        // Set once the answer to RequestCurrentStats (or RequestGlobalStats, RequestGlobalAchievementPercentages) has arrived, as the real service requires.
         internal static bool currentStatsReceived;
         internal static bool globalStatsReceived;
+        internal static bool achievementPercentagesReceived;
 
         // How many times the game has called SteamUserStats.StoreStats successfully.
         public static int StoreStatsCalls { get; private set; }
@@ -192,6 +193,7 @@ namespace Steamworks
             lastCall = 0;
             currentStatsReceived = false;
             globalStatsReceived = false;
+            achievementPercentagesReceived = false;
             StoreStatsCalls = 0;
         }
     }

@@ -129,12 +129,27 @@ namespace Steamworks
             return call;
         }
 
-        // Needs the percentages requested first (RequestGlobalAchievementPercentages), which the game never does: false, as on Steam.
+        // GlobalAchievementPercentagesReady_t follows on a later frame, for the CallResult Set to the returned handle.
+        public static SteamAPICall_t RequestGlobalAchievementPercentages()
+        {
+            SteamStandIn.RequireInitialized();
+            SteamAPICall_t call = SteamStandIn.NewCall();
+            SteamStandIn.Send(new GlobalAchievementPercentagesReady_t { m_nGameID = SteamStandIn.GameId, m_eResult = EResult.k_EResultOK }, call,
+                () => SteamStandIn.achievementPercentagesReceived = true);
+            return call;
+        }
+
+        // Once the percentages have arrived: the share of this machine's one player, 100 if the achievement is stored, else 0.
         public static bool GetAchievementAchievedPercent(string pchName, out float pflPercent)
         {
             SteamStandIn.RequireInitialized();
             pflPercent = 0f;
-            return false;
+            if (!SteamStandIn.achievementPercentagesReceived)
+            {
+                return false;
+            }
+            pflPercent = SteamStandIn.IsAchievementStored(pchName) ? 100f : 0f;
+            return true;
         }
     }
 }
