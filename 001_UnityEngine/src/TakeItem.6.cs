@@ -199,7 +199,7 @@ public partial class TakeItem : MonoBehaviour {
                 // Parts with the NoUniversal flag can go into any trigger whose flag matches, and
                 // the hovered trigger's index is the one placed.
                 if (Puzzle_Det_NoUniversal[i]) {
-                    if (Puzzle_Detail_Select[i] && Puzzle_Det_NoUniversal[i] == Puzzle_Det_NoUniversal[SelectedTrigger])
+                    if (Puzzle_Detail_Select[i] && Puzzle_Det_NoUniversal[i] == Puzzle_Det_NoUniversal[SelectedTrigger] && Puzzle_Detail_Trigger[SelectedTrigger].enabled)
                         Puzzle_DetailSet(SelectedTrigger);
                 }
             }
