@@ -218,6 +218,11 @@ public class Terrain_GrassSimple : MonoBehaviour
                 TrailScale_Texture = 0.005f;
                 Trail_Texture_Offset_X = 100f;
                 Trail_Texture_Offset_Z = 100f;
+                Shader.SetGlobalFloat("_Trail_X", CameraTerrainTR.position.x);
+                Shader.SetGlobalFloat("_Trail_Z", CameraTerrainTR.position.z);
+                Shader.SetGlobalFloat("_TrailScale_Texture", TrailScale_Texture);
+                Shader.SetGlobalFloat("_Trail_Texture_Offset_X", Trail_Texture_Offset_X);
+                Shader.SetGlobalFloat("_Trail_Texture_Offset_Z", Trail_Texture_Offset_Z);
             }
         }
     }
@@ -281,6 +286,7 @@ public class Terrain_GrassSimple : MonoBehaviour
 
         if (Compact_TrailTexture)
         {
+            FindPlayerCameraTR();
             // HardCamerTrailTarget takes priority over PlayerCamTR wherever both are set.
             if (PlayerCamTR != null || HardCamerTrailTarget != null)
             {
@@ -317,8 +323,8 @@ public class Terrain_GrassSimple : MonoBehaviour
                         CameraTerrainTRCash.y = CameraTerrainTR.position.y;
                         CameraTerrainTR.position = CameraTerrainTRCash;
 
-                        // Trail globals are sent only when the camera moves, because the shader
-                        // needs the new centre to match the re-rendered texture.
+                        // Trail globals are sent at Start and again whenever the camera moves,
+                        // because the shader needs the new centre to match the re-rendered texture.
                         Shader.SetGlobalFloat("_Trail_X", CameraTerrainTR.position.x);
                         Shader.SetGlobalFloat("_Trail_Z", CameraTerrainTR.position.z);
                         Shader.SetGlobalFloat("_TrailScale_Texture", TrailScale_Texture);
