@@ -259,17 +259,16 @@ public class Translator_EWM : MonoBehaviour
     }   
     /// <summary>
     /// In lists this moves the glow up and wraps to the last entry; in code entry it raises the
-    /// selected digit. Menus 2 and 7 have no cursor.
+    /// selected digit. Menus 2, 5, 6 and 7 have no cursor.
     /// </summary>
     public void Up() //Вызывается у EWM
     {
         if (CanControl)
         {
-            if (Menu_ID != 2 && Menu_ID != 3 && Menu_ID != 7)
+            if (Menu_ID != 2 && Menu_ID != 3 && Menu_ID != 5 && Menu_ID != 6 && Menu_ID != 7)
             {
                 Glow_ID -= 1;
-                // Wraps to the end of the list that belongs to the current menu. Menu_ID 5 has no
-                // wrap target, so Glow_ID can go negative there.
+                // Wraps to the end of the list that belongs to the current menu.
                 if (Glow_ID <= -1)
                 {
                     if (Menu_ID == 0) { Glow_ID = Menu1_List.Length - 1; }
@@ -292,7 +291,7 @@ public class Translator_EWM : MonoBehaviour
     {
         if (CanControl)
         {
-            if (Menu_ID != 2 && Menu_ID != 3 && Menu_ID != 7)
+            if (Menu_ID != 2 && Menu_ID != 3 && Menu_ID != 5 && Menu_ID != 6 && Menu_ID != 7)
             {
                 Glow_ID += 1;
                 if (Menu_ID == 0 && Glow_ID >= Menu1_List.Length) { Glow_ID = 0; }
