@@ -35,6 +35,11 @@ public class Tree_Descript : MonoBehaviour
         // Получаем текущие прототипы деревьев
         TreePrototype[] prototypes = terrain.terrainData.treePrototypes;
 
+        if (originalPrefabs.Count > 0)
+        {
+            RestoreOriginals();
+            prototypes = terrain.terrainData.treePrototypes;
+        }
         // Очищаем список оригиналов перед сохранением новых
         originalPrefabs.Clear();
         // Проходим по выбранным индексам
@@ -87,6 +92,7 @@ public class Tree_Descript : MonoBehaviour
 
         // Обновляем прототипы в terrainData
         terrain.terrainData.treePrototypes = prototypes;
+        originalPrefabs.Clear();
         Debug.Log("Оригиналы восстановлены.");
     }
 
