@@ -6,20 +6,23 @@ public class VertexColor_VolumeLight : MonoBehaviour
     public Color NewCol;
     public Mesh DefaultMesh;
     public bool UpdateMode;
+    Mesh _Copy;
+    Mesh _CopySource;
 
     void OnDrawGizmos() //Core
     {
-        // With UpdateMode set this repaints each gizmo pass and can create a new mesh copy each
+        // With UpdateMode set this repaints each gizmo pass, reusing the same mesh copy each
         // time.
         if (UpdateMode) { ColorSetFin(); }
     }
 
     public void ColorSetFin()
     {
-        // Reassigns the default mesh before reading mesh, which then hands back a per-object copy
-        // to tint.
-        if (GetComponent<MeshFilter>().mesh != DefaultMesh) { GetComponent<MeshFilter>().mesh = DefaultMesh; }
-        Mesh _Mesh = GetComponent<MeshFilter>().mesh;
+        // Reassigns the default mesh and reads mesh, which hands back a per-object copy to tint,
+        // only when there is no copy of the current default mesh yet.
+        MeshFilter _Filter = GetComponent<MeshFilter>();
+        if (_Copy == null || _Filter.sharedMesh != _Copy || _CopySource != DefaultMesh) { _Filter.sharedMesh = DefaultMesh; _Copy = _Filter.mesh; _CopySource = DefaultMesh; }
+        Mesh _Mesh = _Copy;
 
         Vector3[] verticies = _Mesh.vertices;
         Color[] colors = new Color[verticies.Length];
