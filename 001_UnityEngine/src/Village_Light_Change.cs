@@ -19,6 +19,7 @@ public class Village_Light_Change : MonoBehaviour
         // Both flags are set together so that Update never runs both fades at once.
         LightSimple = true;
         LightDef = false;
+        this.enabled = true;
         StartCoroutine(LightSimple_On_Corut());
     }
 
