@@ -1057,7 +1057,7 @@ public partial class PlayerController : MonoBehaviour
         }
 
         // **SitCamera** //
-        if (!InventarController.InventarOn && !Menu_Script.Menu_On && !Menu_Script.CutSceneOn&&!Photomode_Mode)
+        if (!InventarController.InventarOn && !(Menu_Script && Menu_Script.Menu_On) && !(Menu_Script && Menu_Script.CutSceneOn)&&!Photomode_Mode)
         {
             if (Input.GetKeyDown(KeyManager.SitKey))
             {
@@ -1337,7 +1337,7 @@ public partial class PlayerController : MonoBehaviour
                 GroundContact_Jump = false;
             }
             GroundContact = false;
-            if (FlyTime <= 5 && !Menu_Script.CutSceneOn)
+            if (FlyTime <= 5 && !(Menu_Script && Menu_Script.CutSceneOn))
             {
                 FlyTime += Time.deltaTime;
             }
