@@ -464,7 +464,7 @@ public class Alian_Isolation : MonoBehaviour
 
                     // Unlike the release-triggered confirm in the figure puzzle, this one fires on
                     // the press edge.
-                    if ((KeyManager.New_Input_Mode == false && GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One)) || (KeyManager.New_Input_Mode == true && controlsNew.PlayerActions.PlayerUse.IsPressed()))  // Клавиша
+                    if ((KeyManager.New_Input_Mode == false && GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One)) || (KeyManager.New_Input_Mode == true && controlsNew != null && controlsNew.PlayerActions.PlayerUse.IsPressed()))  // Клавиша
                     {
                         if (UseButtonState == false)
                         {

@@ -405,7 +405,7 @@ public class Base_Door_Script : MonoBehaviour
             }
             // UseButtonState acts as edge detection, so holding the gamepad button triggers only
             // once until it is released.
-            if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One)) || (KeyManager.New_Input_Mode && controlsNew.PlayerActions.PlayerUse.IsPressed()))
+            if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One)) || (KeyManager.New_Input_Mode && controlsNew != null && controlsNew.PlayerActions.PlayerUse.IsPressed()))
             {
                 if (!UseButtonState && !DoorPause && Check_MenuPause())
                 {

@@ -316,7 +316,7 @@ public class Cascade_MetallMan_Puzzle : MonoBehaviour
                     {
                         // Edge detection: ActionFunc fires once on the frame the use button goes
                         // from held to released.
-                        if ((KeyManager.New_Input_Mode == false && !GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One)) || (KeyManager.New_Input_Mode == true && !controlsNew.PlayerActions.PlayerUse.IsPressed()))  // Клавиша отпущена
+                        if ((KeyManager.New_Input_Mode == false && !GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One)) || (KeyManager.New_Input_Mode == true && controlsNew != null && !controlsNew.PlayerActions.PlayerUse.IsPressed()))  // Клавиша отпущена
                         {
                             if (UseButtonUpState == false)
                             {

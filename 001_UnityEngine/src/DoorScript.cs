@@ -361,7 +361,7 @@ public class DoorScript : MonoBehaviour
 
 				// Letting go of use resets the hold timer, so each leave needs one unbroken
 				// one-second hold.
-				if (KeyManager.New_Input_Mode == false && GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One) == false|| KeyManager.New_Input_Mode == true && controlsNew.PlayerActions.PlayerUse.IsPressed() == false)
+				if (KeyManager.New_Input_Mode == false && GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One) == false|| KeyManager.New_Input_Mode == true && controlsNew != null && controlsNew.PlayerActions.PlayerUse.IsPressed() == false)
 				{
 					if (UseButtonUpState == false)
 						Exit = 0;
@@ -375,7 +375,7 @@ public class DoorScript : MonoBehaviour
 				if (Pause == false && !Player_Controller.InventarController.DronState)
 				{
 					if ((KeyManager.New_Input_Mode == false && GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One) == true) ||
-						(KeyManager.New_Input_Mode == true && controlsNew.PlayerActions.PlayerUse.IsPressed() == true) ||
+						(KeyManager.New_Input_Mode == true && controlsNew != null && controlsNew.PlayerActions.PlayerUse.IsPressed() == true) ||
 						 Input.GetKey(KeyManager.EnterKey))
 					{
 						if(Check_MenuPause() == true)
@@ -401,7 +401,7 @@ public class DoorScript : MonoBehaviour
 				Player_Controller.ShkalaProgress = Exit * 30;
 			}
 
-			if ((KeyManager.New_Input_Mode == false && GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One))||(KeyManager.New_Input_Mode == true && controlsNew.PlayerActions.PlayerUse.IsPressed()))
+			if ((KeyManager.New_Input_Mode == false && GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One))||(KeyManager.New_Input_Mode == true && controlsNew != null && controlsNew.PlayerActions.PlayerUse.IsPressed()))
 			{
 				// Acts only when the gamepad or new-input use button is first pressed, not while
 				// it is held.

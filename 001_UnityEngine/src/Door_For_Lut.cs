@@ -142,7 +142,7 @@ public class Door_For_Lut: MonoBehaviour
 					}
 					// Gamepad use is held-state, not a press event, so UseButtonState latches it
 					// and the door toggles once per press rather than every frame.
-					if((KeyManager.New_Input_Mode == false && GamePad_Manager.GetButton(KeyManager.GP_UseButton) || (KeyManager.New_Input_Mode == true && controlsNew.PlayerActions.PlayerUse.IsPressed())))
+					if((KeyManager.New_Input_Mode == false && GamePad_Manager.GetButton(KeyManager.GP_UseButton) || (KeyManager.New_Input_Mode == true && controlsNew != null && controlsNew.PlayerActions.PlayerUse.IsPressed())))
 					{
 						if(UseButtonState == false)
 						{

@@ -446,7 +446,7 @@ public class DronController : MonoBehaviour{
 					}
 					// The toggle fires while the button reads up and FlashButtonState is false, so
 					// it triggers once per state change rather than every frame.
-					if(!Player_Controller.KeyManager.New_Input_Mode && !GamePad_Manager.GetButton(CButton.A, PlayerIndex.One) || (Player_Controller.KeyManager.New_Input_Mode && !controlsNew.PlayerActions.PlayerLight.IsPressed())){
+					if(!Player_Controller.KeyManager.New_Input_Mode && !GamePad_Manager.GetButton(CButton.A, PlayerIndex.One) || (Player_Controller.KeyManager.New_Input_Mode && controlsNew != null && !controlsNew.PlayerActions.PlayerLight.IsPressed())){
 						if(!FlashButtonState){
 							Phonar.SetActive(!Phonar.activeSelf);
 							FlashlightTextSet();

@@ -166,7 +166,7 @@ public class EWM_Controller : MonoBehaviour
                 // Legacy gamepad or new input: Use fires once when the use button goes from held
                 // to released, the release edge, not the press. UseButtonUpState stays true while
                 // the button is up, so a held-up button does not repeat Use every frame.
-                if (!KeyManager.New_Input_Mode && !GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One) || KeyManager.New_Input_Mode && !controlsNew.PlayerActions.PlayerUse.IsPressed())
+                if (!KeyManager.New_Input_Mode && !GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One) || KeyManager.New_Input_Mode && controlsNew != null && !controlsNew.PlayerActions.PlayerUse.IsPressed())
                 {
                     if (!UseButtonUpState) { Use(); }
                     UseButtonUpState = true;
@@ -177,7 +177,7 @@ public class EWM_Controller : MonoBehaviour
                 }
                 // Back fires on the press edge instead. BackButtonState blocks repeats while B or
                 // the back action is held.
-                if (!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(CButton.B, PlayerIndex.One) || KeyManager.New_Input_Mode && controlsNew.Menu_System.BackButton.IsPressed())
+                if (!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(CButton.B, PlayerIndex.One) || KeyManager.New_Input_Mode && controlsNew != null && controlsNew.Menu_System.BackButton.IsPressed())
                 {
                     if (!BackButtonState) { BackFunc(); }
                     BackButtonState = true;

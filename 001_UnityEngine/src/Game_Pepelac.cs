@@ -229,7 +229,7 @@ public class Game_Pepelac : MonoBehaviour
                 UseFunc();
             }
             if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One) == false)
-            || (KeyManager.New_Input_Mode && controlsNew.PlayerActions.PlayerUse.IsPressed() == false))
+            || (KeyManager.New_Input_Mode && controlsNew != null && controlsNew.PlayerActions.PlayerUse.IsPressed() == false))
             {
                 // UseButtonUpState makes the push fire once per release, not every frame the
                 // button is up.

@@ -2226,7 +2226,7 @@ public class Inventar_Controller : MonoBehaviour {
             {
                if ((!Player_Controller.KeyManager.New_Input_Mode && GamePad_Manager.GetButton(
                          Player_Controller.KeyManager.GP_UseButton, PlayerIndex.One) ||
-                      (Player_Controller.KeyManager.New_Input_Mode && controlsNew.PlayerActions.PlayerUse.IsPressed()) ||
+                      (Player_Controller.KeyManager.New_Input_Mode && controlsNew != null && controlsNew.PlayerActions.PlayerUse.IsPressed()) ||
                       Input.GetKey(Player_Controller.KeyManager.EnterKey)))
                {
                   if (Use_Block.activeSelf && !UseItemPause) { UseShkala_Plus(); }
@@ -2239,7 +2239,7 @@ public class Inventar_Controller : MonoBehaviour {
                // no button-up event.
                if ((!Player_Controller.KeyManager.New_Input_Mode && !GamePad_Manager.GetButton(
                          Player_Controller.KeyManager.GP_UseButton, PlayerIndex.One)) ||
-                  (Player_Controller.KeyManager.New_Input_Mode && !controlsNew.PlayerActions.PlayerUse.IsPressed()))
+                  (Player_Controller.KeyManager.New_Input_Mode && controlsNew != null && !controlsNew.PlayerActions.PlayerUse.IsPressed()))
                {
                   if (UseButtonUpState == false) { UseShkala_Def(); }
                   UseButtonUpState = true;
@@ -2279,7 +2279,7 @@ public class Inventar_Controller : MonoBehaviour {
             if (Input.GetKeyDown(Player_Controller.KeyManager.ReloadKey) && Time.timeScale >= 0.2f) { ReloadWeapon();}
             
             if ((!Player_Controller.KeyManager.New_Input_Mode && GamePad_Manager.GetButton(Player_Controller.KeyManager.GP_ReloadButton, PlayerIndex.One)) ||
-                (Player_Controller.KeyManager.New_Input_Mode && controlsNew.PlayerActions.PlayerReload.IsPressed()))
+                (Player_Controller.KeyManager.New_Input_Mode && controlsNew != null && controlsNew.PlayerActions.PlayerReload.IsPressed()))
             {
                if (ReloadButtonState == false && Time.timeScale >= 0.2f) { ReloadWeapon();}
                ReloadButtonState = true;
@@ -2307,7 +2307,7 @@ public class Inventar_Controller : MonoBehaviour {
             
             if (Input.GetKey(Player_Controller.KeyManager.Medic_Act_Key) ||
                 (!Player_Controller.KeyManager.New_Input_Mode && GamePad_Manager.GetButton(CButton.B, PlayerIndex.One)) ||
-                (Player_Controller.KeyManager.New_Input_Mode && controlsNew.PlayerActions.PlayerHeal.IsPressed()))
+                (Player_Controller.KeyManager.New_Input_Mode && controlsNew != null && controlsNew.PlayerActions.PlayerHeal.IsPressed()))
             {
                if(CanUseMedkit()) {MedicUse();}
             }
@@ -2317,7 +2317,7 @@ public class Inventar_Controller : MonoBehaviour {
                MedicReset();
             }
             if ((!Player_Controller.KeyManager.New_Input_Mode && !GamePad_Manager.GetButton(CButton.B, PlayerIndex.One)) ||
-                (Player_Controller.KeyManager.New_Input_Mode && !controlsNew.PlayerActions.PlayerHeal.IsPressed()))
+                (Player_Controller.KeyManager.New_Input_Mode && controlsNew != null && !controlsNew.PlayerActions.PlayerHeal.IsPressed()))
             {
                if (MedicUpButtonState == false) { MedicReset();}
                MedicUpButtonState = true;
@@ -2344,7 +2344,7 @@ public class Inventar_Controller : MonoBehaviour {
          {
             if (Input.GetKeyUp(Player_Controller.KeyManager.InventarKey) && !Player_Controller.Menu_Script.Menu_On) { Invent_CanAfterMenu = true; }
             if ((!Player_Controller.KeyManager.New_Input_Mode && !GamePad_Manager.GetButton(CButton.Back, PlayerIndex.One)) ||
-                (Player_Controller.KeyManager.New_Input_Mode && !controlsNew.PlayerActions.PlayerInventar.IsPressed()))
+                (Player_Controller.KeyManager.New_Input_Mode && controlsNew != null && !controlsNew.PlayerActions.PlayerInventar.IsPressed()))
             {
                if (InventUpButtonState == false && !Player_Controller.Menu_Script.Menu_On) { Invent_CanAfterMenu = true;}
                InventUpButtonState = true;
@@ -2411,7 +2411,7 @@ public class Inventar_Controller : MonoBehaviour {
                if (CanInventar && !Player_Controller.MenuPause &&
                    ((Input.GetKey(Player_Controller.KeyManager.InventarKey)) ||
                     (!Player_Controller.KeyManager.New_Input_Mode && GamePad_Manager.GetButton(CButton.Back, PlayerIndex.One)) ||
-                    (Player_Controller.KeyManager.New_Input_Mode && controlsNew.PlayerActions.PlayerInventar.IsPressed())))
+                    (Player_Controller.KeyManager.New_Input_Mode && controlsNew != null && controlsNew.PlayerActions.PlayerInventar.IsPressed())))
                {
                   if (Player_Controller.Menu_Script.Menu_On == false && Invent_CanAfterMenu && Player_Controller.CheckBlack_Proverka())
                   {
@@ -2460,7 +2460,7 @@ public class Inventar_Controller : MonoBehaviour {
                   if (CanInventar && !Player_Controller.MenuPause && !Player_Controller.Photomode_Mode &&
                       ((Input.GetKey(Player_Controller.KeyManager.InventarKey)) ||
                        (!Player_Controller.KeyManager.New_Input_Mode && GamePad_Manager.GetButton(CButton.Back, PlayerIndex.One)) ||
-                       (Player_Controller.KeyManager.New_Input_Mode && controlsNew.PlayerActions.PlayerInventar.IsPressed())))
+                       (Player_Controller.KeyManager.New_Input_Mode && controlsNew != null && controlsNew.PlayerActions.PlayerInventar.IsPressed())))
                   {
                      if (Player_Controller.Menu_Script.Menu_On == false && Invent_CanAfterMenu && Player_Controller.CheckBlack_Proverka() &&
                          !Player_Controller.Menu_Script.CutSceneOn && !PlayerBusy)
@@ -2505,7 +2505,7 @@ public class Inventar_Controller : MonoBehaviour {
                       Invent_CanAfterMenu && Player_Controller.CheckBlack_Proverka())
                   {
                      if ((!Player_Controller.KeyManager.New_Input_Mode && GamePad_Manager.GetButton(CButton.Back, PlayerIndex.One)) ||
-                         (Player_Controller.KeyManager.New_Input_Mode && controlsNew.PlayerActions.PlayerInventar.IsPressed()))
+                         (Player_Controller.KeyManager.New_Input_Mode && controlsNew != null && controlsNew.PlayerActions.PlayerInventar.IsPressed()))
                      {
                         if (InventUpButtonStateNew == false && Player_Controller.Player_ID == 0)
                         {
@@ -2552,7 +2552,7 @@ public class Inventar_Controller : MonoBehaviour {
                   InventarShangeBlock();
                }
                if ((!Player_Controller.KeyManager.New_Input_Mode && GamePad_Manager.GetButton(CButton.RB, PlayerIndex.One)) ||
-                   (Player_Controller.KeyManager.New_Input_Mode && controlsNew.Menu_System.RightButton.IsPressed()))
+                   (Player_Controller.KeyManager.New_Input_Mode && controlsNew != null && controlsNew.Menu_System.RightButton.IsPressed()))
                {
                   if (Invent_List_ButtonState == false) { InventarShangeBlock(); }
                   Invent_List_ButtonState = true;
@@ -2936,7 +2936,7 @@ public class Inventar_Controller : MonoBehaviour {
             if (!Player_Controller.Menu_Script.BackButtonPause)
             {
                if ((!Player_Controller.KeyManager.New_Input_Mode && GamePad_Manager.GetButton(CButton.B, PlayerIndex.One)) ||
-                   (Player_Controller.KeyManager.New_Input_Mode && controlsNew.Menu_System.BackButton.IsPressed()))
+                   (Player_Controller.KeyManager.New_Input_Mode && controlsNew != null && controlsNew.Menu_System.BackButton.IsPressed()))
                {
                   // The Back button both empties the hands and, when a medkit could be used,
                   // remembers the held item for 4 s so a following heal gives it back.
@@ -3037,7 +3037,7 @@ public class Inventar_Controller : MonoBehaviour {
             {
                if (Input.GetKeyDown(Player_Controller.KeyManager.FlashlightKey)) { FlashlightFunc();}
                if ((!Player_Controller.KeyManager.New_Input_Mode && GamePad_Manager.GetButton(CButton.RT, PlayerIndex.One)) ||
-                   (Player_Controller.KeyManager.New_Input_Mode && controlsNew.PlayerActions.PlayerLight.IsPressed()))
+                   (Player_Controller.KeyManager.New_Input_Mode && controlsNew != null && controlsNew.PlayerActions.PlayerLight.IsPressed()))
                {
                   if (!FlashButtonState) { FlashlightFunc(); }
                   FlashButtonState = true;
@@ -5103,7 +5103,7 @@ public class Inventar_Controller : MonoBehaviour {
          if (!Input.GetKey(Player_Controller.KeyManager.InventarKey))
          {
             if ((!Player_Controller.KeyManager.New_Input_Mode && !GamePad_Manager.GetButton(CButton.Back, PlayerIndex.One)) ||
-                (Player_Controller.KeyManager.New_Input_Mode && !controlsNew.PlayerActions.PlayerInventar.IsPressed()))
+                (Player_Controller.KeyManager.New_Input_Mode && controlsNew != null && !controlsNew.PlayerActions.PlayerInventar.IsPressed()))
             {
                Invent_CanAfterMenu = true;
             }

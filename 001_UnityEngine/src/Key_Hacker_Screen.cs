@@ -198,7 +198,7 @@ public class Key_Hacker_Screen : MonoBehaviour
                 }
                 else
                 {
-                    if(controlsNew.PlayerActions.PlayerUse.IsPressed())
+                    if(controlsNew != null && controlsNew.PlayerActions.PlayerUse.IsPressed())
                     {
                         if (UseButtonState == false)
                         {

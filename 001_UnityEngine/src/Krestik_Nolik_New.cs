@@ -154,7 +154,7 @@ public class Krestik_Nolik_New : MonoBehaviour
 
         // Проверяем состояние кнопки
         if (!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One) == false ||
-            KeyManager.New_Input_Mode && controlsNew.PlayerActions.PlayerUse.IsPressed() == false)
+            KeyManager.New_Input_Mode && controlsNew != null && controlsNew.PlayerActions.PlayerUse.IsPressed() == false)
         {
             // Если кнопка не нажата, считаем, что она отпущена
             if (!UseButtonUpState && CanPressUse_Start)

@@ -145,7 +145,7 @@ public class MouseRotation_ModelMenu : MonoBehaviour
             }
         }
 
-        if (KeyManager.New_Input_Mode)
+        if (KeyManager.New_Input_Mode && controlsNew != null)
         {
             float Scroll1 = 0;
             float Scroll2 = 0;

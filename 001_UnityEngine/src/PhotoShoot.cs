@@ -339,7 +339,7 @@ public class PhotoShoot : MonoBehaviour
 		{
 			// && binds tighter than ||, so this reads as (old mode and LS) or (new mode and
 			// PlayerRun).
-			if (Menu_Script.KeyManager.New_Input_Mode == false && GamePad_Manager.GetButton(CButton.LS, PlayerIndex.Any) || Menu_Script.KeyManager.New_Input_Mode == true && controlsNew.PlayerActions.PlayerRun.IsPressed())
+			if (Menu_Script.KeyManager.New_Input_Mode == false && GamePad_Manager.GetButton(CButton.LS, PlayerIndex.Any) || Menu_Script.KeyManager.New_Input_Mode == true && controlsNew != null && controlsNew.PlayerActions.PlayerRun.IsPressed())
 			{
                 // Shoots only on the press edge. Holding the button gives one photo.
                 if (!RunButtonState)
@@ -370,8 +370,8 @@ public class PhotoShoot : MonoBehaviour
 				}
 
 
-        // This is read in both input modes, so controlsNew must be set by Start.
-        Vector2 Pos_SH = controlsNew.LeftStick.LeftStick_Mov.ReadValue<Vector2>();
+        // This is read in both input modes; without an input manager the stick reads as centred.
+        Vector2 Pos_SH = controlsNew != null ? controlsNew.LeftStick.LeftStick_Mov.ReadValue<Vector2>() : Vector2.zero;
 
 				// Holding F8 or the stick left past -0.4 fills the bar over 1 s of unscaled time.
 				if (Input.GetKey(KeyCode.F8) || (!Menu_Script.KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LX, PlayerIndex.Any) <= -0.4f || Menu_Script.KeyManager.New_Input_Mode && Pos_SH.x <= -0.4f))

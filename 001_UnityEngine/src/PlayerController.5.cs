@@ -135,7 +135,7 @@ public partial class PlayerController : MonoBehaviour
             RestartButtonSet();
             // The legacy path reads the system use button, and the new mode reads the EnterAct
             // menu action. The keyboard Enter key works in both.
-            if (KeyManager.New_Input_Mode == false && (GamePad_Manager.GetButton(KeyManager.GP_UseButton_Syst, PlayerIndex.One) || Input.GetKey(KeyManager.EnterKey)) || KeyManager.New_Input_Mode && (controlsNew.Menu_System.EnterAct.IsPressed() || Input.GetKey(KeyManager.EnterKey)))
+            if (KeyManager.New_Input_Mode == false && (GamePad_Manager.GetButton(KeyManager.GP_UseButton_Syst, PlayerIndex.One) || Input.GetKey(KeyManager.EnterKey)) || KeyManager.New_Input_Mode && (controlsNew != null && controlsNew.Menu_System.EnterAct.IsPressed() || Input.GetKey(KeyManager.EnterKey)))
             {
                 RestartProgress();
             }
@@ -330,7 +330,7 @@ public partial class PlayerController : MonoBehaviour
             }
             else
             {
-                if (KeyManager.New_Input_Mode==false && GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One) || Input.GetKey(KeyManager.EnterKey) || (KeyManager.New_Input_Mode && (controlsNew.PlayerActions.PlayerUse.IsPressed() || Input.GetKey(KeyManager.EnterKey))))
+                if (KeyManager.New_Input_Mode==false && GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One) || Input.GetKey(KeyManager.EnterKey) || (KeyManager.New_Input_Mode && (controlsNew != null && controlsNew.PlayerActions.PlayerUse.IsPressed() || Input.GetKey(KeyManager.EnterKey))))
                 {
                     TakeSnowFunc();
                 }
@@ -355,7 +355,7 @@ public partial class PlayerController : MonoBehaviour
                 PlayerActionFunc();
             }
             
-                if (KeyManager.New_Input_Mode==false&& GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One) || (KeyManager.New_Input_Mode && controlsNew.PlayerActions.PlayerUse.IsPressed()))
+                if (KeyManager.New_Input_Mode==false&& GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One) || (KeyManager.New_Input_Mode && controlsNew != null && controlsNew.PlayerActions.PlayerUse.IsPressed()))
                 {
                     if (UseButtonState == false)
                     {
@@ -1082,7 +1082,7 @@ public partial class PlayerController : MonoBehaviour
             }
             else
             {
-                if ((KeyManager.New_Input_Mode == false && GamePad_Manager.GetButton(CButton.B, PlayerIndex.One)) || (KeyManager.New_Input_Mode && controlsNew.PlayerActions.PlayerSit.IsPressed()))
+                if ((KeyManager.New_Input_Mode == false && GamePad_Manager.GetButton(CButton.B, PlayerIndex.One)) || (KeyManager.New_Input_Mode && controlsNew != null && controlsNew.PlayerActions.PlayerSit.IsPressed()))
                 {
                     if (SitStateCheck == false)
                     {
@@ -1131,7 +1131,7 @@ public partial class PlayerController : MonoBehaviour
         }
         else
         {
-            if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(CButton.X, PlayerIndex.One)) || (KeyManager.New_Input_Mode && controlsNew.PlayerActions.PlayerRun.IsPressed()))
+            if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(CButton.X, PlayerIndex.One)) || (KeyManager.New_Input_Mode && controlsNew != null && controlsNew.PlayerActions.PlayerRun.IsPressed()))
             {
                 if (RunButtonState == false)
                 {
@@ -1564,7 +1564,7 @@ public partial class PlayerController : MonoBehaviour
                         JumpFunc();
                     }
 
-                    if ((KeyManager.New_Input_Mode == false && GamePad_Manager.GetButton(KeyManager.GP_JumpButton, PlayerIndex.One)) || (KeyManager.New_Input_Mode && controlsNew.PlayerActions.PlayerJump.IsPressed()))
+                    if ((KeyManager.New_Input_Mode == false && GamePad_Manager.GetButton(KeyManager.GP_JumpButton, PlayerIndex.One)) || (KeyManager.New_Input_Mode && controlsNew != null && controlsNew.PlayerActions.PlayerJump.IsPressed()))
                     {
                         // The latch makes a held jump button jump only once per press.
                         if (JumpButtonState == false)

@@ -282,7 +282,7 @@ public class QTE_Rotation : MonoBehaviour
 				// fire once per release. OnEnable presets the flag so a button held on entry does
 				// not count.
 				if ((!Player_Controller.KeyManager.New_Input_Mode && GamePad_Manager.GetButton (Player_Controller.KeyManager.GP_UseButton, PlayerIndex.One) == false) ||
-					(Player_Controller.KeyManager.New_Input_Mode && !controlsNew.PlayerActions.PlayerUse.IsPressed()))
+					(Player_Controller.KeyManager.New_Input_Mode && controlsNew != null && !controlsNew.PlayerActions.PlayerUse.IsPressed()))
 				{
 					if (!UseButtonUpState)
 					{

@@ -143,7 +143,7 @@ public class RAN_Medic_Puzzle : MonoBehaviour
 
             // USE PRESS
             if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One)) ||
-                (KeyManager.New_Input_Mode && controlsNew.PlayerActions.PlayerUse.IsPressed()))
+                (KeyManager.New_Input_Mode && controlsNew != null && controlsNew.PlayerActions.PlayerUse.IsPressed()))
             {
                 // UseButtonState holds the previous frame's press, so UseDownFunc runs once per
                 // press and not on every held frame.
@@ -189,7 +189,7 @@ public class RAN_Medic_Puzzle : MonoBehaviour
             else // NEW input system
             {
                 if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One)) ||
-                (KeyManager.New_Input_Mode && controlsNew.PlayerActions.PlayerUse.IsPressed()) || Input.GetKey(KeyManager.EnterKey))
+                (KeyManager.New_Input_Mode && controlsNew != null && controlsNew.PlayerActions.PlayerUse.IsPressed()) || Input.GetKey(KeyManager.EnterKey))
                 {
                     if (Check_MenuPause())
                     {
@@ -227,7 +227,7 @@ public class RAN_Medic_Puzzle : MonoBehaviour
                 // CheckWin runs once on the first frame the button is seen up, so releasing a held
                 // dial checks the solution.
                 if (((!KeyManager.New_Input_Mode && !GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One)) ||
-                (KeyManager.New_Input_Mode && !controlsNew.PlayerActions.PlayerUse.IsPressed())))
+                (KeyManager.New_Input_Mode && controlsNew != null && !controlsNew.PlayerActions.PlayerUse.IsPressed())))
                 {
                     if (!UseButtonUpState && !_Win && Check_MenuPause())
                     {

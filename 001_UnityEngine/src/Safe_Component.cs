@@ -94,7 +94,7 @@ public class Safe_Component : MonoBehaviour
                     // UseButtonUpState is still false only on the first released frame. OnFunc
                     // sets it to true, so the press that opened the safe view does not count as an
                     // entry.
-                    if ((!Take_Item.KeyManager.New_Input_Mode && !GamePad_Manager.GetButton(Take_Item.KeyManager.GP_UseButton, PlayerIndex.One)) || Take_Item.KeyManager.New_Input_Mode && !controlsNew.PlayerActions.PlayerUse.IsPressed())
+                    if ((!Take_Item.KeyManager.New_Input_Mode && !GamePad_Manager.GetButton(Take_Item.KeyManager.GP_UseButton, PlayerIndex.One)) || Take_Item.KeyManager.New_Input_Mode && controlsNew != null && !controlsNew.PlayerActions.PlayerUse.IsPressed())
                     {
                         if (!UseButtonUpState && !ActBool && Check_MenuPause()) StartCoroutine(Act());
                         UseButtonUpState = true;

@@ -277,7 +277,7 @@ public class Slotmashine : MonoBehaviour
         {
             // Gamepad confirm fires on release, as in the safe. Control_Act makes the first
             // release after On_Func only arm it, not drop the claw.
-            if ((!KeyManager.New_Input_Mode && !GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One)) || (KeyManager.New_Input_Mode && !controlsNew.PlayerActions.PlayerUse.IsPressed()))
+            if ((!KeyManager.New_Input_Mode && !GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One)) || (KeyManager.New_Input_Mode && controlsNew != null && !controlsNew.PlayerActions.PlayerUse.IsPressed()))
             {
                 if (!UseButtonUpState && Check_MenuPause())
                 {

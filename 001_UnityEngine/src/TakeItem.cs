@@ -1018,7 +1018,7 @@ public partial class TakeItem : MonoBehaviour
 					// A gamepad button gives held state, not press events, so UseButtonState turns
 					// it into a single call per press. This flag is shared with the general use
 					// handling below.
-					if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One)) || (KeyManager.New_Input_Mode && controlsNew.PlayerActions.PlayerUse.IsPressed()))
+					if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One)) || (KeyManager.New_Input_Mode && controlsNew != null && controlsNew.PlayerActions.PlayerUse.IsPressed()))
 					{
 						if (!UseButtonState)
 						{
@@ -1047,7 +1047,7 @@ public partial class TakeItem : MonoBehaviour
 				{
 					Use_Func();
 				}
-				if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One)) || (KeyManager.New_Input_Mode && controlsNew.PlayerActions.PlayerUse.IsPressed()))
+				if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One)) || (KeyManager.New_Input_Mode && controlsNew != null && controlsNew.PlayerActions.PlayerUse.IsPressed()))
 				{
 					// Edge detection: Use_Func fires once when the button goes down, not every
 					// frame it is held.
@@ -1087,7 +1087,7 @@ public partial class TakeItem : MonoBehaviour
 				{
 					// With a gamepad there is no release event, so the first frame the button
 					// reads as up resets Exit once, tracked by UseButtonUpState.
-					if ((!KeyManager.New_Input_Mode && !GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One)) || (KeyManager.New_Input_Mode && !controlsNew.PlayerActions.PlayerUse.IsPressed()))
+					if ((!KeyManager.New_Input_Mode && !GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One)) || (KeyManager.New_Input_Mode && controlsNew != null && !controlsNew.PlayerActions.PlayerUse.IsPressed()))
 					{
 						if (!UseButtonUpState)
 						{
@@ -1105,7 +1105,7 @@ public partial class TakeItem : MonoBehaviour
 					}
 					// The held check also includes the keyboard key, so key and gamepad both drive
 					// the same Exit value.
-					if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One)) || (KeyManager.New_Input_Mode && controlsNew.PlayerActions.PlayerUse.IsPressed()) || Input.GetKey(KeyManager.EnterKey))
+					if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(KeyManager.GP_UseButton, PlayerIndex.One)) || (KeyManager.New_Input_Mode && controlsNew != null && controlsNew.PlayerActions.PlayerUse.IsPressed()) || Input.GetKey(KeyManager.EnterKey))
 					{
 						Exit_Func();
 					}

@@ -608,7 +608,7 @@ public class Terminal_Controller : MonoBehaviour
                 // The && binds tighter than ||, so this reads: legacy gamepad button in legacy
                 // mode, or the PlayerUse action in new-input mode.
                 if (!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(KeyManager.GP_UseButton) ||
-                    KeyManager.New_Input_Mode && controlsNew.PlayerActions.PlayerUse.IsPressed())
+                    KeyManager.New_Input_Mode && controlsNew != null && controlsNew.PlayerActions.PlayerUse.IsPressed())
                 {
                     // PressE is set only on the rising edge of the use button, so holding it does
                     // not queue repeat selections.
@@ -633,7 +633,7 @@ public class Terminal_Controller : MonoBehaviour
                     // then stays true, so it does not fire again until the button is pressed
                     // again.
                     if ((!KeyManager.New_Input_Mode && !GamePad_Manager.GetButton(KeyManager.GP_UseButton)) ||
-                        (KeyManager.New_Input_Mode && !controlsNew.PlayerActions.PlayerUse.IsPressed()))
+                        (KeyManager.New_Input_Mode && controlsNew != null && !controlsNew.PlayerActions.PlayerUse.IsPressed()))
                     {
                         if (!UseButtonUpState)
                         {
@@ -652,7 +652,7 @@ public class Terminal_Controller : MonoBehaviour
                 if (Input.GetKeyDown(KeyManager.JumpKey)) BackFunc();
 
                 if (!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(CButton.B) ||
-                    KeyManager.New_Input_Mode && controlsNew.Menu_System.BackButton.IsPressed())
+                    KeyManager.New_Input_Mode && controlsNew != null && controlsNew.Menu_System.BackButton.IsPressed())
                 {
                     // BackFunc runs only on the press edge. Without BackButtonState, a held B
                     // would leave every open block on each frame.

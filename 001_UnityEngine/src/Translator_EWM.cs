@@ -211,7 +211,7 @@ public class Translator_EWM : MonoBehaviour
                 // A gamepad press arms PressE only on its rising edge; the action itself fires on
                 // release.
                 if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(KeyManager.GP_UseButton)) || 
-                    (KeyManager.New_Input_Mode && controlsNew.PlayerActions.PlayerUse.IsPressed()))
+                    (KeyManager.New_Input_Mode && controlsNew != null && controlsNew.PlayerActions.PlayerUse.IsPressed()))
                 {
                     if (!UseButtonState) 
                     { 
@@ -235,7 +235,7 @@ public class Translator_EWM : MonoBehaviour
                     // UseButtonStateUp is the release edge flag: Use fires only on the first frame
                     // the button reads up, while PressE is armed.
                     if ((!KeyManager.New_Input_Mode && !GamePad_Manager.GetButton(KeyManager.GP_UseButton)) || 
-                        (KeyManager.New_Input_Mode && !controlsNew.PlayerActions.PlayerUse.IsPressed()))
+                        (KeyManager.New_Input_Mode && controlsNew != null && !controlsNew.PlayerActions.PlayerUse.IsPressed()))
                     {
                         if (!UseButtonStateUp) 
                         {
@@ -248,7 +248,7 @@ public class Translator_EWM : MonoBehaviour
                 }
 
                 if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(CButton.B)) || 
-                    (KeyManager.New_Input_Mode && controlsNew.Menu_System.BackButton.IsPressed()))
+                    (KeyManager.New_Input_Mode && controlsNew != null && controlsNew.Menu_System.BackButton.IsPressed()))
                 {
                     if (!BackButtonState) { BackFunc(); }
                     BackButtonState = true;

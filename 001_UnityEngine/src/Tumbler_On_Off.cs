@@ -108,7 +108,7 @@ public class Tumbler_On_Off : MonoBehaviour
 
             // The gamepad toggles on the press edge only; holding the button does not keep
             // flipping the switch.
-            if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(KeyManager.GP_UseButton)) || (KeyManager.New_Input_Mode && controlsNew.PlayerActions.PlayerUse.IsPressed()))
+            if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(KeyManager.GP_UseButton)) || (KeyManager.New_Input_Mode && controlsNew != null && controlsNew.PlayerActions.PlayerUse.IsPressed()))
             {
                 if (!UseButtonState) { OnStateBool = !OnStateBool; Act(); }
                 UseButtonState = true;

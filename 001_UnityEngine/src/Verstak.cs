@@ -774,7 +774,7 @@ public class Verstak : MonoBehaviour
             }
 
             if ((!Player_Controller.KeyManager.New_Input_Mode && GamePad_Manager.GetButton(Player_Controller.KeyManager.GP_UseButton, PlayerIndex.One))
-                || (Player_Controller.KeyManager.New_Input_Mode && controlsNew.PlayerActions.PlayerUse.IsPressed()))
+                || (Player_Controller.KeyManager.New_Input_Mode && controlsNew != null && controlsNew.PlayerActions.PlayerUse.IsPressed()))
             {
                 // Edge detection: DetailCheck runs once per gamepad press. ItemSet presets
                 // UseButtonState to true on gamepad, so a press that is already held when an item
@@ -794,7 +794,7 @@ public class Verstak : MonoBehaviour
             // Holding for crafting accepts the gamepad button or the keys, while press detection
             // above is split by device.
             if ((!Player_Controller.KeyManager.New_Input_Mode && GamePad_Manager.GetButton(Player_Controller.KeyManager.GP_UseButton, PlayerIndex.One))
-                || (Player_Controller.KeyManager.New_Input_Mode && controlsNew.PlayerActions.PlayerUse.IsPressed())
+                || (Player_Controller.KeyManager.New_Input_Mode && controlsNew != null && controlsNew.PlayerActions.PlayerUse.IsPressed())
                 || Input.GetKey(Player_Controller.KeyManager.EnterKey) || Input.GetKey(Player_Controller.KeyManager.LeftMouse))
             {
                 HoldMouse_Act();
