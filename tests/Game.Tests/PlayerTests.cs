@@ -34,6 +34,30 @@ namespace Game.Tests
             NoExceptions();
         }
 
+        // The camera's pitch, positive looking down, from where it faces.
+        static float Pitch(PlayerRig rig)
+        {
+            return Vector3.SignedAngle(Vector3.forward, rig.Player.PlayerCamera_TR.localRotation * Vector3.forward, Vector3.right);
+        }
+
+        [Fact]
+        public void TheMouseTiltsTheViewDownAndUpAsFarAsTheLimits()
+        {
+            PlayerRig rig = new PlayerRig().Activate();
+            float level = Pitch(rig);
+
+            EngineHost.SetAxis("Mouse Y", -1f);
+            EngineHost.StepSeconds(1f);
+            float down = Pitch(rig);
+            EngineHost.SetAxis("Mouse Y", 1f);
+            EngineHost.StepSeconds(1.5f);
+            float up = Pitch(rig);
+
+            // Degrees down from level: the look stops at 75 down and 80 up.
+            Assert.True(Mathf.Abs(level) < 1f && Mathf.Abs(down - 75f) < 1f && Mathf.Abs(up + 80f) < 1f, "level " + level + ", down " + down + ", up " + up);
+            NoExceptions();
+        }
+
         [Fact]
         public void UseKeyTakesTheItemLookedAt()
         {
@@ -186,6 +210,51 @@ namespace Game.Tests
             Trigger_Dead hole = rig.Place<Trigger_Dead>("Hole", h => Trigger(h));
             EngineHost.Enter(rig.Body, hole.GetComponent<Collider>());
             Assert.True(rig.Damage.Dead);
+            NoExceptions();
+        }
+
+        [Fact]
+        public void TheDroneSetsOffAMineInASceneWithoutTheCutsceneObject()
+        {
+            PlayerRig rig = new PlayerRig().Activate();
+            rig.Inventar.ItemsAll[3] = true;
+            rig.Inventar.DronPower = 1f;
+            EngineHost.Tap(KeyCode.Alpha4);
+            EngineHost.StepSeconds(1f);
+            Collider drone = rig.Inventar.Dron_Control.gameObject.AddComponent<SphereCollider>();
+            Mina_Trigger mine = rig.Place<Mina_Trigger>("Mine", m =>
+            {
+                Trigger(m);
+                m.gameObject.AddComponent<SphereCollider>();
+                m.gameObject.AddComponent<Damage_Prop>();
+                m.gameObject.AddComponent<Explode_Script>();
+                m.gameObject.AddComponent<TakeItem>();
+            });
+            EngineHost.Step();
+            // A scene without the "CutScene" object: no cut-scene controller, and no inventory until something sets the mine off.
+            mine.CutScene_ContComp = null;
+            mine.InventarController = null;
+
+            EngineHost.Enter(drone, mine.GetComponent<BoxCollider>());
+            EngineHost.StepSeconds(0.5f);
+
+            Assert.Equal(14, mine.GetComponent<TakeItem>().On_State);
+            Assert.False(mine.GetComponent<SphereCollider>().enabled);
+            NoExceptions();
+        }
+
+        // One frame with time stopped while the player's controller is on: the vertical speed that landings read stays a number.
+        [Fact]
+        public void AFrameWithTimeStoppedLeavesTheVerticalSpeedANumber()
+        {
+            PlayerRig rig = new PlayerRig().Activate();
+
+            Time.timeScale = 0f;
+            EngineHost.Step();
+            Time.timeScale = 1f;
+            EngineHost.StepSeconds(1f);
+
+            Assert.False(float.IsNaN(rig.Player.Speed_ForJump), "vertical speed " + rig.Player.Speed_ForJump);
             NoExceptions();
         }
 
