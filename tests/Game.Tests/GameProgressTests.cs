@@ -405,6 +405,55 @@ namespace Game.Tests
             }
         }
 
+        // The first add-on's level bundle is missing: choosing its level gives the menu back, and the level can be chosen
+        // again. The test begins behind the add-on check: the add-on counts as owned and its menu item shows.
+        [Fact]
+        public void DlcLevelWithoutItsBundleGivesTheMenuBack()
+        {
+            // The add-on list: three add-ons after row 0, two levels each.
+            Start(beforeStart: menu => menu.DLC_List = Array.ConvertAll(new int[4], i => new MenuScriptMain.DLCList
+            {
+                DLCButton = Array.ConvertAll(Blanks(3, "DLC Level"), b => b.transform),
+                DLC_Image = new Sprite[3],
+                Levels_Name_List_DLC = new[] { "", "DLC_1", "DLC_2" }
+            }));
+            rig.Menu.Glava_ID_DLC[1] = 1;
+            rig.Menu.MenuMain_List[7].gameObject.SetActive(true);
+
+            // The add-on item, the main menu's last, then its first level.
+            Press(KeyCode.DownArrow, 6);
+            Keys(KeyCode.E, KeyCode.E);
+            EngineHost.StepSeconds(4f);
+            Assert.Equal(7, rig.Menu.Menu_ID);
+            Assert.False(rig.Menu.LoadScreen.activeSelf);
+            Assert.True(Cursor.visible);
+
+            Keys(KeyCode.E);
+            EngineHost.StepSeconds(0.5f);
+            Assert.True(rig.Menu.LoadScreen.activeSelf);
+            NoExceptions();
+        }
+
+        // A level of the third add-on finished at level 2: the next start reads it back into that add-on's list.
+        [Fact]
+        public void ThirdDlcProgressIsSavedAndReadAtTheNextStart()
+        {
+            Start();
+            // The third add-on chosen in the menu, and its level-2 save zone reached: the zone saves.
+            rig.Menu.FactGlavaNumber_DLC = 3;
+            rig.Menu.FactLevelNumber_DLC = 2;
+            rig.Menu.SaveController.SaveGame_DLC();
+            NoExceptions();
+
+            // The engine writes PlayerPrefs out as the game quits.
+            PlayerPrefs.Save();
+            EngineHost.Reset();
+            Start();
+
+            Assert.Equal(2, rig.Menu.Level_ID_DLC[3]);
+            NoExceptions();
+        }
+
         [Fact]
         public void DlcTexturesStayAsTheyWereWithoutTheirBundle()
         {
