@@ -175,6 +175,20 @@ namespace Game.Tests
             NoExceptions();
         }
 
+        // A robot placed without the snow blind object (it is optional) sees the player: the screen glitches.
+        [Fact]
+        public void RobotWithoutASnowBlindStillSpotsThePlayer()
+        {
+            RobotInLevel(new Vector3(0f, 0f, 12f), b =>
+            {
+                b.CanLost = false;
+                b.Snow = null;
+            });
+
+            Assert.True(level.Player.Glitch_Effect_Part.isPlaying);
+            NoExceptions();
+        }
+
         [Fact]
         public void BlockingTakesTwoPercentOfARobotsHit()
         {
@@ -227,6 +241,46 @@ namespace Game.Tests
             Assert.Equal(2, level.CutScene.Battle_Score);
             Assert.False(spider.enabled);
             Assert.False(spider.EnemyRagdoll.Bone[0].GetComponent<Rigidbody>().isKinematic);
+            NoExceptions();
+        }
+
+        // An enemy already dead is killed again (one blast meets a spider through two of its colliders; a robot in
+        // its special death gets a second death call): each still counts once in the battle score.
+        [Fact]
+        public void AnEnemyKilledTwiceLowersTheBattleScoreOnce()
+        {
+            level.CutScene.Battle_Score = 3;
+            Blank(level.CutScene, "Sound:14", "Music:10", "TriggerFinalDead");
+            level.CutScene.TriggerFinalDead.AddComponent<BoxCollider>().enabled = false;
+            Spider_Enemy spider = Make<Spider_Enemy>("Spider_Helper", s =>
+            {
+                s.transform.position = new Vector3(8f, 0f, 0f);
+                s.navAgent = s.gameObject.AddComponent<NavMeshAgent>();
+                s.Anim = s.gameObject.AddComponent<Animator>();
+                Blank(s, "Naklon_Bone", "LookRaycas_TR", "Head_Look", "Wheel_Sphere", "KomarMotor", "HelperAlert", "HelperAlertClip:5",
+                    "HelperHandAttack", "ChangeTagGO:0", "KomarExplode", "SkinMeshDamaged");
+                s.EnemyRagdoll = s.gameObject.AddComponent<Enemy_Ragdoll>();
+                Blank(s.EnemyRagdoll, "MainCapsuleCollider", "Bone:1", "SkinMesh:0", "Off_GO:0", "AddMesh:0", "ChangeTagGO:0",
+                    "BoxColliders:0", "CapsuleColliders:0", "SphereColliders:0");
+                s.EnemyRagdoll.Bone[0].AddComponent<Rigidbody>().isKinematic = true;
+                s.EnemyRagdoll.SpiderEnemy = s;
+            });
+            Buratino_Controller bot = RobotInLevel(new Vector3(0f, 0f, 12f), b =>
+            {
+                b.Dead_Var = 1;
+                Blank(b, "Hard_Target", "Effect_GO_Unical:6");
+                b.Effect_GO_Unical[4].AddComponent<AudioSource>();
+                b.Effect_GO_Unical[5].AddComponent<AudioSource>();
+            });
+
+            spider.Damage_From_Explode(1f, 7f);
+            spider.Damage_From_Explode(1f, 7f);
+            bot.Dead_ForCut();
+            EngineHost.StepSeconds(1.5f);
+            bot.Dead_ForCut();
+            EngineHost.StepSeconds(1.5f);
+
+            Assert.Equal(1, level.CutScene.Battle_Score);
             NoExceptions();
         }
 

@@ -82,6 +82,54 @@ namespace Game.Tests
             NoExceptions();
         }
 
+        // A universal line asked for while the restart menu is up plays nothing; the next plain line still reads
+        // its own table.
+        [Fact]
+        public void AUniversalLineBlockedByTheMenuLeavesTheNextLinePlain()
+        {
+            menu.SubtitlesInterface.Subtitles_DorvenoMind_uni = Strings("Universal line ", 50);
+            menu.Subtitles_InGame.Partner_Audio_Uni = new AudioClip[50];
+            GameObject restart = menu.Loader_Script.Player_Controller.Restart_Game_Menu;
+            restart.SetActive(true);
+            cut.Partner_UinversalVoice(24);
+            restart.SetActive(false);
+
+            cut.Partner_Sound_Play(12);
+            EngineHost.StepSeconds(3.5f);
+
+            Assert.Equal("Partner line 12", sub.Partner_Text.text);
+            NoExceptions();
+        }
+
+        // The player stood by a talking character until the talk ended, then walks into its trigger: the talk is
+        // started over from its first phrase and the trigger switches off.
+        [Fact]
+        public void ATalkTriggerEnteredAfterTheTalkEndedSwitchesOff()
+        {
+            menu.LoadScreen.SetActive(true); // subtitles held back: only the trigger's own count runs
+            BoxCollider walker = Part<BoxCollider>("PlayerPrefab");
+            Personage_Talk_Trigger talk = Make<Personage_Talk_Trigger>("Talk", t =>
+            {
+                t.CutScene_ContComp = cut;
+                t.Player_TR = walker.transform;
+                t.CenterTarget = Blank("Center").transform;
+                t.Fact_Phrase = 20;
+                t.TimerToTalk = new float[4];
+                t.Animation_Set = Strings("Talk", 4);
+                t.PersonageAnim = Part<Animator>("Personage");
+                t.Trigger_ID = 1;
+                t.gameObject.AddComponent<BoxCollider>().isTrigger = true;
+            });
+            EngineHost.StepSeconds(2.2f);
+            Assert.Equal(23, talk.Fact_Phrase);
+
+            EngineHost.Enter(walker, talk.GetComponent<BoxCollider>());
+            EngineHost.StepSeconds(2.1f);
+
+            Assert.False(talk.GetComponent<BoxCollider>().enabled);
+            NoExceptions();
+        }
+
         // Dialog_Family asks dialogue 1, whose winning answer is the second (one row down).
         [Theory]
         [InlineData(1, 1)]
