@@ -446,7 +446,7 @@ public class DronController : MonoBehaviour{
 					}
 					// The toggle fires while the button reads up and FlashButtonState is false, so
 					// it triggers once per state change rather than every frame.
-					if(!Player_Controller.KeyManager.New_Input_Mode && !GamePad_Manager.GetButton(CButton.A, PlayerIndex.One) || (Player_Controller.KeyManager.New_Input_Mode && !controlsNew.PlayerActions.PlayerLight.IsPressed())){
+					if(!Player_Controller.KeyManager.New_Input_Mode && !GamePad_Manager.GetButton(CButton.A, PlayerIndex.One) || (Player_Controller.KeyManager.New_Input_Mode && controlsNew != null && !controlsNew.PlayerActions.PlayerLight.IsPressed())){
 						if(!FlashButtonState){
 							Phonar.SetActive(!Phonar.activeSelf);
 							FlashlightTextSet();
@@ -630,7 +630,7 @@ public class DronController : MonoBehaviour{
 	/// player and within 17 m of the listener, the listener hears it at the drone's position.
 	/// </summary>
 	public void SpiderOtvlekanie(){
-		SpiderOtvlekanie_Timer+=Time.deltaTime*3;
+		SpiderOtvlekanie_Timer+=0.1f*3;
 		if(SpiderOtvlekanie_Timer>=1){
 			if(Vector3.Distance(gameObject.transform.position,Player_Controller.gameObject.transform.position)>=5){
 				if(Vector3.Distance(gameObject.transform.position,Player_Controller.CutSceneController.BuratinoController_Spider.gameObject.transform.position)<=17){

@@ -86,6 +86,7 @@ public class PhotoShoot : MonoBehaviour
 		// кодируем в нужный формат
 
 		byte[] bytes = screenShot.EncodeToJPG(quality);
+		Destroy(screenShot);
 
 
 		// сохраняем в папку Photos
@@ -94,9 +95,9 @@ public class PhotoShoot : MonoBehaviour
 		if (!Directory.Exists(folder))
 			Directory.CreateDirectory(folder);
 
-		// Names only go down to the second. A second shot in the same second overwrites the first
-		// file.
-		string fileName = $"photo_{DateTime.Now:yyyy-MM-dd_HH-mm-ss}.jpg";
+		// Names go down to the millisecond, so shots in the same second get separate
+		// files.
+		string fileName = $"photo_{DateTime.Now:yyyy-MM-dd_HH-mm-ss-fff}.jpg";
 		string fullPath = System.IO.Path.Combine(folder, fileName);
 		File.WriteAllBytes(fullPath, bytes);
 
@@ -338,7 +339,7 @@ public class PhotoShoot : MonoBehaviour
 		{
 			// && binds tighter than ||, so this reads as (old mode and LS) or (new mode and
 			// PlayerRun).
-			if (Menu_Script.KeyManager.New_Input_Mode == false && GamePad_Manager.GetButton(CButton.LS, PlayerIndex.Any) || Menu_Script.KeyManager.New_Input_Mode == true && controlsNew.PlayerActions.PlayerRun.IsPressed())
+			if (Menu_Script.KeyManager.New_Input_Mode == false && GamePad_Manager.GetButton(CButton.LS, PlayerIndex.Any) || Menu_Script.KeyManager.New_Input_Mode == true && controlsNew != null && controlsNew.PlayerActions.PlayerRun.IsPressed())
 			{
                 // Shoots only on the press edge. Holding the button gives one photo.
                 if (!RunButtonState)
@@ -369,8 +370,8 @@ public class PhotoShoot : MonoBehaviour
 				}
 
 
-        // This is read in both input modes, so controlsNew must be set by Start.
-        Vector2 Pos_SH = controlsNew.LeftStick.LeftStick_Mov.ReadValue<Vector2>();
+        // This is read in both input modes; without an input manager the stick reads as centred.
+        Vector2 Pos_SH = controlsNew != null ? controlsNew.LeftStick.LeftStick_Mov.ReadValue<Vector2>() : Vector2.zero;
 
 				// Holding F8 or the stick left past -0.4 fills the bar over 1 s of unscaled time.
 				if (Input.GetKey(KeyCode.F8) || (!Menu_Script.KeyManager.New_Input_Mode && GamePad_Manager.GetAxis(CAxis.LX, PlayerIndex.Any) <= -0.4f || Menu_Script.KeyManager.New_Input_Mode && Pos_SH.x <= -0.4f))

@@ -211,7 +211,7 @@ public class Translator_EWM : MonoBehaviour
                 // A gamepad press arms PressE only on its rising edge; the action itself fires on
                 // release.
                 if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(KeyManager.GP_UseButton)) || 
-                    (KeyManager.New_Input_Mode && controlsNew.PlayerActions.PlayerUse.IsPressed()))
+                    (KeyManager.New_Input_Mode && controlsNew != null && controlsNew.PlayerActions.PlayerUse.IsPressed()))
                 {
                     if (!UseButtonState) 
                     { 
@@ -235,7 +235,7 @@ public class Translator_EWM : MonoBehaviour
                     // UseButtonStateUp is the release edge flag: Use fires only on the first frame
                     // the button reads up, while PressE is armed.
                     if ((!KeyManager.New_Input_Mode && !GamePad_Manager.GetButton(KeyManager.GP_UseButton)) || 
-                        (KeyManager.New_Input_Mode && !controlsNew.PlayerActions.PlayerUse.IsPressed()))
+                        (KeyManager.New_Input_Mode && controlsNew != null && !controlsNew.PlayerActions.PlayerUse.IsPressed()))
                     {
                         if (!UseButtonStateUp) 
                         {
@@ -248,7 +248,7 @@ public class Translator_EWM : MonoBehaviour
                 }
 
                 if ((!KeyManager.New_Input_Mode && GamePad_Manager.GetButton(CButton.B)) || 
-                    (KeyManager.New_Input_Mode && controlsNew.Menu_System.BackButton.IsPressed()))
+                    (KeyManager.New_Input_Mode && controlsNew != null && controlsNew.Menu_System.BackButton.IsPressed()))
                 {
                     if (!BackButtonState) { BackFunc(); }
                     BackButtonState = true;
@@ -259,17 +259,16 @@ public class Translator_EWM : MonoBehaviour
     }   
     /// <summary>
     /// In lists this moves the glow up and wraps to the last entry; in code entry it raises the
-    /// selected digit. Menus 2 and 7 have no cursor.
+    /// selected digit. Menus 2, 5, 6 and 7 have no cursor.
     /// </summary>
     public void Up() //Вызывается у EWM
     {
         if (CanControl)
         {
-            if (Menu_ID != 2 && Menu_ID != 3 && Menu_ID != 7)
+            if (Menu_ID != 2 && Menu_ID != 3 && Menu_ID != 5 && Menu_ID != 6 && Menu_ID != 7)
             {
                 Glow_ID -= 1;
-                // Wraps to the end of the list that belongs to the current menu. Menu_ID 5 has no
-                // wrap target, so Glow_ID can go negative there.
+                // Wraps to the end of the list that belongs to the current menu.
                 if (Glow_ID <= -1)
                 {
                     if (Menu_ID == 0) { Glow_ID = Menu1_List.Length - 1; }
@@ -292,7 +291,7 @@ public class Translator_EWM : MonoBehaviour
     {
         if (CanControl)
         {
-            if (Menu_ID != 2 && Menu_ID != 3 && Menu_ID != 7)
+            if (Menu_ID != 2 && Menu_ID != 3 && Menu_ID != 5 && Menu_ID != 6 && Menu_ID != 7)
             {
                 Glow_ID += 1;
                 if (Menu_ID == 0 && Glow_ID >= Menu1_List.Length) { Glow_ID = 0; }
