@@ -1,9 +1,7 @@
 using UnityEngine;
 
-// Token: 0x020008DE RID: 2270
 public class Bot_Freeze : MonoBehaviour
 {
-	// Token: 0x060049B4 RID: 18868 RVA: 0x00149E14 File Offset: 0x00148214
 	public void UnFreezeStart()
 	{
 		// A negative UfreezeMusic means the cue has already played; setting it to -1 makes the
@@ -26,7 +24,6 @@ public class Bot_Freeze : MonoBehaviour
 		base.gameObject.GetComponent<SphereCollider>().enabled = false;
 	}
 
-	// Token: 0x060049B5 RID: 18869 RVA: 0x00149F28 File Offset: 0x00148328
 	private void OnTriggerEnter(Collider other)
 	{
 		if (this.BuratinoController && this.BuratinoController.DeadState != 1 && other.gameObject.name == "PlayerPrefab")
@@ -36,9 +33,7 @@ public class Bot_Freeze : MonoBehaviour
 		}
 	}
 
-	// Token: 0x04004B69 RID: 19305
 	public Buratino_Controller BuratinoController;
 
-	// Token: 0x04004B6A RID: 19306
 	public PlayerController Player_Controller;
 }

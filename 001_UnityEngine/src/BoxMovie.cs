@@ -1,10 +1,8 @@
 using System;
 using UnityEngine;
 
-// Token: 0x020008DF RID: 2271
 public class BoxMovie : MonoBehaviour
 {
-	// Token: 0x060049B7 RID: 18871 RVA: 0x00149F90 File Offset: 0x00148390
 	private void Update()
 	{
 		if (this.BoxMove && !this.Done)
@@ -41,7 +39,6 @@ public class BoxMovie : MonoBehaviour
 		}
 	}
 
-	// Token: 0x060049B8 RID: 18872 RVA: 0x0014A099 File Offset: 0x00148499
 	private void OnTriggerEnter(Collider other)
 	{
 		if (other.gameObject.name == "PlayerPrefab")
@@ -54,7 +51,6 @@ public class BoxMovie : MonoBehaviour
 		}
 	}
 
-	// Token: 0x060049B9 RID: 18873 RVA: 0x0014A0CA File Offset: 0x001484CA
 	private void OnTriggerExit(Collider other)
 	{
 		if (other.gameObject.name == "PlayerPrefab")
@@ -64,33 +60,24 @@ public class BoxMovie : MonoBehaviour
 		}
 	}
 
-	// Token: 0x060049BA RID: 18874 RVA: 0x0014A0EE File Offset: 0x001484EE
 	public void DoneFunc()
 	{
 		this.AnimatorCont.SetTrigger("Fall");
 	}
 
-	// Token: 0x04004B6B RID: 19307
 	public bool VoiceDone;
 
-	// Token: 0x04004B6C RID: 19308
 	public bool Done;
 
-	// Token: 0x04004B6D RID: 19309
 	public bool BoxMove;
 
-	// Token: 0x04004B6E RID: 19310
 	public Animator AnimatorCont;
 
-	// Token: 0x04004B6F RID: 19311
 	public float Progress;
 
-	// Token: 0x04004B70 RID: 19312
 	public float ProgressFact;
 
-	// Token: 0x04004B71 RID: 19313
 	public AudioSource DorvenoVoice;
 
-	// Token: 0x04004B72 RID: 19314
 	public AudioSource Scratch;
 }

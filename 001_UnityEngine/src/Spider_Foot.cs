@@ -2,10 +2,8 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-// Token: 0x02000750 RID: 1872
 public class Spider_Foot : MonoBehaviour
 {
-	// Token: 0x06003F71 RID: 16241 RVA: 0x00125EB0 File Offset: 0x001242B0
 	private void Start()
 	{
 		// Cached so each step coroutine yields the same WaitForSeconds objects. With Lerp_Interval
@@ -29,7 +27,6 @@ public class Spider_Foot : MonoBehaviour
 		this.Foot_Wait[3] = false;
 	}
 
-	// Token: 0x06003F72 RID: 16242 RVA: 0x00125F18 File Offset: 0x00124318
 	private void Update()
 	{
 		// Raycasts run every 0.1 s, not every frame; the first check waits for the starting
@@ -73,13 +70,11 @@ public class Spider_Foot : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06003F73 RID: 16243 RVA: 0x00126235 File Offset: 0x00124635
 	private void Check_dist()
 	{
 		this.Raycast_Func();
 	}
 
-	// Token: 0x06003F74 RID: 16244 RVA: 0x00126240 File Offset: 0x00124640
 	private void Raycast_Func()
 	{
 		// A ray that misses within 5 units leaves that ground point at its last position, so the
@@ -162,7 +157,6 @@ public class Spider_Foot : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06003F75 RID: 16245 RVA: 0x0012656D File Offset: 0x0012495D
 	private IEnumerator Foot_Up_Corut(int _ID)
 	{
 		// Flipped on every step so lite mode plays the servo sound on one step and the footfall on
@@ -201,7 +195,6 @@ public class Spider_Foot : MonoBehaviour
 		yield break;
 	}
 
-	// Token: 0x06003F76 RID: 16246 RVA: 0x0012657C File Offset: 0x0012497C
 	private void Foot_Hard_Step(int _ID)
 	{
 		// Snaps the foot exactly onto its ground point at the end of the lerp, so a slow lerp
@@ -219,7 +212,6 @@ public class Spider_Foot : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06003F77 RID: 16247 RVA: 0x001265E3 File Offset: 0x001249E3
 	private IEnumerator Puse_Foot0()
 	{
 		// Feet 0 and 3 wait 0.7 of the interval first, so diagonal pairs step out of phase with
@@ -245,7 +237,6 @@ public class Spider_Foot : MonoBehaviour
 		yield break;
 	}
 
-	// Token: 0x06003F78 RID: 16248 RVA: 0x001265F2 File Offset: 0x001249F2
 	private IEnumerator Puse_Foot1()
 	{
 		this.Foot_Up[1] = 0f;
@@ -260,7 +251,6 @@ public class Spider_Foot : MonoBehaviour
 		yield break;
 	}
 
-	// Token: 0x06003F79 RID: 16249 RVA: 0x00126601 File Offset: 0x00124A01
 	private IEnumerator Puse_Foot2()
 	{
 		this.Foot_Up[2] = 0f;
@@ -275,7 +265,6 @@ public class Spider_Foot : MonoBehaviour
 		yield break;
 	}
 
-	// Token: 0x06003F7A RID: 16250 RVA: 0x00126610 File Offset: 0x00124A10
 	private IEnumerator Puse_Foot3()
 	{
 		if (this.Foot_Wait[3])
@@ -297,7 +286,6 @@ public class Spider_Foot : MonoBehaviour
 		yield break;
 	}
 
-	// Token: 0x06003F7B RID: 16251 RVA: 0x0012661F File Offset: 0x00124A1F
 	public void Spider_Near_Attack()
 	{
 		// Ignored while an attack is already running, so overlapping calls do not shorten or stack
@@ -308,7 +296,6 @@ public class Spider_Foot : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06003F7C RID: 16252 RVA: 0x00126635 File Offset: 0x00124A35
 	private IEnumerator Spider_Near_Attack_Corut()
 	{
 		this.Near_Attack = true;
@@ -317,7 +304,6 @@ public class Spider_Foot : MonoBehaviour
 		yield break;
 	}
 
-	// Token: 0x06003F7D RID: 16253 RVA: 0x00126644 File Offset: 0x00124A44
 	private void OnDrawGizmos()
 	{
 		Gizmos.color = Color.green;
@@ -327,96 +313,66 @@ public class Spider_Foot : MonoBehaviour
 		}
 	}
 
-	// Token: 0x04003E2D RID: 15917
 	public Spider_Enemy SpiderEnemy;
 
-	// Token: 0x04003E2E RID: 15918
 	public bool SpiderMode = true;
 
-	// Token: 0x04003E2F RID: 15919
 	public bool DogMode;
 
-	// Token: 0x04003E30 RID: 15920
 	private int DogTimer;
 
-	// Token: 0x04003E31 RID: 15921
 	public Transform[] Spider_FootTarget;
 
-	// Token: 0x04003E32 RID: 15922
 	public Transform[] RaycastPoint;
 
-	// Token: 0x04003E33 RID: 15923
 	public float DistCheckTimer = 0.2f;
 
-	// Token: 0x04003E34 RID: 15924
 	public float[] Foot_Dist;
 
-	// Token: 0x04003E35 RID: 15925
 	public bool[] Foot_Lerp;
 
-	// Token: 0x04003E36 RID: 15926
 	public bool[] Foot_Pause;
 
 	private bool[] Foot_Wait = new bool[4];
 
-	// Token: 0x04003E37 RID: 15927
 	public Transform[] RaycastRay;
 
-	// Token: 0x04003E38 RID: 15928
 	private RaycastHit hit_Raycast0;
 
-	// Token: 0x04003E39 RID: 15929
 	private RaycastHit hit_Raycast1;
 
-	// Token: 0x04003E3A RID: 15930
 	private RaycastHit hit_Raycast2;
 
-	// Token: 0x04003E3B RID: 15931
 	private RaycastHit hit_Raycast3;
 
-	// Token: 0x04003E3C RID: 15932
 	public LayerMask Raycast_Mask;
 
-	// Token: 0x04003E3D RID: 15933
 	public float LerpSpeed = 1f;
 
-	// Token: 0x04003E3E RID: 15934
 	public float MaxDist = 0.5f;
 
-	// Token: 0x04003E3F RID: 15935
 	public float Lerp_Interval = 0.2f;
 
-	// Token: 0x04003E40 RID: 15936
 	private WaitForSeconds Lerp_Interval_Cash;
 
-	// Token: 0x04003E41 RID: 15937
 	private WaitForSeconds Lerp_Interval_Cash_07;
 
-	// Token: 0x04003E42 RID: 15938
 	private WaitForSeconds Lerp_Interval_Cash_05;
 
-	// Token: 0x04003E43 RID: 15939
 	public float Foot_Up_Max = 0.3f;
 
-	// Token: 0x04003E44 RID: 15940
 	public float[] Foot_Up;
 
-	// Token: 0x04003E45 RID: 15941
 	public float[] Foot_Up_Ref;
 
-	// Token: 0x04003E46 RID: 15942
 	public bool StepSound_Lite;
 
-	// Token: 0x04003E47 RID: 15943
 	private bool StepSound_Bool;
 
-	// Token: 0x04003E48 RID: 15944
 	[Header("   Near Attack ________________________________________________________")]
 	public Transform[] AttackMarkers;
 
-	// Token: 0x04003E49 RID: 15945
 	public bool Near_Attack;
 
-	// Token: 0x04003E4A RID: 15946
 	private readonly WaitForSeconds wfs_05 = new WaitForSeconds(0.5f);
 }

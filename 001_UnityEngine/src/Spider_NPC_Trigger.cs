@@ -1,9 +1,7 @@
 using UnityEngine;
 
-// Token: 0x02000752 RID: 1874
 public class Spider_NPC_Trigger : MonoBehaviour
 {
-	// Token: 0x06003F82 RID: 16258 RVA: 0x00126670 File Offset: 0x00124A70
 	private void OnTriggerEnter(Collider other)
 	{
 		// Matched by object name, so renaming the spider's rigidbody object stops this trigger.
@@ -21,9 +19,7 @@ public class Spider_NPC_Trigger : MonoBehaviour
 		}
 	}
 
-	// Token: 0x04003E4B RID: 15947
 	public CutScene_Controller CutScene_ContComp;
 
-	// Token: 0x04003E4C RID: 15948
 	public GameObject Barrier;
 }

@@ -1,9 +1,7 @@
 using UnityEngine;
 
-// Token: 0x02000833 RID: 2099
 public class Trigger_BabkaAttack : MonoBehaviour
 {
-	// Token: 0x0600449D RID: 17565 RVA: 0x001371A8 File Offset: 0x001355A8
 	private void OnTriggerEnter(Collider other)
 	{
 		// The player is found by the camera's object name and the NPC by an NPC_Connector with a
@@ -21,7 +19,6 @@ public class Trigger_BabkaAttack : MonoBehaviour
 		}
 	}
 
-	// Token: 0x0600449E RID: 17566 RVA: 0x00137250 File Offset: 0x00135650
 	private void OnTriggerExit(Collider other)
 	{
 		if (other.gameObject.name == "PlayerCamera")
@@ -34,7 +31,6 @@ public class Trigger_BabkaAttack : MonoBehaviour
 		}
 	}
 
-	// Token: 0x0600449F RID: 17567 RVA: 0x001372A8 File Offset: 0x001356A8
 	private void Update()
 	{
 		// Distances are sampled once a second; between samples the stale values decide the
@@ -88,33 +84,23 @@ public class Trigger_BabkaAttack : MonoBehaviour
 		}
 	}
 
-	// Token: 0x0400453C RID: 17724
 	public bool BabkaEnter;
 
-	// Token: 0x0400453D RID: 17725
 	public bool PlayerEnter;
 
-	// Token: 0x0400453E RID: 17726
 	public Buratino_Controller BuratinoController;
 
-	// Token: 0x0400453F RID: 17727
 	public Transform Player_TR;
 
-	// Token: 0x04004540 RID: 17728
 	public PlayerController Player_Controller;
 
-	// Token: 0x04004541 RID: 17729
 	public float _TimerAttack = 0.4f;
 
-	// Token: 0x04004542 RID: 17730
 	public float _Timer = 1f;
 
-	// Token: 0x04004543 RID: 17731
 	public float Dist_ToBabka = 100f;
 
-	// Token: 0x04004544 RID: 17732
 	public float Dist_ToPlayer = 100f;
 
-	// Token: 0x04004545 RID: 17733
 	public float Dist_BabkaPlayer = 100f;
 }
