@@ -528,7 +528,7 @@ public class Buratino_Controller : MonoBehaviour
     {
       if ((bool) UnityEngine.GameObject.Find("Scene_Loaded"))
         this.Scene_Loaded = UnityEngine.GameObject.Find("Scene_Loaded").GetComponent<SceneLoaded>();
-      if (!((bool) (UnityEngine.Object) this.Scene_Loaded) || !((bool) (UnityEngine.Object) this.Scene_Loaded.Menu_Script) || !((bool) (UnityEngine.Object) this.Scene_Loaded.Menu_Script.Player_Controller))
+      if (!(this.Scene_Loaded) || !(this.Scene_Loaded.Menu_Script) || !(this.Scene_Loaded.Menu_Script.Player_Controller))
         return;
       this.Player_Controller = this.Scene_Loaded.Menu_Script.Player_Controller;
       this.KeyManager = this.Player_Controller.KeyManager;
@@ -542,7 +542,7 @@ public class Buratino_Controller : MonoBehaviour
       if (!(bool) UnityEngine.GameObject.Find("Scene_Loaded"))
         return;
       this.Scene_Loaded = UnityEngine.GameObject.Find("Scene_Loaded").GetComponent<SceneLoaded>();
-      if (!((bool) (UnityEngine.Object) this.Scene_Loaded.Menu_Script) || !((bool) (UnityEngine.Object) this.Scene_Loaded.Menu_Script.Player_Controller))
+      if (!(this.Scene_Loaded.Menu_Script) || !(this.Scene_Loaded.Menu_Script.Player_Controller))
         return;
       this.Player_Controller = this.Scene_Loaded.Menu_Script.Player_Controller;
       this.TargetDorveno = this.Player_Controller.gameObject.transform;
@@ -569,10 +569,10 @@ public class Buratino_Controller : MonoBehaviour
       this.factSpeed_cash = 0.0f;
       this.distance = 10f;
       this.anim.SetFloat("Walk_Speed", 0.0f);
-      if ((bool) (UnityEngine.Object) this.Target)
+      if (this.Target)
       {
         this.Player_Controller = this.Target.gameObject.GetComponent<PlayerController>();
-        if ((bool) (UnityEngine.Object) this.Player_Controller)
+        if (this.Player_Controller)
         {
           this.Target_HeadPlayer = this.Player_Controller.PlayerCamera_TR;
           this.TargetDorveno = this.Player_Controller.gameObject.transform;
@@ -592,16 +592,16 @@ public class Buratino_Controller : MonoBehaviour
       this.Tors_Root_Maker.parent = this.Tors_Root;
       this.Tors_Root_Maker.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
       this.Tors_Root_Maker.parent = this.Tors_Root.parent;
-      if ((bool) (UnityEngine.Object) this.Tors_Root_ForMarker)
+      if (this.Tors_Root_ForMarker)
         this.Tors_Root_Maker.parent = this.Tors_Root_ForMarker;
-      if ((bool) (UnityEngine.Object) this.HandTarget)
+      if (this.HandTarget)
       {
         GameObject gameObject2 = new GameObject("HandTarget_Cash");
         this.HandTarget_Cash = gameObject2.transform;
         this.HandTarget_Cash.parent = this.HandTarget.parent;
         this.HandTarget_Cash.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
       }
-      if ((bool) (UnityEngine.Object) this.HeadSpider)
+      if (this.HeadSpider)
       {
         this.HeadSpider_Copy_GO = new GameObject("HeadSpider_Copy");
         this.HeadSpider_Copy = this.HeadSpider_Copy_GO.transform;
@@ -621,7 +621,7 @@ public class Buratino_Controller : MonoBehaviour
       this.CanRun_ID = !this.RandomRun ? 0 : UnityEngine.Random.Range(0, 3);
       this.Life += (float) UnityEngine.Random.Range(0, 3);
       this.NavMesh_Angular = this.navAgent.angularSpeed;
-      if ((bool) (UnityEngine.Object) this.Snow)
+      if (this.Snow)
       {
         this.SnowRenderer = this.Snow.GetComponent<MeshRenderer>();
         this.Snow_Color = this.SnowRenderer.material.GetColor("_Color");
@@ -642,7 +642,7 @@ public class Buratino_Controller : MonoBehaviour
     private void OnEnable()
     {
       this.Dist_To_Dorveno = 50f;
-      if ((bool) (UnityEngine.Object) this.ServoLookAt)
+      if (this.ServoLookAt)
         this.ServoLookAt.enabled = false;
       this.BodyRotate = false;
       if (this.Variants_Bot == 1)
@@ -656,9 +656,9 @@ public class Buratino_Controller : MonoBehaviour
         this.NewFace.SetActive(true);
         this.StartCoroutine(this.Change_Variants_Bot(1));
       }
-      if ((bool) (UnityEngine.Object) this.Other_Material && this.Other_Material_ID == 1)
+      if (this.Other_Material && this.Other_Material_ID == 1)
         this.StartCoroutine(this.Other_Material_Set(1));
-      if ((bool) (UnityEngine.Object) this.Other_Material2 && this.Other_Material_ID == 2)
+      if (this.Other_Material2 && this.Other_Material_ID == 2)
         this.StartCoroutine(this.Other_Material_Set(2));
       this.Life_Ref = this.Life;
       this.factSpeed = 1f;
@@ -689,7 +689,7 @@ public class Buratino_Controller : MonoBehaviour
     private IEnumerator WalkSpeed_BaseSet_Corut()
     {
       yield return this.wfs_05;
-      if ((bool) (UnityEngine.Object) this.ServoLookAt)
+      if (this.ServoLookAt)
         this.ServoLookAt.enabled = true;
       yield return this.wfs_05;
       this.WalkSpeed_BaseSet();
@@ -751,7 +751,7 @@ public class Buratino_Controller : MonoBehaviour
 
     public void Heart_Or_Not()
     {
-      if (!(bool) (UnityEngine.Object) this.Player_Controller || !this.RandomTarget)
+      if (!this.Player_Controller || !this.RandomTarget)
         return;
       if (this.HearJump && this.Player_Controller.JumpState_forBot && (double) this.Dist_To_Dorveno <= 6.0)
         this.HearJump_Func();
@@ -793,13 +793,13 @@ public class Buratino_Controller : MonoBehaviour
 
     public void BotHear_OtherSound(Vector3 TargetTransform)
     {
-      if (!(bool) (UnityEngine.Object) this.TargetRandom)
+      if (!this.TargetRandom)
         return;
       this.RandomTarget = true;
       this.RandomTransformSet_Timer = 30f;
       this.TargetRandom.position = TargetTransform;
       this.RunOn();
-      if (!(bool) (UnityEngine.Object) this.Player_Controller)
+      if (!this.Player_Controller)
         return;
       this.Player_Controller.High_Sound = false;
     }
@@ -853,12 +853,12 @@ public class Buratino_Controller : MonoBehaviour
 
     public void Jump_to_Player_Act_AnimStart()
     {
-      if ((bool) (UnityEngine.Object) this.Target)
+      if (this.Target)
                 this.Jump_Raycast.LookAt(this.Target_HeadPlayer);
       if (!Physics.SphereCast(this.Jump_Raycast.position, 1f, this.Jump_Raycast.TransformDirection(Vector3.forward), out this.hit_Jump_Raycast, this.LookTarget_dist, (int) this.LookRay_Mask))
         return;
       this.LookTargetTR = this.hit_Jump_Raycast.collider.transform;
-      if (!((UnityEngine.Object) this.LookTargetTR == (UnityEngine.Object) this.Target) && !this.hit_Jump_Raycast.collider.CompareTag("Player_Prop") && !this.hit_Jump_Raycast.collider.CompareTag("Subject"))
+      if (!(this.LookTargetTR == this.Target) && !this.hit_Jump_Raycast.collider.CompareTag("Player_Prop") && !this.hit_Jump_Raycast.collider.CompareTag("Subject"))
         return;
       this.anim.SetTrigger("Robot_Jump");
       this.speedWalk_stop_no = 0.0f;
@@ -915,7 +915,7 @@ public class Buratino_Controller : MonoBehaviour
       this.Shoot_Trash_State = false;
       yield return new WaitForSeconds(this.Shoot_Trash_Timeout);
       this.Shoot_Trash_GO.SetActive(false);
-      if ((bool) (UnityEngine.Object) this.Shoot_Trash_GO_2)
+      if (this.Shoot_Trash_GO_2)
         this.Shoot_Trash_GO_2.SetActive(false);
       this.Shoot_Trash_Start = false;
     }
@@ -982,7 +982,7 @@ public class Buratino_Controller : MonoBehaviour
         this.Shoot_Trash_GO_2.transform.eulerAngles = this.Trash_direction_Pose;
         this.Shoot_Trash_GO_2.GetComponent<Rigidbody>().AddForce(this.Trash_direction * 5f * this.Shoot_Trash_Power, ForceMode.Impulse);
       }
-      if (!(bool) (UnityEngine.Object) this.Shoot_Trash_GO.GetComponent<Shoot_Trash_Trigger>().SoundWind)
+      if (!this.Shoot_Trash_GO.GetComponent<Shoot_Trash_Trigger>().SoundWind)
         return;
       this.Shoot_Trash_GO.GetComponent<Shoot_Trash_Trigger>().SoundWind.Play();
     }
@@ -1028,7 +1028,7 @@ public class Buratino_Controller : MonoBehaviour
     /// </summary>
     private void Update()
     {
-      if (this.HeadSpider_Anim && (bool) (UnityEngine.Object) this.HeadSpider)
+      if (this.HeadSpider_Anim && this.HeadSpider)
       {
         if (this.HeadSpider_Anim_Fact)
         {
@@ -1052,7 +1052,7 @@ public class Buratino_Controller : MonoBehaviour
           this.Shoot_Trash_Check();
         if (this.Jump_to_Player && !this.Damage_TimeOut)
           this.Jump_to_Player_Check();
-                if ((bool)(UnityEngine.Object)this.Target && this.Flashlight_Detect)
+                if (this.Target && this.Flashlight_Detect)
                     this.Flashlight_Detect_Check();
         // The tick is reset to a fixed 0.1 s rather than accumulated, so a long frame drops the
         // extra time instead of running the tick twice.
@@ -1110,7 +1110,7 @@ public class Buratino_Controller : MonoBehaviour
           this.RandomTransform_Timer_Func();
         }
       }
-      if ((bool) (UnityEngine.Object) this.LookSound && (bool) (UnityEngine.Object) this.Player_Controller && (bool) (UnityEngine.Object) this.Player_Controller.DamageController)
+      if (this.LookSound && this.Player_Controller && this.Player_Controller.DamageController)
       {
         if ((double) this.timerForLook <= 0.001 || this.LookRaycast || !this.Player_Controller.Vizibled || this.Zahvat || this.Player_Controller.DamageController.Dead)
         {
@@ -1124,7 +1124,7 @@ public class Buratino_Controller : MonoBehaviour
             this.LookSound.Play();
         }
       }
-      if ((bool) (UnityEngine.Object) this.Target && this.CanMovie && !this.LookRaycast)
+      if (this.Target && this.CanMovie && !this.LookRaycast)
       {
         if ((double) this.Timer_To_Random >= 0.0 && !this.RandomTarget)
           this.Timer_To_Random -= Time.deltaTime;
@@ -1139,7 +1139,7 @@ public class Buratino_Controller : MonoBehaviour
       // A confirmed sight inside range switches to chase. It counts only when the snow blind is
       // faded to 0.4 alpha or lower, or is inactive. This path is skipped when Flashlight_LookFast
       // is set, because that mode is handled in UpdateFX.
-      if (!this.Flashlight_LookFast && ((bool) (UnityEngine.Object) this.Target && this.CanMovie && this.LookRaycast && this.LookTarget_Distantion && (double) this.Snow_Alpha <= 0.400000005960464 || (bool) (UnityEngine.Object) this.Target && this.CanMovie && this.LookRaycast && this.LookTarget_Distantion && (!(bool) (UnityEngine.Object) this.Snow || !this.Snow.activeSelf)))
+      if (!this.Flashlight_LookFast && (this.Target && this.CanMovie && this.LookRaycast && this.LookTarget_Distantion && (double) this.Snow_Alpha <= 0.400000005960464 || this.Target && this.CanMovie && this.LookRaycast && this.LookTarget_Distantion && (!this.Snow || !this.Snow.activeSelf)))
       {
         this.Detect_Alert();
         this.RandomTarget = false;
@@ -1148,7 +1148,7 @@ public class Buratino_Controller : MonoBehaviour
       // lunge lerp, runs only while alive (DeadState 0).
       if (this.DeadState == 0)
       {
-        if (!(bool) (UnityEngine.Object) this.Target)
+        if (!this.Target)
         {
           // Both lookups share Update_FindGO. When Target and TargetDorveno are both missing, the
           // counter is drained twice per frame, so the retry comes roughly twice as often.
@@ -1159,7 +1159,7 @@ public class Buratino_Controller : MonoBehaviour
             this.Update_FindGO = 0.5f;
           }
         }
-        if (!(bool) (UnityEngine.Object) this.TargetDorveno)
+        if (!this.TargetDorveno)
         {
           this.Update_FindGO -= Time.deltaTime;
           if ((double) this.Update_FindGO <= 0.0)
@@ -1251,7 +1251,7 @@ public class Buratino_Controller : MonoBehaviour
               this.StartCoroutine(this.Uvorot_Corut());
             this.timerTo_Uvorot = UnityEngine.Random.Range(2f, 7f);
           }
-          if ((bool) (UnityEngine.Object) this.KeyManager)
+          if (this.KeyManager)
           {
             // Trigger input is edge-detected with Attack_GamepadState, so holding the trigger past
             // 0.5 fires Attack_FromDorveno only once.
@@ -1320,7 +1320,7 @@ public class Buratino_Controller : MonoBehaviour
         // CanAttack_InAgregat is set. Leaving the range clears all attack bools.
         if ((double) this.distance <= (double) this.navAgent.stoppingDistance + (double) this.Distance_Attack || this.CanAttack_InAgregat && (double) this.distance <= (double) this.navAgent.stoppingDistance + (double) this.Distance_Attack + 0.5)
         {
-          if (this.FastRot && (bool) (UnityEngine.Object) this.Target && !this.RandomTarget)
+          if (this.FastRot && this.Target && !this.RandomTarget)
           {
                         Quaternion b = Quaternion.LookRotation(this.Target.transform.position - this.transform.position);
             b.x = 0.0f;
@@ -1381,16 +1381,16 @@ public class Buratino_Controller : MonoBehaviour
         {
           this.Dist_L_lerp = Mathf.Lerp(this.Dist_L_lerp, this.Dist_L, Time.deltaTime * 10f);
           this.Dist_R_lerp = Mathf.Lerp(this.Dist_R_lerp, this.Dist_R, Time.deltaTime * 10f);
-          if ((bool) (UnityEngine.Object) this.Leg_B_1)
+          if (this.Leg_B_1)
             this.Dist_B_lerp = Mathf.Lerp(this.Dist_B_lerp, this.Dist_B, Time.deltaTime * 10f);
         }
-        if ((bool) (UnityEngine.Object) this.Target && this.CanMovie && this.LookTarget_Distantion && (this.LookRaycast && !this.RandomTarget && !this.SimpleTarget))
+        if (this.Target && this.CanMovie && this.LookTarget_Distantion && (this.LookRaycast && !this.RandomTarget && !this.SimpleTarget))
         {
                     Quaternion b = Quaternion.LookRotation(this.Target.transform.position - this.Tors_Root_Maker.position);
           this.Tors_Root_Maker.rotation = Quaternion.Slerp(this.Tors_Root_Maker.rotation, b, 4f * Time.deltaTime);
           this.Tors_lookAt_Cash = this.Tors_Root_Maker.localEulerAngles.x;
         }
-        if ((bool) (UnityEngine.Object) this.Target && this.CanMovie && this.RandomTarget)
+        if (this.Target && this.CanMovie && this.RandomTarget)
         {
           Quaternion b = Quaternion.LookRotation(this.TargetRandom.transform.position - this.Tors_Root_Maker.position);
           this.Tors_Root_Maker.rotation = Quaternion.Slerp(this.Tors_Root_Maker.rotation, b, 4f * Time.deltaTime);
@@ -1404,7 +1404,7 @@ public class Buratino_Controller : MonoBehaviour
           this.Tors_lookAt_Cash = this.Tors_Rotate_Limit;
         if ((double) this.Tors_lookAt_Cash <= -(double) this.Tors_Rotate_Limit)
           this.Tors_lookAt_Cash = -this.Tors_Rotate_Limit;
-        if ((bool) (UnityEngine.Object) this.Player_Controller && this.Can_SitFootAttack)
+        if (this.Player_Controller && this.Can_SitFootAttack)
         {
           if (this.Player_Controller.SitState && (double) this.distance <= (double) this.navAgent.stoppingDistance + (double) this.Distance_Attack * 0.949999988079071)
           {
@@ -1453,7 +1453,7 @@ public class Buratino_Controller : MonoBehaviour
           this.HandTarget_Cash.position = this.HandTarget_Cash_Vector;
         }
       }
-      if (this.CanShoot && (bool) (UnityEngine.Object) this.Player_Controller && !this.Player_Controller.DamageController.Dead && !this.Damage_TimeOut)
+      if (this.CanShoot && this.Player_Controller && !this.Player_Controller.DamageController.Dead && !this.Damage_TimeOut)
       {
         if (!this.CanShoot_IfLook)
           this.Shoot_Func();
@@ -1541,11 +1541,11 @@ public class Buratino_Controller : MonoBehaviour
       }
       else
         this.navAgent.speed = this.OffMeshLink_Speed;
-            if ((bool) (UnityEngine.Object) this.Target && this.CanMovie && (this.LookTarget_Distantion && this.LookRaycast) && !this.LockerDetect)
+            if (this.Target && this.CanMovie && (this.LookTarget_Distantion && this.LookRaycast) && !this.LockerDetect)
       {
         if (!this.RandomTarget)
         {
-                    if ((bool) (UnityEngine.Object) this.Target_HeadPlayer)
+                    if (this.Target_HeadPlayer)
           {
                         // TorsMarker_Level is torso height above the player's head, clamped to
                         // ±1.2 within 7 m and set to 0 farther out. LateUpdate turns it into up to
@@ -1582,7 +1582,7 @@ public class Buratino_Controller : MonoBehaviour
           }
         }
       }
-      if ((bool) (UnityEngine.Object) this.Target && this.CanMovie && this.RandomTarget && !this.LockerDetect)
+      if (this.Target && this.CanMovie && this.RandomTarget && !this.LockerDetect)
       {
         this.FastWalk = false;
         if (this.anim.GetBool("Fatality"))
@@ -1670,14 +1670,14 @@ public class Buratino_Controller : MonoBehaviour
         this.anim.SetBool("Walk", true);
         this.isWalk = true;
       }
-            if ((bool)(UnityEngine.Object)this.Target)
+            if (this.Target)
       {
-                if ((bool) (UnityEngine.Object) this.LookRaycas_TR_Inst)
+                if (this.LookRaycas_TR_Inst)
                 {
                     this.LookRaycas_TR_Inst.LookAt(this.Target_HeadPlayer);
                     this.RaycastLook();
                 }
-        this.distance = (UnityEngine.Object) this.PointForDistance == (UnityEngine.Object) null ? Vector3.Distance(this.transform.position, this.Target.position) : Vector3.Distance(this.PointForDistance.position, this.Target.position);
+        this.distance = this.PointForDistance == null ? Vector3.Distance(this.transform.position, this.Target.position) : Vector3.Distance(this.PointForDistance.position, this.Target.position);
         // Beyond LookTarget_dist x difficulty (15 m at normal) the target can be lost, but only
         // when CanLost is set.
         if ((double) this.distance >= (double) this.LookTarget_dist * (double) this.LookTarget_dist_Diff)
@@ -1689,7 +1689,7 @@ public class Buratino_Controller : MonoBehaviour
           this.LookTarget_Distantion = true;
       }
       this.Heart_Or_Not();
-      if ((bool) (UnityEngine.Object) this.Snow && this.Snow.activeSelf)
+      if (this.Snow && this.Snow.activeSelf)
       {
         if ((double) this.Snow_Alpha >= 0.00999999977648258)
         {
@@ -1701,7 +1701,7 @@ public class Buratino_Controller : MonoBehaviour
         this.Snow_Color.a = this.Snow_Alpha;
         this.SnowRenderer.material.SetColor("_Color", this.Snow_Color);
       }
-      if ((bool) (UnityEngine.Object) this.TargetDorveno)
+      if (this.TargetDorveno)
       {
         this.Timer_CheckDistance -= Time.deltaTime;
         if ((double) this.Timer_CheckDistance <= 0.0)
@@ -1710,11 +1710,11 @@ public class Buratino_Controller : MonoBehaviour
           this.Timer_CheckDistance = 0.1f;
         }
       }
-      if (this.DangerMusicCan && (bool) (UnityEngine.Object) this.Player_Controller && (bool) (UnityEngine.Object) this.Player_Controller.CutSceneController && (bool) (UnityEngine.Object) this.Player_Controller.CutSceneController.Danger_Music)
+      if (this.DangerMusicCan && this.Player_Controller && this.Player_Controller.CutSceneController && this.Player_Controller.CutSceneController.Danger_Music)
         this.Danger_Music_Set();
       // In flashlight mode, a lit flashlight within range calls the enemy over once per switch-on.
       // Flashlight_State is reset only when the light goes off.
-      if (this.Flashlight_LookFast && (bool) (UnityEngine.Object) this.Target && this.CanMovie && (this.Player_Controller.CanPhonarBotLook && this.LookTarget_Distantion && (double) this.Snow_Alpha <= 0.400000005960464) && (this.Player_Controller.InventarController.PhonarGO.activeSelf && !this.LockerDetect && (double) this.distance <= (double) this.Flashlight_Detect_Dist))
+      if (this.Flashlight_LookFast && this.Target && this.CanMovie && (this.Player_Controller.CanPhonarBotLook && this.LookTarget_Distantion && (double) this.Snow_Alpha <= 0.400000005960464) && (this.Player_Controller.InventarController.PhonarGO.activeSelf && !this.LockerDetect && (double) this.distance <= (double) this.Flashlight_Detect_Dist))
       {
         if (this.RandomTarget)
           this.Detect_Alert();
@@ -1725,9 +1725,9 @@ public class Buratino_Controller : MonoBehaviour
         }
         this.RandomTarget = false;
       }
-      if (!this.LockerDetect && (bool) (UnityEngine.Object) this.Target && this.CanMovie && ((double) this.Snow_Alpha <= 0.400000005960464 && this.Player_Controller.InventarController.PhonarGO.activeSelf) && (this.Player_Controller.InventarController.InLocker && (double) this.distance <= 8.0))
+      if (!this.LockerDetect && this.Target && this.CanMovie && ((double) this.Snow_Alpha <= 0.400000005960464 && this.Player_Controller.InventarController.PhonarGO.activeSelf) && (this.Player_Controller.InventarController.InLocker && (double) this.distance <= 8.0))
         this.LockerTarget();
-      if (!(bool) (UnityEngine.Object) this.Player_Controller || this.Player_Controller.InventarController.PhonarGO.activeSelf)
+      if (!this.Player_Controller || this.Player_Controller.InventarController.PhonarGO.activeSelf)
         return;
       this.Flashlight_State = false;
     }
@@ -1736,10 +1736,10 @@ public class Buratino_Controller : MonoBehaviour
     {
       // Distance is not refreshed while the detector beep is playing, so the last value stays in
       // place for that time.
-      if (!(bool) (UnityEngine.Object) this.Player_Controller.Player_SoundController || !(bool)(UnityEngine.Object) this.Player_Controller.Player_SoundController.Detector_Bip_Sound || this.Player_Controller.Player_SoundController.Detector_Bip_Sound.isPlaying)
+      if (!this.Player_Controller.Player_SoundController || !this.Player_Controller.Player_SoundController.Detector_Bip_Sound || this.Player_Controller.Player_SoundController.Detector_Bip_Sound.isPlaying)
         return;
       this.Dist_To_Dorveno = Vector3.Distance(this.transform.position, this.TargetDorveno.position);
-      if (!(bool) (UnityEngine.Object) this.Player_Controller)
+      if (!this.Player_Controller)
         return;
       this.Player_Controller.DistToNPC(this.Dist_To_Dorveno);
     }
@@ -1795,7 +1795,7 @@ public class Buratino_Controller : MonoBehaviour
         this.LookTargetTR = this.hit_LookRaycast.collider.transform;
         // A hit counts as the player if it is the target root, the camera object or an
         // DorvenoForDrone collider. It never counts while the snow blind is active.
-        if (((UnityEngine.Object) this.LookTargetTR == (UnityEngine.Object) this.Target || this.LookTargetTR.gameObject.name == "PlayerCamera" || this.hit_LookRaycast.collider.CompareTag("DorvenoForDrone") && (bool) (UnityEngine.Object) this.Player_Controller) && (!(bool) (UnityEngine.Object) this.Snow || !this.Snow.activeSelf))
+        if ((this.LookTargetTR == this.Target || this.LookTargetTR.gameObject.name == "PlayerCamera" || this.hit_LookRaycast.collider.CompareTag("DorvenoForDrone") && this.Player_Controller) && (!this.Snow || !this.Snow.activeSelf))
         {
             this.LookRaycast_Locker = true;
             this.LookRaycast_Locker_Timer = 1f;
@@ -1827,7 +1827,7 @@ public class Buratino_Controller : MonoBehaviour
           this.LookRaycast_Cash = false;
         }
       }
-      if (this.CanFindLocker && (bool) (UnityEngine.Object) this.Player_Controller)
+      if (this.CanFindLocker && this.Player_Controller)
         this.Check_For_Locker();
       // LookRaycast_Timer runs down per call. Once it passes 0.01 the enemy stops chasing by
       // sight, unless CanLost is off, which forces sight permanently.
@@ -1886,7 +1886,7 @@ public class Buratino_Controller : MonoBehaviour
       this.Dist_R = (this.Leg_NormDist - num2) * 10f;
       if ((double) this.Dist_R <= (double) this.Leg_Offset_Limit)
         this.Dist_R = this.Leg_Offset_Limit;
-      if (!(bool) (UnityEngine.Object) this.Leg_B_1)
+      if (!this.Leg_B_1)
         return;
       Debug.DrawRay(this.Ray_B.position, Vector3.down, Color.green);
       if (Physics.Raycast(this.Ray_B.position, Vector3.down, out this.hitIK_B, 2f, (int) this.Ray_Mask))
@@ -1903,7 +1903,7 @@ public class Buratino_Controller : MonoBehaviour
       Gizmos.color = Color.blue;
       Gizmos.DrawSphere(this.Marker_L, 0.05f);
       Gizmos.DrawSphere(this.Marker_R, 0.05f);
-      if (!(bool) (UnityEngine.Object) this.TargetRandom)
+      if (!this.TargetRandom)
         return;
       Gizmos.DrawSphere(this.TargetRandom.position, 0.2f);
     }
@@ -1936,7 +1936,7 @@ public class Buratino_Controller : MonoBehaviour
       {
         if (this.IK_ForBuratino)
                     this.Leg_IK_Buratino();
-        if (this.IK_ForSpider && (bool) (UnityEngine.Object) this.Leg_B_1)
+        if (this.IK_ForSpider && this.Leg_B_1)
                     this.Leg_IK_Spider();
         if (this.IK_ForTeacher)
                     this.Leg_IK_Teacher();
@@ -2004,7 +2004,7 @@ public class Buratino_Controller : MonoBehaviour
       }
       if (this.Variants_Bot != 2 && !this.FreezeMode_ForKonechnost)
       {
-        if (this.Konechnost_Off_Fact && (bool) (UnityEngine.Object) this.Konechnost_Off)
+        if (this.Konechnost_Off_Fact && this.Konechnost_Off)
           this.Konechnost_Off.localScale = this.Uho_NewScale;
         if (!this.Konechnost_Off_Random || this.Konechnost_Off_Rand != 1 && this.Konechnost_Off_Rand != 2)
           return;
@@ -2031,7 +2031,7 @@ public class Buratino_Controller : MonoBehaviour
       if (this.DetailParticleOn)
         this.DetailParticle.Play();
       this.Agression_Start();
-      if ((bool) (UnityEngine.Object) this.Marker_Damage)
+      if (this.Marker_Damage)
         this.StartCoroutine(this.Marker_Damage_Func());
       if ((double) CategoryGroup.y == 1.0)
       {
@@ -2063,9 +2063,9 @@ public class Buratino_Controller : MonoBehaviour
       this.Life_Null();
       if ((this.Gun_ID == 0 || this.Gun_ID == 1 || this.Gun_ID == 2) && (double) CategoryGroup.y == 1.0)
       {
-        if (this.Nose_Deform == 3 && (bool) (UnityEngine.Object) this.Glaz2 && this.Glaz2.localScale != this.Uho_NewScale)
+        if (this.Nose_Deform == 3 && this.Glaz2 && this.Glaz2.localScale != this.Uho_NewScale)
           this.Glaz1Deform_bool = true;
-        if (this.Nose_Deform == 4 && (bool) (UnityEngine.Object) this.Glaz1 && this.Glaz1.localScale != this.Uho_NewScale)
+        if (this.Nose_Deform == 4 && this.Glaz1 && this.Glaz1.localScale != this.Uho_NewScale)
           this.Glaz2Deform_bool = true;
         this.EyeDamage();
       }
@@ -2126,7 +2126,7 @@ public class Buratino_Controller : MonoBehaviour
 
     public void TextLife_Set()
     {
-      if (!(bool) (UnityEngine.Object) this.TextLife || !this.TextLife.gameObject.activeSelf)
+      if (!this.TextLife || !this.TextLife.gameObject.activeSelf)
         return;
       this.TextLife.text = this.Life.ToString();
     }
@@ -2156,12 +2156,12 @@ public class Buratino_Controller : MonoBehaviour
       if (buratinoController.DeadState == 0 && !buratinoController.Dead_Started)
       {
         buratinoController.Dead_Started = true;
-        if ((bool) (UnityEngine.Object) buratinoController.LookSound)
+        if (buratinoController.LookSound)
           buratinoController.LookSound.gameObject.SetActive(false);
         buratinoController.LifeShkala_Off();
-        if ((bool) (UnityEngine.Object) buratinoController.Scene_Loaded && buratinoController.Scene_Loaded.CutSceneController.Battle_Score >= 1)
+        if (buratinoController.Scene_Loaded && buratinoController.Scene_Loaded.CutSceneController.Battle_Score >= 1)
           buratinoController.Scene_Loaded.CutSceneController.Battle_Score_Minus(1);
-        if ((bool) (UnityEngine.Object) buratinoController.ParticleSmoke)
+        if (buratinoController.ParticleSmoke)
         {
           ParticleSystem.MainModule main = buratinoController.ParticleSmoke.main;
           main.loop = false;
@@ -2203,7 +2203,7 @@ public class Buratino_Controller : MonoBehaviour
         }
         if (buratinoController.GlazaOff)
           buratinoController.MaterialForDamage[1].SetFloat("_EmissionPower_Add", 0f);
-        if ((bool) (UnityEngine.Object) buratinoController.DeadSound)
+        if (buratinoController.DeadSound)
           buratinoController.DeadSound.Play();
         if (buratinoController.Effect_GO.Length != 0)
         {
@@ -2237,7 +2237,7 @@ public class Buratino_Controller : MonoBehaviour
 
     public void SimpleAI_Off()
     {
-      if (!(bool) (UnityEngine.Object) this.gameObject.GetComponent<Simple_AI>())
+      if (!this.gameObject.GetComponent<Simple_AI>())
         return;
       this.gameObject.GetComponent<Simple_AI>().enabled = false;
     }
@@ -2464,7 +2464,7 @@ public class Buratino_Controller : MonoBehaviour
           }
           this.distanceToTarget = Vector3.Distance(this.gameObject.transform.position, position);
         }
-        if ((num == 2 || num == 4) && (bool) (UnityEngine.Object) this.Player_Controller)
+        if ((num == 2 || num == 4) && this.Player_Controller)
         {
           position = this.Player_Controller.gameObject.transform.position;
           this.distanceToTarget = Vector3.Distance(this.gameObject.transform.position, this.Player_Controller.gameObject.transform.position);
@@ -2543,7 +2543,7 @@ public class Buratino_Controller : MonoBehaviour
 
     public void EyeDamage()
     {
-      if (this.Variants_Bot == 0 && ((bool) (UnityEngine.Object) this.Eye1 || (bool) (UnityEngine.Object) this.Eye2))
+      if (this.Variants_Bot == 0 && (this.Eye1 || this.Eye2))
       {
         this.Eye_DamageID = UnityEngine.Random.Range(0, 6);
         if (this.Eye_DamageID == 2 && !this.Eye2.activeSelf)
@@ -2551,12 +2551,12 @@ public class Buratino_Controller : MonoBehaviour
         if (this.Eye_DamageID == 3 && !this.Eye1.activeSelf)
           this.Eye2.SetActive(true);
       }
-      if (this.Variants_Bot != 2 || !(bool) (UnityEngine.Object) this.Eye_SCPKid && !(bool) (UnityEngine.Object) this.Eye_SCPKid_Rigid)
+      if (this.Variants_Bot != 2 || !this.Eye_SCPKid && !this.Eye_SCPKid_Rigid)
         return;
       this.Eye_DamageID = UnityEngine.Random.Range(0, 6);
-      if ((bool) (UnityEngine.Object) this.Eye_SCPKid && this.Eye_DamageID == 2 && !this.Eye_SCPKid.activeSelf)
+      if (this.Eye_SCPKid && this.Eye_DamageID == 2 && !this.Eye_SCPKid.activeSelf)
         this.Eye_SCPKid.SetActive(true);
-      if (!(bool) (UnityEngine.Object) this.Eye_SCPKid_Rigid || this.Eye_DamageID != 3 || this.Eye_SCPKid_Rigid.useGravity)
+      if (!this.Eye_SCPKid_Rigid || this.Eye_DamageID != 3 || this.Eye_SCPKid_Rigid.useGravity)
         return;
       this.Eye_SCPKid_Rigid.useGravity = true;
       this.Eye_SCPKid_Rigid.isKinematic = false;
@@ -2747,9 +2747,9 @@ public class Buratino_Controller : MonoBehaviour
     public void StepSound(float power, int _ID)
     {
       this.SoundStepsScript.Step_Category = 3;
-      if ((bool) (UnityEngine.Object) this.SoundStepsScript && (bool) (UnityEngine.Object) this.StepCategory_Raycast && (Physics.Raycast(this.StepCategory_Raycast.position, this.StepCategory_Raycast.TransformDirection(Vector3.down), out this.hit_StepCategory, 3f, (int) this.StepCategory_Mask) && this.hit_StepCategory.collider.CompareTag("SnowTerrain")))
+      if (this.SoundStepsScript && this.StepCategory_Raycast && (Physics.Raycast(this.StepCategory_Raycast.position, this.StepCategory_Raycast.TransformDirection(Vector3.down), out this.hit_StepCategory, 3f, (int) this.StepCategory_Mask) && this.hit_StepCategory.collider.CompareTag("SnowTerrain")))
         this.SoundStepsScript.Step_Category = 2;
-      if (!(bool) (UnityEngine.Object) this.SoundStepsScript)
+      if (!this.SoundStepsScript)
         return;
       this.SoundStepsScript.PlaySound(this.factSpeed * power * 3f, _ID);
     }
@@ -2813,7 +2813,7 @@ public class Buratino_Controller : MonoBehaviour
 
     public void Snow_Off_Fast()
     {
-      if (!(bool) (UnityEngine.Object) this.Snow)
+      if (!this.Snow)
         return;
       this.Snow.SetActive(false);
     }
@@ -2838,21 +2838,21 @@ public class Buratino_Controller : MonoBehaviour
     {
       if (!this.anim.GetBool(this.AttackAnim_state[0]) && !this.anim.GetBool(this.AttackAnim_state[1]) && !this.anim.GetBool(this.AttackAnim_state[2]))
       {
-        if ((bool) (UnityEngine.Object) this.IK_SimpleR)
+        if (this.IK_SimpleR)
           this.IK_SimpleR.FootIK = true;
-        if ((bool) (UnityEngine.Object) this.IK_SimpleL)
+        if (this.IK_SimpleL)
           this.IK_SimpleL.FootIK = true;
-        if (!(bool) (UnityEngine.Object) this.IK_SimpleB)
+        if (!this.IK_SimpleB)
           return;
         this.IK_SimpleB.FootIK = true;
       }
       else
       {
-        if ((bool) (UnityEngine.Object) this.IK_SimpleR)
+        if (this.IK_SimpleR)
           this.IK_SimpleR.FootIK = false;
-        if ((bool) (UnityEngine.Object) this.IK_SimpleL)
+        if (this.IK_SimpleL)
           this.IK_SimpleL.FootIK = false;
-        if (!(bool) (UnityEngine.Object) this.IK_SimpleB)
+        if (!this.IK_SimpleB)
           return;
         this.IK_SimpleB.FootIK = false;
       }
@@ -2887,7 +2887,7 @@ public class Buratino_Controller : MonoBehaviour
       if (!this.Locker_CheckHolost)
       {
         this.anim.SetBool("TakeUs", true);
-        if ((bool) (UnityEngine.Object) this.Player_Controller.CutSceneController.MusicForLocker)
+        if (this.Player_Controller.CutSceneController.MusicForLocker)
           this.Player_Controller.CutSceneController.MusicForLocker.Play();
       }
       if (this.Locker_CheckHolost)
@@ -2954,7 +2954,7 @@ public class Buratino_Controller : MonoBehaviour
     {
       if (this.Player_Controller.DamageController.Dead || (double) this.Life < 1.0)
         return;
-      if (!this.Detect_Alert_Glitch && (bool) (UnityEngine.Object) this.Player_Controller)
+      if (!this.Detect_Alert_Glitch && this.Player_Controller)
       {
         if (this.GlitchEffect_Can)
         {
@@ -3068,14 +3068,14 @@ public class Buratino_Controller : MonoBehaviour
 
     public void TranslateLifeShkala()
     {
-      if (!this.ShkalaMode || (double) this.LifeForShkala < 1.0 || !((bool) (UnityEngine.Object) this.Player_Controller) || !this.Player_Controller.InventarController.Heal_Enemy_Shkala_Parent.activeSelf)
+      if (!this.ShkalaMode || (double) this.LifeForShkala < 1.0 || !(this.Player_Controller) || !this.Player_Controller.InventarController.Heal_Enemy_Shkala_Parent.activeSelf)
         return;
       this.Player_Controller.InventarController.SetEnemyShkala();
     }
 
     public void LifeShkala_Off()
     {
-      if (!this.ShkalaMode || (double) this.LifeForShkala < 1.0 || !((bool) (UnityEngine.Object) this.Player_Controller) || !this.Player_Controller.InventarController.Heal_Enemy_Shkala_Parent.activeSelf)
+      if (!this.ShkalaMode || (double) this.LifeForShkala < 1.0 || !(this.Player_Controller) || !this.Player_Controller.InventarController.Heal_Enemy_Shkala_Parent.activeSelf)
         return;
       this.Player_Controller.InventarController.Heal_Enemy_Shkala_Off();
     }
@@ -3121,7 +3121,7 @@ public class Buratino_Controller : MonoBehaviour
         this.Spawn_Robot_Blood(0);
         ++this.Number_Of_Small_Decal;
       }
-      if (!(bool) (UnityEngine.Object) this.BloodParticle)
+      if (!this.BloodParticle)
         return;
       this.BloodParticle.Play();
     }
@@ -3133,9 +3133,9 @@ public class Buratino_Controller : MonoBehaviour
 
     public void ParticleSmoke_Check()
     {
-      if (!this.SpiderMom && (double) this.Life <= 10.0 && (bool) (UnityEngine.Object) this.ParticleSmoke)
+      if (!this.SpiderMom && (double) this.Life <= 10.0 && this.ParticleSmoke)
         this.ParticleSmoke.Play();
-      if (!this.SpiderMom || (double) this.Life > (double) this.LifeForShkala / 3.0 || !(bool) (UnityEngine.Object) this.ParticleSmoke)
+      if (!this.SpiderMom || (double) this.Life > (double) this.LifeForShkala / 3.0 || !this.ParticleSmoke)
         return;
       this.ParticleSmoke.Play();
     }
@@ -3194,7 +3194,7 @@ public class Buratino_Controller : MonoBehaviour
 
     public void Flashlight_Detect_Check()
     {
-      if (!(bool) (UnityEngine.Object) this.Player_Controller || !this.Player_Controller.InventarController.PhonarGO.activeSelf || (!this.Player_Controller.CanPhonarBotLook || this.Damage_TimeOut || (this.DeadState == 1 || (double) this.distance > (double) this.Flashlight_Detect_Dist)))
+      if (!this.Player_Controller || !this.Player_Controller.InventarController.PhonarGO.activeSelf || (!this.Player_Controller.CanPhonarBotLook || this.Damage_TimeOut || (this.DeadState == 1 || (double) this.distance > (double) this.Flashlight_Detect_Dist)))
         return;
       this.BotHear(this.Player_Controller.gameObject.transform.position);
     }
@@ -3207,7 +3207,7 @@ public class Buratino_Controller : MonoBehaviour
       // A grab starts only when the player can be grabbed, holds no tool action, is not in god
       // mode, and the enemy is alive and not in hard-target mode. The state is checked again after
       // each wait.
-      if (!buratinoController.anim.GetBool("Zahvat") && !buratinoController.Player_Controller.DamageController.Dead && (!buratinoController.Damage_TimeOut && buratinoController.DeadState == 0 && buratinoController.Player_Controller.Can_Zahvat) && ((UnityEngine.Object) buratinoController.Player_Controller.Tool_Action == (UnityEngine.Object) null && !buratinoController.Player_Controller.DamageController.God_Mode && !buratinoController.Hard_Target_Mode))
+      if (!buratinoController.anim.GetBool("Zahvat") && !buratinoController.Player_Controller.DamageController.Dead && (!buratinoController.Damage_TimeOut && buratinoController.DeadState == 0 && buratinoController.Player_Controller.Can_Zahvat) && (buratinoController.Player_Controller.Tool_Action == null && !buratinoController.Player_Controller.DamageController.God_Mode && !buratinoController.Hard_Target_Mode))
       {
         buratinoController.navAgent.speed = 0.0f;
         buratinoController.Player_Controller.InventarDorvenoOff();
@@ -3571,7 +3571,7 @@ public class Buratino_Controller : MonoBehaviour
     {
       Vector3 position = this.transform.position;
       Quaternion rotation = this.transform.rotation;
-      UnityEngine.Object.DestroyImmediate((UnityEngine.Object) this.gameObject.GetComponent<NavMeshAgent>());
+      UnityEngine.Object.DestroyImmediate(this.gameObject.GetComponent<NavMeshAgent>());
       this.gameObject.AddComponent<NavMeshAgent>();
       this.navAgent = this.gameObject.GetComponent<NavMeshAgent>();
       this.navAgent.agentTypeID = 3;
