@@ -6,7 +6,7 @@ using static Game.Tests.Scene;
 
 namespace Game.Tests
 {
-    // Issue 10: new game, continue and level select; a chapter's start; checkpoints; loading; backups and the cloud
+    // New game, continue and level select; a chapter's start; checkpoints; loading; backups and the cloud
     // file; deleting saves; the demo and DLC locks. The menu is driven with its keys (E, arrows, Escape).
     public class GameProgressTests : GameTest
     {

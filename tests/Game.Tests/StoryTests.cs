@@ -6,7 +6,7 @@ using static Game.Tests.Scene;
 
 namespace Game.Tests
 {
-    // Issue 13, items 1 and 2: a chapter's start and its cutscenes, run by SceneReady as the level loads; and the
+    // A chapter's start and its cutscenes, run by SceneReady as the level loads; and the
     // level's events, entered by the player: action triggers and story save zones. A timeline's signals (the *_End
     // handlers) are called as the timeline would call them: the stand-in director plays no timeline.
     public class StoryTests : GameTest
