@@ -587,8 +587,8 @@ public class Buratino_Controller : MonoBehaviour
       this.WalkSpeed_Agent = this.navAgent.speed;
       if (this.FootIK)
         this.Leg_NormDist = Vector3.Distance(this.Ray_L.position, this.Leg_Norm.position);
-      GameObject gameObject1 = new GameObject("TorsRoot_Mark");
-      this.Tors_Root_Maker = gameObject1.transform;
+      GameObject torsRootMark = new GameObject("TorsRoot_Mark");
+      this.Tors_Root_Maker = torsRootMark.transform;
       this.Tors_Root_Maker.parent = this.Tors_Root;
       this.Tors_Root_Maker.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
       this.Tors_Root_Maker.parent = this.Tors_Root.parent;
@@ -596,8 +596,8 @@ public class Buratino_Controller : MonoBehaviour
         this.Tors_Root_Maker.parent = this.Tors_Root_ForMarker;
       if (this.HandTarget)
       {
-        GameObject gameObject2 = new GameObject("HandTarget_Cash");
-        this.HandTarget_Cash = gameObject2.transform;
+        GameObject handTargetCash = new GameObject("HandTarget_Cash");
+        this.HandTarget_Cash = handTargetCash.transform;
         this.HandTarget_Cash.parent = this.HandTarget.parent;
         this.HandTarget_Cash.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
       }
@@ -609,8 +609,8 @@ public class Buratino_Controller : MonoBehaviour
                 this.HeadSpider_Copy.transform.position = this.HeadSpider.position;
                 this.HeadSpider_Copy.transform.eulerAngles = this.HeadSpider.eulerAngles;
       }
-      GameObject gameObject4 = new GameObject("LookRaycas_TR_Inst");
-      this.LookRaycas_TR_Inst = gameObject4.transform;
+      GameObject lookRaycastInst = new GameObject("LookRaycas_TR_Inst");
+      this.LookRaycas_TR_Inst = lookRaycastInst.transform;
       this.LookRaycas_TR_Inst.parent = this.LookRaycas_TR;
       this.LookRaycas_TR_Inst.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
       this.EnemyRagdoll.BuratinoController = this.gameObject.GetComponent<Buratino_Controller>();
@@ -1089,10 +1089,10 @@ public class Buratino_Controller : MonoBehaviour
         {
           if (!this.Run)
             this.Agression_On();
-          int num = UnityEngine.Random.Range(0, 4);
-          if (!this.FindingDorveno_Hard && num == 1 && this.Check_PlayerSpeed())
+          int eventRoll = UnityEngine.Random.Range(0, 4);
+          if (!this.FindingDorveno_Hard && eventRoll == 1 && this.Check_PlayerSpeed())
             this.Finding_Dorveno();
-          if (this.FindingDorveno_Hard && (num == 1 || num == 2 || num == 3) && this.Check_PlayerSpeed())
+          if (this.FindingDorveno_Hard && (eventRoll == 1 || eventRoll == 2 || eventRoll == 3) && this.Check_PlayerSpeed())
             this.Finding_Dorveno();
           this.Timer_To_randomEvent = UnityEngine.Random.Range(1f, 6f);
         }
@@ -1878,12 +1878,12 @@ public class Buratino_Controller : MonoBehaviour
         this.Marker_L = this.hitIK_L.point;
       if (Physics.Raycast(this.Ray_R.position, Vector3.down, out this.hitIK_R, 2f, (int) this.Ray_Mask))
         this.Marker_R = this.hitIK_R.point;
-      float num1 = Vector3.Distance(this.Ray_L.position, this.hitIK_L.point);
-      this.Dist_L = (this.Leg_NormDist - num1) * 10f;
+      float distanceL = Vector3.Distance(this.Ray_L.position, this.hitIK_L.point);
+      this.Dist_L = (this.Leg_NormDist - distanceL) * 10f;
       if ((double) this.Dist_L <= (double) this.Leg_Offset_Limit)
         this.Dist_L = this.Leg_Offset_Limit;
-      float num2 = Vector3.Distance(this.Ray_R.position, this.hitIK_R.point);
-      this.Dist_R = (this.Leg_NormDist - num2) * 10f;
+      float distanceR = Vector3.Distance(this.Ray_R.position, this.hitIK_R.point);
+      this.Dist_R = (this.Leg_NormDist - distanceR) * 10f;
       if ((double) this.Dist_R <= (double) this.Leg_Offset_Limit)
         this.Dist_R = this.Leg_Offset_Limit;
       if (!this.Leg_B_1)
@@ -1891,8 +1891,8 @@ public class Buratino_Controller : MonoBehaviour
       Debug.DrawRay(this.Ray_B.position, Vector3.down, Color.green);
       if (Physics.Raycast(this.Ray_B.position, Vector3.down, out this.hitIK_B, 2f, (int) this.Ray_Mask))
         this.Marker_B = this.hitIK_B.point;
-      float num3 = Vector3.Distance(this.Ray_B.position, this.hitIK_B.point);
-      this.Dist_B = (this.Leg_NormDist - num3) * 10f;
+      float distanceB = Vector3.Distance(this.Ray_B.position, this.hitIK_B.point);
+      this.Dist_B = (this.Leg_NormDist - distanceB) * 10f;
       if ((double) this.Dist_B > (double) this.Leg_Offset_Limit)
         return;
       this.Dist_B = this.Leg_Offset_Limit;
@@ -2218,10 +2218,10 @@ public class Buratino_Controller : MonoBehaviour
     {
       if (!this.navAgent.hasPath)
         return;
-      float num = Vector3.SignedAngle(this.transform.forward, this.navAgent.desiredVelocity.normalized, Vector3.up);
-      if ((double) num > 0.5)
+      float turnAngle = Vector3.SignedAngle(this.transform.forward, this.navAgent.desiredVelocity.normalized, Vector3.up);
+      if ((double) turnAngle > 0.5)
         this._Sprite.color = Color.red;
-      else if ((double) num < -0.5)
+      else if ((double) turnAngle < -0.5)
         this._Sprite.color = Color.green;
       else
         Debug.Log((object) "Движение прямо");
@@ -2390,7 +2390,7 @@ public class Buratino_Controller : MonoBehaviour
     }
 
     /// <summary>
-    /// Picks the next wander point. num 2 or 4 aims at the player. With point lists, num 3 may pick
+    /// Picks the next wander point. targetRoll 2 or 4 aims at the player. With point lists, targetRoll 3 may pick
     /// a point within 6 m of a moving player. During a search, the point scatters within
     /// FindingDorveno_State_Razbros around the player.
     /// </summary>
@@ -2398,11 +2398,11 @@ public class Buratino_Controller : MonoBehaviour
     {
       if (!this.FindingDorveno_State && !this.FindingDorveno_State_Alwaise)
       {
-        int num = UnityEngine.Random.Range(0, this.RandDorvenoFind_Max);
+        int targetRoll = UnityEngine.Random.Range(0, this.RandDorvenoFind_Max);
         this.distanceToTarget = 0.0f;
         Vector3 position = this.transform.position;
         if (!this.CanRandDorvenoFind)
-          num = 0;
+          targetRoll = 0;
         if (this.Target_Point)
         {
           if (!this.Target_Point_NewVar)
@@ -2411,7 +2411,7 @@ public class Buratino_Controller : MonoBehaviour
             // never picked at random.
             int index = UnityEngine.Random.Range(0, this.Target_Point_List.Length - 1);
             position = this.Target_Point_List[index].position;
-            if (num == 3 && this.Check_PlayerSpeed())
+            if (targetRoll == 3 && this.Check_PlayerSpeed())
             {
               for (int index1 = 0; index1 < this.Target_Point_List.Length; ++index1)
               {
@@ -2426,7 +2426,7 @@ public class Buratino_Controller : MonoBehaviour
             {
               int index = UnityEngine.Random.Range(0, this.Target_Point_List1.Length - 1);
               position = this.Target_Point_List1[index].position;
-              if (num == 3)
+              if (targetRoll == 3)
               {
                 for (int index2 = 0; index2 < this.Target_Point_List1.Length; ++index2)
                 {
@@ -2439,7 +2439,7 @@ public class Buratino_Controller : MonoBehaviour
             {
               int index = UnityEngine.Random.Range(0, this.Target_Point_List2.Length - 1);
               position = this.Target_Point_List2[index].position;
-              if (num == 3)
+              if (targetRoll == 3)
               {
                 for (int index3 = 0; index3 < this.Target_Point_List2.Length; ++index3)
                 {
@@ -2452,7 +2452,7 @@ public class Buratino_Controller : MonoBehaviour
             {
               int index = UnityEngine.Random.Range(0, this.Target_Point_List3.Length - 1);
               position = this.Target_Point_List3[index].position;
-              if (num == 3)
+              if (targetRoll == 3)
               {
                 for (int index4 = 0; index4 < this.Target_Point_List3.Length; ++index4)
                 {
@@ -2464,7 +2464,7 @@ public class Buratino_Controller : MonoBehaviour
           }
           this.distanceToTarget = Vector3.Distance(this.gameObject.transform.position, position);
         }
-        if ((num == 2 || num == 4) && this.Player_Controller)
+        if ((targetRoll == 2 || targetRoll == 4) && this.Player_Controller)
         {
           position = this.Player_Controller.gameObject.transform.position;
           this.distanceToTarget = Vector3.Distance(this.gameObject.transform.position, this.Player_Controller.gameObject.transform.position);
@@ -2484,9 +2484,9 @@ public class Buratino_Controller : MonoBehaviour
             Debug.DrawRay(result, Vector3.up, Color.red, 2f);
             this.TargetRandom.position = result;
           }
-          // For num 4 the point is redrawn around the player at 40% spread and is not snapped to
+          // For targetRoll 4 the point is redrawn around the player at 40% spread and is not snapped to
           // the NavMesh.
-          if (num == 4)
+          if (targetRoll == 4)
             this.TargetRandom.position = new Vector3(UnityEngine.Random.Range(position.x - this.RandomRazbros * 0.4f, position.x + this.RandomRazbros * 0.4f), UnityEngine.Random.Range(position.y - 5f, position.y + 10f), UnityEngine.Random.Range(position.z - this.RandomRazbros * 0.4f, position.z + this.RandomRazbros * 0.4f));
         }
       }
@@ -2686,21 +2686,21 @@ public class Buratino_Controller : MonoBehaviour
         else
           this.UvorotVec = -1f;
         Vector3 origin = this.transform.position + new Vector3(0.0f, 0.5f, 0.0f);
-        float num;
+        float dodgeSide;
         // A dodge is cancelled when a wall is within 1.2 m on the dodge side. A ray that hits
         // nothing allows it.
         if (Physics.Raycast(origin, this.transform.TransformDirection(Vector3.right * -this.UvorotVec), out this.hit_LookRaycast, this.LookTarget_dist, (int) this.LookRay_Mask))
         {
           Debug.DrawLine(origin, this.hit_LookRaycast.point, Color.red);
-          num = (double) Vector3.Distance(origin, this.hit_LookRaycast.point) > 1.20000004768372 ? this.UvorotVec : 0.0f;
+          dodgeSide = (double) Vector3.Distance(origin, this.hit_LookRaycast.point) > 1.20000004768372 ? this.UvorotVec : 0.0f;
         }
         else
-          num = this.UvorotVec;
-        if ((double) num == 1.0 || (double) num == -1.0)
+          dodgeSide = this.UvorotVec;
+        if ((double) dodgeSide == 1.0 || (double) dodgeSide == -1.0)
         {
-          if ((double) num == 1.0)
+          if ((double) dodgeSide == 1.0)
             this.anim.SetTrigger("Uvorot_L");
-          if ((double) num == -1.0)
+          if ((double) dodgeSide == -1.0)
             this.anim.SetTrigger("Uvorot_R");
           this.navAgent.angularSpeed = 10f;
           // Dodge strength is random: 0.1 to Uvorot_ToolMax against a melee tool, 0.5 to
@@ -2762,10 +2762,10 @@ public class Buratino_Controller : MonoBehaviour
     {
       if (this.Player_Controller.InventarController.ToolState || this.Player_Controller.InventarController.GunState || this.Player_Controller.InventarController.UziState)
       {
-        float num = this.Dist_Predel_Fast + 2f;
+        float distanceLimit = this.Dist_Predel_Fast + 2f;
         if (this.Player_Controller.InventarController.ToolState)
-          num *= 0.5f;
-        if (!this.RandomTarget && this.LookRaycast_Cash && ((double) this.distance <= (double) num && !this.Attack_Pause) && !this.Damage_TimeOut)
+          distanceLimit *= 0.5f;
+        if (!this.RandomTarget && this.LookRaycast_Cash && ((double) this.distance <= (double) distanceLimit && !this.Attack_Pause) && !this.Damage_TimeOut)
           return true;
       }
       return false;
@@ -2773,12 +2773,12 @@ public class Buratino_Controller : MonoBehaviour
 
     public void Attack_FromDorveno()
     {
-      int num = 0;
+      int dodgeRoll = 0;
       if (this.Uvorot_Hard)
-        num = UnityEngine.Random.Range(0, 2);
+        dodgeRoll = UnityEngine.Random.Range(0, 2);
       if (!this.Uvorot_Hard)
-        num = UnityEngine.Random.Range(0, 3);
-      if (num != 1)
+        dodgeRoll = UnityEngine.Random.Range(0, 3);
+      if (dodgeRoll != 1)
         return;
       this.StartCoroutine(this.Uvorot_Corut());
     }
@@ -3386,8 +3386,8 @@ public class Buratino_Controller : MonoBehaviour
 
     public void StopWalk_NoShoot()
     {
-      int num = UnityEngine.Random.Range(0, 4);
-      if (num == 0 || num == 1)
+      int walkRoll = UnityEngine.Random.Range(0, 4);
+      if (walkRoll == 0 || walkRoll == 1)
       {
         this.PlayWalk();
       }

@@ -47,13 +47,13 @@ public class Culling_On_Off : MonoBehaviour
 			GUIStyle guistyle = new GUIStyle(GUI.skin.label);
 			guistyle.fontSize = 24;
 			guistyle.normal.textColor = Color.white;
-			float num = 200f;
-			float num2 = 40f;
+			float labelWidth = 200f;
+			float labelHeight = 40f;
 			// Centres the 200-wide label horizontally, 20 pixels from the top; on a 1920-wide
 			// screen x is 860.
-			float num3 = ((float)Screen.width - num) / 2f;
-			float num4 = 20f;
-			GUI.Label(new Rect(num3, num4, num, num2), this.message, guistyle);
+			float labelX = ((float)Screen.width - labelWidth) / 2f;
+			float labelY = 20f;
+			GUI.Label(new Rect(labelX, labelY, labelWidth, labelHeight), this.message, guistyle);
 		}
 	}
 

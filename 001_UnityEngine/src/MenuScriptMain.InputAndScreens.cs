@@ -348,16 +348,16 @@ public partial class MenuScriptMain : MonoBehaviour
 							this.RBButtonState = false;
 						}
 					}
-					Vector2 vector = Vector2.zero;
-					Vector2 vector2 = Vector2.zero;
+					Vector2 menuSelect = Vector2.zero;
+					Vector2 leftStick = Vector2.zero;
 					if (KeyManager.New_Input_Mode && this.controlsNew != null)
 					{
-						vector = this.controlsNew.Menu_System.MenuSelect.ReadValue<Vector2>();
-						vector2 = this.controlsNew.LeftStick.LeftStick_Mov.ReadValue<Vector2>();
+						menuSelect = this.controlsNew.Menu_System.MenuSelect.ReadValue<Vector2>();
+						leftStick = this.controlsNew.LeftStick.LeftStick_Mov.ReadValue<Vector2>();
 					}
 					// The new input system needs 0.6 on the left stick but only 0.4 on the
 					// directional input, which makes the stick less eager to move the selection.
-					if ((!KeyManager.New_Input_Mode && (GamePad_Manager.GetAxis(CAxis.DX, PlayerIndex.One) <= -0.4f || GamePad_Manager.GetAxis(CAxis.LX, PlayerIndex.One) <= -0.4f)) || (KeyManager.New_Input_Mode && (vector.x <= -0.4f || vector2.x <= -0.6f)))
+					if ((!KeyManager.New_Input_Mode && (GamePad_Manager.GetAxis(CAxis.DX, PlayerIndex.One) <= -0.4f || GamePad_Manager.GetAxis(CAxis.LX, PlayerIndex.One) <= -0.4f)) || (KeyManager.New_Input_Mode && (menuSelect.x <= -0.4f || leftStick.x <= -0.6f)))
 					{
 						if (!this.LeftButton)
 						{
@@ -370,7 +370,7 @@ public partial class MenuScriptMain : MonoBehaviour
 					{
 						this.LeftButton = false;
 					}
-					if ((!KeyManager.New_Input_Mode && (GamePad_Manager.GetAxis(CAxis.DX, PlayerIndex.One) >= 0.4f || GamePad_Manager.GetAxis(CAxis.LX, PlayerIndex.One) >= 0.4f)) || (KeyManager.New_Input_Mode && (vector.x >= 0.4f || vector2.x >= 0.6f)))
+					if ((!KeyManager.New_Input_Mode && (GamePad_Manager.GetAxis(CAxis.DX, PlayerIndex.One) >= 0.4f || GamePad_Manager.GetAxis(CAxis.LX, PlayerIndex.One) >= 0.4f)) || (KeyManager.New_Input_Mode && (menuSelect.x >= 0.4f || leftStick.x >= 0.6f)))
 					{
 						if (!this.RightButton)
 						{
@@ -385,7 +385,7 @@ public partial class MenuScriptMain : MonoBehaviour
 					}
 					// In the Carbon branch DY counts up as positive while LY counts up as
 					// negative, so the two axes are checked with opposite signs.
-					if ((!KeyManager.New_Input_Mode && (GamePad_Manager.GetAxis(CAxis.DY, PlayerIndex.One) >= 0.4f || GamePad_Manager.GetAxis(CAxis.LY, PlayerIndex.One) <= -0.4f)) || (KeyManager.New_Input_Mode && (vector.y >= 0.4f || vector2.y >= 0.6f)))
+					if ((!KeyManager.New_Input_Mode && (GamePad_Manager.GetAxis(CAxis.DY, PlayerIndex.One) >= 0.4f || GamePad_Manager.GetAxis(CAxis.LY, PlayerIndex.One) <= -0.4f)) || (KeyManager.New_Input_Mode && (menuSelect.y >= 0.4f || leftStick.y >= 0.6f)))
 					{
 						if (!this.UpButton)
 						{
@@ -397,7 +397,7 @@ public partial class MenuScriptMain : MonoBehaviour
 					{
 						this.UpButton = false;
 					}
-					if ((!KeyManager.New_Input_Mode && (GamePad_Manager.GetAxis(CAxis.DY, PlayerIndex.One) <= -0.4f || GamePad_Manager.GetAxis(CAxis.LY, PlayerIndex.One) >= 0.4f)) || (KeyManager.New_Input_Mode && (vector.y <= -0.4f || vector2.y <= -0.6f)))
+					if ((!KeyManager.New_Input_Mode && (GamePad_Manager.GetAxis(CAxis.DY, PlayerIndex.One) <= -0.4f || GamePad_Manager.GetAxis(CAxis.LY, PlayerIndex.One) >= 0.4f)) || (KeyManager.New_Input_Mode && (menuSelect.y <= -0.4f || leftStick.y <= -0.6f)))
 					{
 						if (!this.DownButton)
 						{
@@ -783,23 +783,23 @@ public partial class MenuScriptMain : MonoBehaviour
 	{
 		// The chapter and level counters are 1-based to match the list indices, so the first
 		// button gets chapter 1, level 1.
-		int num = 0;
+		int chapterId = 0;
 		for (int i = 1; i < this.Levels_List.Length; i++)
 		{
-			num++;
-			int num2 = 0;
+			chapterId++;
+			int levelId = 0;
 			for (int j = 1; j < this.Levels_List[i].LevelButton.Length; j++)
 			{
-				num2++;
+				levelId++;
 				// Adds new components on every call, so this must run only once per button or
 				// duplicates build up.
 				this.Levels_List[i].LevelButton[j].gameObject.AddComponent<BoxCollider>();
 				MenuButton_new menuButton_new = this.Levels_List[i].LevelButton[j].gameObject.AddComponent<MenuButton_new>();
 				menuButton_new.Menu_ScriptMain = base.gameObject.GetComponent<MenuScriptMain>();
-				menuButton_new.Glava_ButtonId = num;
-				menuButton_new.Level_ButtonId = num2;
-				menuButton_new.Glava_ID = num;
-				menuButton_new.Level_ID = num2;
+				menuButton_new.Glava_ButtonId = chapterId;
+				menuButton_new.Level_ButtonId = levelId;
+				menuButton_new.Glava_ID = chapterId;
+				menuButton_new.Level_ID = levelId;
 			}
 		}
 		if (this.DemoMenuGO.gameObject.activeSelf)
@@ -810,19 +810,19 @@ public partial class MenuScriptMain : MonoBehaviour
 
 	public void AddLevelsCollider_DLC()
 	{
-		int num = 0;
+		int chapterId = 0;
 		for (int i = 1; i < this.DLC_List.Length; i++)
 		{
-			num++;
-			int num2 = 0;
+			chapterId++;
+			int levelId = 0;
 			for (int j = 1; j < this.DLC_List[i].DLCButton.Length; j++)
 			{
-				num2++;
+				levelId++;
 				this.DLC_List[i].DLCButton[j].gameObject.AddComponent<BoxCollider>();
 				MenuButton_new menuButton_new = this.DLC_List[i].DLCButton[j].gameObject.AddComponent<MenuButton_new>();
 				menuButton_new.Menu_ScriptMain = base.gameObject.GetComponent<MenuScriptMain>();
-				menuButton_new.Glava_ButtonId_DLC = num;
-				menuButton_new.Level_ButtonId_DLC = num2;
+				menuButton_new.Glava_ButtonId_DLC = chapterId;
+				menuButton_new.Level_ButtonId_DLC = levelId;
 			}
 		}
 	}

@@ -1252,47 +1252,47 @@ public partial class MenuScriptMain : MonoBehaviour
 
     public void Set_LOD_Bias()
     {
-        float num = 1f;
+        float fovFactor = 1f;
         // FovID -1 and 0 both keep factor 1. Wider FOV steps raise the bias so that distant detail
         // holds up in the larger view.
         if (this.FovID == -1)
         {
-            num = 1f;
+            fovFactor = 1f;
         }
         if (this.FovID == 0)
         {
-            num = 1f;
+            fovFactor = 1f;
         }
         if (this.FovID == 1)
         {
-            num = 1.2f;
+            fovFactor = 1.2f;
         }
         if (this.FovID == 2)
         {
-            num = 1.3f;
+            fovFactor = 1.3f;
         }
         // The quality level picks the base LOD bias, and the FOV factor scales it. For example, a
         // base of 2 with FovID 2 gives 2 * 1.3 = 2.6. A QualID outside 0..4 leaves lodBias
         // unchanged.
         if (this.QualID == 0)
         {
-            QualitySettings.lodBias = this._LOD_Bias[0] * num;
+            QualitySettings.lodBias = this._LOD_Bias[0] * fovFactor;
         }
         if (this.QualID == 1)
         {
-            QualitySettings.lodBias = this._LOD_Bias[1] * num;
+            QualitySettings.lodBias = this._LOD_Bias[1] * fovFactor;
         }
         if (this.QualID == 2)
         {
-            QualitySettings.lodBias = this._LOD_Bias[2] * num;
+            QualitySettings.lodBias = this._LOD_Bias[2] * fovFactor;
         }
         if (this.QualID == 3)
         {
-            QualitySettings.lodBias = this._LOD_Bias[3] * num;
+            QualitySettings.lodBias = this._LOD_Bias[3] * fovFactor;
         }
         if (this.QualID == 4)
         {
-            QualitySettings.lodBias = this._LOD_Bias[4] * num;
+            QualitySettings.lodBias = this._LOD_Bias[4] * fovFactor;
         }
     }
 

@@ -599,14 +599,14 @@ public class Spider_Enemy : MonoBehaviour
 		}
 		// Creates a child of LookRaycas_TR that Update turns toward the player every frame. Both
 		// the sight rays and the laser start from it.
-		GameObject gameObject = new GameObject("LookRaycas_TR_Inst");
-		LookRaycas_TR_Inst = gameObject.transform;
+		GameObject lookRaycastInst = new GameObject("LookRaycas_TR_Inst");
+		LookRaycas_TR_Inst = lookRaycastInst.transform;
 		LookRaycas_TR_Inst.parent = LookRaycas_TR;
 		LookRaycas_TR_Inst.localPosition = new Vector3(0f, 0f, 0f);
 		// A world-space marker that lags behind Naklon_Bone. The distance between them feeds
 		// distance_Naklon.
-		GameObject gameObject2 = new GameObject("MarkerNaklon");
-		Naklon_Marker_TR = gameObject2.transform;
+		GameObject markerNaklon = new GameObject("MarkerNaklon");
+		Naklon_Marker_TR = markerNaklon.transform;
 		Naklon_Marker_TR.position = Naklon_Bone.position;
 		if ((bool)PlayerBody)
 		{
@@ -744,8 +744,8 @@ public class Spider_Enemy : MonoBehaviour
 				// The head turn grows with the angle between the body's forward and the
 				// head-to-player direction, and is weighted by Head_look, which eases toward 0 or
 				// 1.
-				float num = Vector3.Angle(Head_Look.position - Target_Player.position, base.transform.forward);
-				Head_Look_Cash.z += num * Head_RotatePower * Head_look + Head_Offset * Head_look;
+				float headAngle = Vector3.Angle(Head_Look.position - Target_Player.position, base.transform.forward);
+				Head_Look_Cash.z += headAngle * Head_RotatePower * Head_look + Head_Offset * Head_look;
 				Head_Look.localEulerAngles = Head_Look_Cash;
 			}
 			if (Dog && DeadState != 1)
@@ -1622,10 +1622,10 @@ public class Spider_Enemy : MonoBehaviour
 		Target_ForNavMesh_Komar = Target_ForNavMesh;
 		Target_ForNavMesh_Komar.x += Komar_PlayerTargetOffset.x;
 		Target_ForNavMesh_Komar.z += Komar_PlayerTargetOffset.z;
-		Vector3 vector = Target_ForNavMesh_Komar - base.transform.position;
-		if (vector != Vector3.zero)
+		Vector3 toNavTarget = Target_ForNavMesh_Komar - base.transform.position;
+		if (toNavTarget != Vector3.zero)
 		{
-			targetRotationKomar = Quaternion.LookRotation(vector);
+			targetRotationKomar = Quaternion.LookRotation(toNavTarget);
 		}
 		if (!Random_Target)
 		{
@@ -1684,18 +1684,18 @@ public class Spider_Enemy : MonoBehaviour
 		}
 		if (Komar_Shoot && !Random_Target)
 		{
-			Vector3 vector2 = TargetBeforePlayer - base.transform.position;
+			Vector3 toTargetBeforePlayer = TargetBeforePlayer - base.transform.position;
 			if (Komar_CanFly)
 			{
-				Komar_RB.AddForce(vector2 * 10f * Time.deltaTime * KomarSpeed * KomarSpeed_Base * KomarSpeed_Var);
+				Komar_RB.AddForce(toTargetBeforePlayer * 10f * Time.deltaTime * KomarSpeed * KomarSpeed_Base * KomarSpeed_Var);
 			}
 		}
 		if (HardKomarFly)
 		{
-			Vector3 vector3 = TargetBeforePlayer - base.transform.position;
+			Vector3 toTargetBeforePlayer = TargetBeforePlayer - base.transform.position;
 			if (Komar_CanFly)
 			{
-				Komar_RB.AddForce(vector3 * 10f * Time.deltaTime * KomarSpeed * KomarSpeed_Base * 1.5f * KomarSpeed_Var);
+				Komar_RB.AddForce(toTargetBeforePlayer * 10f * Time.deltaTime * KomarSpeed * KomarSpeed_Base * 1.5f * KomarSpeed_Var);
 			}
 		}
 		// If the target point is within 0.5 m of the ground, the drone is pushed up so it does not

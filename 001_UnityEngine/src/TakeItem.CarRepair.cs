@@ -312,10 +312,10 @@ public partial class TakeItem : MonoBehaviour
 		{
 			// The speed text is parsed each call; non-numeric text throws a FormatException here
 			// rather than returning false.
-			float num = float.Parse(SpeedCar.text);
+			float carSpeed = float.Parse(SpeedCar.text);
 			// Leaving the car is refused above 7 on the speed readout, while entering from outside
 			// ignores speed once the door ray allows it.
-			if (num <= 7f || !_Inside)
+			if (carSpeed <= 7f || !_Inside)
 			{
 				return true;
 			}
@@ -641,8 +641,8 @@ public partial class TakeItem : MonoBehaviour
 	{
 		// The int Range excludes Length, so any clip index is valid; an empty array would throw on
 		// the index.
-		int num = Random.Range(0, Sound_Clip.Length);
-		Sound[3].clip = Sound_Clip[num];
+		int clipIndex = Random.Range(0, Sound_Clip.Length);
+		Sound[3].clip = Sound_Clip[clipIndex];
 		Sound[3].Play();
 	}
 

@@ -13,18 +13,18 @@ public class TextureMemoryReporter : MonoBehaviour
 	public void ReportTextureMemory()
 	{
 		Texture[] array = Resources.FindObjectsOfTypeAll<Texture>();
-		long num = 0L;
-		int num2 = 0;
+		long totalBytes = 0L;
+		int textureCount = 0;
 		foreach (Texture texture in array)
 		{
 			if (!(texture == null))
 			{
-				num += Profiler.GetRuntimeMemorySizeLong(texture);
-				num2++;
+				totalBytes += Profiler.GetRuntimeMemorySizeLong(texture);
+				textureCount++;
 			}
 		}
 		// Converts bytes to megabytes, since 1048576 is 1024 times 1024.
-		float num3 = (float)num / 1048576f;
-		Debug.Log($"[TextureMemoryReporter] 🔍 Загружено текстур: {num2}, общий объём: {num3:F2} MB");
+		float totalMegabytes = (float)totalBytes / 1048576f;
+		Debug.Log($"[TextureMemoryReporter] 🔍 Загружено текстур: {textureCount}, общий объём: {totalMegabytes:F2} MB");
 	}
 }
