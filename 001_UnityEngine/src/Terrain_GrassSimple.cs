@@ -218,11 +218,7 @@ public class Terrain_GrassSimple : MonoBehaviour
                 TrailScale_Texture = 0.005f;
                 Trail_Texture_Offset_X = 100f;
                 Trail_Texture_Offset_Z = 100f;
-                Shader.SetGlobalFloat("_Trail_X", CameraTerrainTR.position.x);
-                Shader.SetGlobalFloat("_Trail_Z", CameraTerrainTR.position.z);
-                Shader.SetGlobalFloat("_TrailScale_Texture", TrailScale_Texture);
-                Shader.SetGlobalFloat("_Trail_Texture_Offset_X", Trail_Texture_Offset_X);
-                Shader.SetGlobalFloat("_Trail_Texture_Offset_Z", Trail_Texture_Offset_Z);
+                Trail_Globals_Set();
             }
         }
     }
@@ -325,11 +321,7 @@ public class Terrain_GrassSimple : MonoBehaviour
 
                         // Trail globals are sent at Start and again whenever the camera moves,
                         // because the shader needs the new centre to match the re-rendered texture.
-                        Shader.SetGlobalFloat("_Trail_X", CameraTerrainTR.position.x);
-                        Shader.SetGlobalFloat("_Trail_Z", CameraTerrainTR.position.z);
-                        Shader.SetGlobalFloat("_TrailScale_Texture", TrailScale_Texture);
-                        Shader.SetGlobalFloat("_Trail_Texture_Offset_X", Trail_Texture_Offset_X);
-                        Shader.SetGlobalFloat("_Trail_Texture_Offset_Z", Trail_Texture_Offset_Z);
+                        Trail_Globals_Set();
                         TimerCameraTerrain = 1.3f;
                     }
 
@@ -390,6 +382,15 @@ public class Terrain_GrassSimple : MonoBehaviour
         }
     }
 
+    // The trail camera's centre, scale and offsets, which the shaders read as globals.
+    void Trail_Globals_Set()
+    {
+        Shader.SetGlobalFloat("_Trail_X", CameraTerrainTR.position.x);
+        Shader.SetGlobalFloat("_Trail_Z", CameraTerrainTR.position.z);
+        Shader.SetGlobalFloat("_TrailScale_Texture", TrailScale_Texture);
+        Shader.SetGlobalFloat("_Trail_Texture_Offset_X", Trail_Texture_Offset_X);
+        Shader.SetGlobalFloat("_Trail_Texture_Offset_Z", Trail_Texture_Offset_Z);
+    }
     void FindPlayerCameraTR()
     {
         // The player camera is looked up lazily through the scene loader chain, because it may not
