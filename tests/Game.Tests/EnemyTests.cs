@@ -40,6 +40,25 @@ namespace Game.Tests
             return bot;
         }
 
+        // A helper spider as a level holds it, 8 m from the player, with its ragdoll.
+        Spider_Enemy SpiderInLevel(System.Action<Spider_Enemy> wire = null)
+        {
+            return Make<Spider_Enemy>("Spider_Helper", s =>
+            {
+                s.transform.position = new Vector3(8f, 0f, 0f);
+                s.navAgent = s.gameObject.AddComponent<NavMeshAgent>();
+                s.Anim = s.gameObject.AddComponent<Animator>();
+                Blank(s, "Naklon_Bone", "LookRaycas_TR", "Head_Look", "Wheel_Sphere", "KomarMotor", "HelperAlert", "HelperAlertClip:5",
+                    "HelperHandAttack", "ChangeTagGO:0", "KomarExplode", "SkinMeshDamaged");
+                s.EnemyRagdoll = s.gameObject.AddComponent<Enemy_Ragdoll>();
+                Blank(s.EnemyRagdoll, "MainCapsuleCollider", "Bone:1", "SkinMesh:0", "Off_GO:0", "AddMesh:0", "ChangeTagGO:0",
+                    "BoxColliders:0", "CapsuleColliders:0", "SphereColliders:0");
+                s.EnemyRagdoll.Bone[0].AddComponent<Rigidbody>().isKinematic = true;
+                s.EnemyRagdoll.SpiderEnemy = s;
+                wire?.Invoke(s);
+            });
+        }
+
         // A robot standing in the level, switched on, a few seconds after the player is in.
         Buratino_Controller RobotInLevel(Vector3 position, System.Action<Buratino_Controller> wire = null)
         {
@@ -207,20 +226,7 @@ namespace Game.Tests
         public void SpiderAlertedByTheStoryChasesHitsThePlayerAndDies()
         {
             level.CutScene.Battle_Score = 3;
-            Spider_Enemy spider = Make<Spider_Enemy>("Spider_Helper", s =>
-            {
-                s.transform.position = new Vector3(8f, 0f, 0f);
-                s.navAgent = s.gameObject.AddComponent<NavMeshAgent>();
-                s.Anim = s.gameObject.AddComponent<Animator>();
-                s.Life = 40f;
-                Blank(s, "Naklon_Bone", "LookRaycas_TR", "Head_Look", "Wheel_Sphere", "KomarMotor", "HelperAlert", "HelperAlertClip:5",
-                    "HelperHandAttack", "ChangeTagGO:0", "KomarExplode", "SkinMeshDamaged");
-                s.EnemyRagdoll = s.gameObject.AddComponent<Enemy_Ragdoll>();
-                Blank(s.EnemyRagdoll, "MainCapsuleCollider", "Bone:1", "SkinMesh:0", "Off_GO:0", "AddMesh:0", "ChangeTagGO:0",
-                    "BoxColliders:0", "CapsuleColliders:0", "SphereColliders:0");
-                s.EnemyRagdoll.Bone[0].AddComponent<Rigidbody>().isKinematic = true;
-                s.EnemyRagdoll.SpiderEnemy = s;
-            });
+            Spider_Enemy spider = SpiderInLevel(s => s.Life = 40f);
             Damage_From_NPC hands = Fist(spider, out SphereCollider reach);
             NPC_Damage head = Head(spider);
 
@@ -252,19 +258,7 @@ namespace Game.Tests
             level.CutScene.Battle_Score = 3;
             Blank(level.CutScene, "Sound:14", "Music:10", "TriggerFinalDead");
             level.CutScene.TriggerFinalDead.AddComponent<BoxCollider>().enabled = false;
-            Spider_Enemy spider = Make<Spider_Enemy>("Spider_Helper", s =>
-            {
-                s.transform.position = new Vector3(8f, 0f, 0f);
-                s.navAgent = s.gameObject.AddComponent<NavMeshAgent>();
-                s.Anim = s.gameObject.AddComponent<Animator>();
-                Blank(s, "Naklon_Bone", "LookRaycas_TR", "Head_Look", "Wheel_Sphere", "KomarMotor", "HelperAlert", "HelperAlertClip:5",
-                    "HelperHandAttack", "ChangeTagGO:0", "KomarExplode", "SkinMeshDamaged");
-                s.EnemyRagdoll = s.gameObject.AddComponent<Enemy_Ragdoll>();
-                Blank(s.EnemyRagdoll, "MainCapsuleCollider", "Bone:1", "SkinMesh:0", "Off_GO:0", "AddMesh:0", "ChangeTagGO:0",
-                    "BoxColliders:0", "CapsuleColliders:0", "SphereColliders:0");
-                s.EnemyRagdoll.Bone[0].AddComponent<Rigidbody>().isKinematic = true;
-                s.EnemyRagdoll.SpiderEnemy = s;
-            });
+            Spider_Enemy spider = SpiderInLevel();
             Buratino_Controller bot = RobotInLevel(new Vector3(0f, 0f, 12f), b =>
             {
                 b.Dead_Var = 1;

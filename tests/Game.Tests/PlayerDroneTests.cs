@@ -8,7 +8,7 @@ namespace Game.Tests
     // 2 s goes to the gallery.
     public class PlayerDroneTests : GameTest
     {
-        static PlayerRig WithDrone()
+        internal static PlayerRig WithDrone()
         {
             PlayerRig rig = new PlayerRig().Activate();
             rig.Inventar.ItemsAll[3] = true;

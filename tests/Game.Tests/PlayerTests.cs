@@ -216,9 +216,7 @@ namespace Game.Tests
         [Fact]
         public void TheDroneSetsOffAMineInASceneWithoutTheCutsceneObject()
         {
-            PlayerRig rig = new PlayerRig().Activate();
-            rig.Inventar.ItemsAll[3] = true;
-            rig.Inventar.DronPower = 1f;
+            PlayerRig rig = PlayerDroneTests.WithDrone();
             EngineHost.Tap(KeyCode.Alpha4);
             EngineHost.StepSeconds(1f);
             Collider drone = rig.Inventar.Dron_Control.gameObject.AddComponent<SphereCollider>();
