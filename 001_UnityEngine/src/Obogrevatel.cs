@@ -76,9 +76,9 @@ public class Obogrevatel : MonoBehaviour
 
     void Update()
     {
-        if (Player_Controller)
+        if (Player_Controller && ObogrevOn)
         {
-            // Power is drawn whenever a player is set, even while ObogrevOn is false.
+            // Power is drawn only while the heater is on.
             if (Player_Controller.InventarController.CondensatorPower >= 0.1f)
                 Player_Controller.InventarController.CondensatorPower_Rashod(4, false);
         }

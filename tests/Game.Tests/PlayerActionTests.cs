@@ -120,5 +120,41 @@ namespace Game.Tests
             Assert.True(fire.ActionGO[1].GetComponent<ParticleSystem>().isPlaying);
             NoExceptions();
         }
+
+        [Fact]
+        public void HeaterDrawsPowerWhileOnAndNoneOnceSwitchedOff()
+        {
+            PlayerRig rig = new PlayerRig().Activate();
+            TakeItem plug = rig.Usable<TakeItem>("Heater", t =>
+            {
+                t.Obogrevatel = true;
+                t.ExitPressE = true;
+                t.ActionGO[0].AddComponent<Animator>();
+                t.ActionGO[1].AddComponent<Animator>();
+                t.PlayerPoseTarget.localPosition = new Vector3(0f, -1f, -1f);
+                t.PlayerTarget.localPosition = new Vector3(0f, 0f, -1f);
+                t.gameObject.AddComponent<Obogrevatel>().enabled = false;
+            });
+            Obogrevatel heater = plug.GetComponent<Obogrevatel>();
+            Frost_System frost = rig.Level.FrostSystem = rig.Place<Frost_System>("Frost");
+            rig.Inventar.CondensatorPower = 5f;
+
+            rig.Use(plug);
+            EngineHost.StepSeconds(3f);
+            Assert.True(heater.ObogrevOn && frost.KosterTeplo && rig.Inventar.CondensatorPower < 5f);
+            // Holding use leaves: the heater goes off at once and its component is switched off 1.2 s later.
+            EngineHost.KeyDown(KeyCode.E);
+            for (int frame = 0; frame < 100 && heater.ObogrevOn; frame++)
+            {
+                EngineHost.Step();
+            }
+            EngineHost.KeyUp(KeyCode.E);
+            float left = rig.Inventar.CondensatorPower;
+            EngineHost.StepSeconds(2f);
+
+            Assert.False(heater.enabled);
+            Assert.Equal(left, rig.Inventar.CondensatorPower);
+            NoExceptions();
+        }
     }
 }
