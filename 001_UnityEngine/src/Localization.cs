@@ -530,7 +530,7 @@ public class Localization : MonoBehaviour
                     Terminal_Text1 = myData._Subtitles_Rus._Terminal10_Text1;
                     Terminal_Text2 = myData._Subtitles_Rus._Terminal10_Text2;
                     Terminal_Text3 = myData._Subtitles_Rus._Terminal10_Text3;
-                    Subtitles_uni = myData._Subtitles_Rus._Subtitles_uni_11;
+                    Subtitles_uni = myData._Subtitles_Rus._Subtitles_uni_10;
                 }
 
                 if (Level_ID_ForText == 11)

@@ -61,5 +61,18 @@ namespace Game.Tests
             Assert.Equal("Eng DLC1_Partner 0", menu.Subtitles_InGame.Partner_Text[0]);
             NoExceptions();
         }
+
+        [Fact]
+        public void ChapterTenGetsItsOwnUniversalSubtitles()
+        {
+            MenuScriptMain menu = StartMenu();
+            // As chapter 10's SceneLoaded asks for its texts.
+            menu.LocalizationComp.Level_ID_ForText = 10;
+            menu.LocalizationComp.LoadText_Level(0);
+            EngineHost.StepSeconds(0.5f);
+
+            Assert.Equal("Eng Subtitles_uni_10 0", menu.Subtitles_InGame.Subtitles_uni_Text[0]);
+            NoExceptions();
+        }
     }
 }
