@@ -107,8 +107,8 @@ public class Spline_Movie : MonoBehaviour
                 // The look point trails the heading at a rate of 3 per second, which softens the
                 // turns.
                 LerpRotat = Vector3.Lerp(LerpRotat, xform.position + currentHeading, Time.deltaTime * 3);
+                xform.LookAt(LerpRotat);
             }
-            xform.LookAt(LerpRotat);
 
             //Find out the distance to our target;
             float distance = Vector3.Distance(this.xform.position, waypoints[targetwaypoint].position);

@@ -316,5 +316,22 @@ namespace Game.Tests
             NoExceptions();
         }
 
+        [Fact]
+        public void ACarOnItsPathThatDoesNotFaceItsHeadingKeepsItsRotation()
+        {
+            GameObject ride = Blank("PathCar", active: false);
+            Spline_Movie path = ride.AddComponent<Spline_Movie>();
+            path.xform = ride.transform;
+            path.waypoints = new[] { Blank("Point").transform };
+            path.waypoints[0].position = new Vector3(10f, 0f, 10f);
+            path.FX_On = new GameObject[0];
+            path.faceHeading = false;
+            ride.SetActive(true);
+            EngineHost.StepSeconds(2f);
+
+            Assert.True(ride.transform.position.z > 3f);
+            Assert.Equal(Quaternion.identity, ride.transform.rotation);
+            NoExceptions();
+        }
     }
 }
